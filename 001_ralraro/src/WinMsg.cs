@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using Microsoft.WindowsCE.Forms;
+using Message = Microsoft.WindowsCE.Forms.Message;
 
 namespace ralraro
 {

@@ -1,4 +1,5 @@
 using System;
+using System.Landix;
 using System.Runtime.InteropServices;     // DllImport
 using System.Data.SQLite;
 using System.Windows.Forms;
