@@ -1,6 +1,6 @@
 using System;
 using System.Landix;
-using System.Landix.Ldx_Enum;
+using static System.Landix.Ldx_Enum;
 
 namespace afv
 {

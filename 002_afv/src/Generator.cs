@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Landix;
-using System.Landix.Ldx_Enum;
+using static System.Landix.Ldx_Enum;
 
 namespace afv
 {
