@@ -164,14 +164,14 @@ namespace afv
         #region PathAplicacao
         public static string GetPathAplicacao
         {
-            // CodeBase gives the assembly's full file path; the directory part plus a trailing
+            // Location gives the assembly's full file path; the directory part plus a trailing
             // backslash is the base for every other path in this class.
-            get { return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\"; }
+            get { return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\"; }
         }
 
         public static string GetExecNameAplicacao
         {
-            get { return Path.GetFileName(Assembly.GetExecutingAssembly().GetName().CodeBase); }
+            get { return Path.GetFileName(Assembly.GetExecutingAssembly().Location); }
         }
         #endregion
 
