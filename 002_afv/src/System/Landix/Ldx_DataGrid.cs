@@ -35,7 +35,8 @@ namespace System.Landix
 			_dataset	= dataset;
 
 			// The grid shows only this list: an earlier list on the same grid is unbound first.
-			_datagrid.DataSource = null;
+			if (_datagrid.DataSource != null)
+				_datagrid.DataSource = null;
 			_datagrid.TableStyles.Clear();
 
 			_tablestyle								= new DataGridTableStyle();
@@ -430,8 +431,6 @@ namespace System.Landix
 			// A list is read-only: a click selects the row and opens no text box over the cell.
 			protected override void Edit(CurrencyManager source, int rowNum, Rectangle bounds, bool readOnly, string displayText, bool cellIsVisible)
 			{
-				if (!_owner.PaintGrid)
-					base.Edit(source, rowNum, bounds, readOnly, displayText, cellIsVisible);
 			}
 		}
 
