@@ -160,7 +160,7 @@ namespace System.Landix
 		/// <summary>Adds a check box column that stores falsevalue/truevalue in the field.</summary>
 		public void AddCollumnBool(string header, string field, int width, bool readOnly, Ldx_Enum.DataTypes type, object falsevalue, object truevalue)
 		{
-			ColunaBool col	= new ColunaBool();
+			ColunaBool col	= new ColunaBool(this);
 			col.HeaderText	= header;
 			col.MappingName	= field;
 			col.Width		= Percentual(width);
@@ -253,24 +253,13 @@ namespace System.Landix
 			_datagrid.Invalidate();
 		}
 
-		/// <summary>Moves to the first row that matches filter; false when none does.</summary>
+		/// <summary>Moves to the first row (in view order) that matches filter; false when none does.</summary>
 		public bool Locate(string filter)
 		{
-			if (_datagrid.DataSource == null || _dataset.IsEmpty)
+			if (_datagrid.DataSource == null || !_dataset.Locate(filter))
 				return false;
-			DataRow[] rows = _dataset.DataSource.Select(filter);
-			if (rows.Length == 0)
-				return false;
-			DataView view = _dataset.DataSource.DefaultView;
-			for (int i = 0; i < view.Count; i++)
-			{
-				if (view[i].Row == rows[0])
-				{
-					Select(i);
-					return true;
-				}
-			}
-			return false;
+			Select(_dataset.Position);
+			return true;
 		}
 
 		public void Search(string filter)
@@ -440,8 +429,14 @@ namespace System.Landix
 		/// </summary>
 		private class ColunaBool : DataGridColumnStyle
 		{
-			internal object FalseValue;
-			internal object TrueValue;
+			private Ldx_DataGrid	_owner;
+			internal object			FalseValue;
+			internal object			TrueValue;
+
+			internal ColunaBool(Ldx_DataGrid owner)
+			{
+				_owner = owner;
+			}
 
 			internal void Inverte(DataRow row)
 			{
@@ -460,6 +455,12 @@ namespace System.Landix
 
 			protected override void Paint(Graphics g, Rectangle bounds, CurrencyManager source, int rowNum, Brush backBrush, Brush foreBrush, bool alignToRight)
 			{
+				if (_owner.PaintGrid)
+				{
+					Font	font	= null;
+					Image	image	= null;
+					_owner.CoresCelula(MappingName, rowNum, ref backBrush, ref foreBrush, ref font, ref image);
+				}
 				g.FillRectangle(backBrush, bounds);
 				int lado = Math.Min(13, Math.Min(bounds.Width, bounds.Height) - 2);
 				Rectangle caixa = new Rectangle(bounds.X + (bounds.Width - lado) / 2, bounds.Y + (bounds.Height - lado) / 2, lado, lado);
