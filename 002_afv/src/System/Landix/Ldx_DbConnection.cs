@@ -104,23 +104,33 @@ namespace System.Landix
 			_transacao = null;
 		}
 
-		internal DbCommand Comando(string sql)
+		/// <summary>
+		/// A command on the connection (in the running transaction), with the values bound in
+		/// order to the statement's ? parameters.
+		/// </summary>
+		internal DbCommand Comando(string sql, params object[] valores)
 		{
 			DbCommand cmd = _conexao.CreateCommand();
 			cmd.CommandText = sql;
 			if (InTransaction)
 				cmd.Transaction = _transacao;
+			foreach (object v in valores)
+			{
+				DbParameter p = cmd.CreateParameter();
+				p.Value = v ?? DBNull.Value;
+				cmd.Parameters.Add(p);
+			}
 			return cmd;
 		}
 
 		/// <summary>
 		/// Runs a command; answers the rows it changed, or -1 on an error.
 		/// </summary>
-		public int Execute(string sql)
+		public int Execute(string sql, params object[] valores)
 		{
 			try
 			{
-				using (DbCommand cmd = Comando(sql))
+				using (DbCommand cmd = Comando(sql, valores))
 					return cmd.ExecuteNonQuery();
 			}
 			catch (Exception e)
@@ -139,11 +149,11 @@ namespace System.Landix
 				return !dr.IsEmpty;
 		}
 
-		public Ldx_DbDataReader SelectReader(string sql)
+		public Ldx_DbDataReader SelectReader(string sql, params object[] valores)
 		{
 			try
 			{
-				using (DbCommand cmd = Comando(sql))
+				using (DbCommand cmd = Comando(sql, valores))
 					return new Ldx_DbDataReader(cmd.ExecuteReader());
 			}
 			catch (Exception e)
@@ -155,20 +165,25 @@ namespace System.Landix
 
 		public Ldx_DbDataTable SelectTable(string sql)
 		{
-			return SelectTable(sql, "Table", null);
+			return SelectTable(sql, "Table", null, new object[0]);
 		}
 
-		public Ldx_DbDataTable SelectTable(string sql, string nome)
+		public Ldx_DbDataTable SelectTable(string sql, string nome, params object[] valores)
 		{
-			return SelectTable(sql, nome, null);
+			return SelectTable(sql, nome, null, valores);
 		}
 
 		public Ldx_DbDataTable SelectTable(string sql, string nome, AfterFillData depois)
 		{
+			return SelectTable(sql, nome, depois, new object[0]);
+		}
+
+		private Ldx_DbDataTable SelectTable(string sql, string nome, AfterFillData depois, object[] valores)
+		{
 			DataTable dt = new DataTable(nome);
 			try
 			{
-				using (DbCommand cmd = Comando(sql))
+				using (DbCommand cmd = Comando(sql, valores))
 				using (DbDataAdapter da = CriaAdapter(cmd))
 					da.Fill(dt);
 			}
