@@ -39,7 +39,7 @@ namespace System.Landix
 
 		public Ldx_Object FieldByName(string nome)
 		{
-			return new Ldx_Object(IsEmpty ? null : _linhas[_posicao][_colunas[nome]]);
+			return new Ldx_Object(IsEmpty ? DBNull.Value : _linhas[_posicao][_colunas[nome]]);
 		}
 
 		/// <summary>

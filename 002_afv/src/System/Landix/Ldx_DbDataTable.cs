@@ -58,7 +58,7 @@ namespace System.Landix
 		public Ldx_Object FieldByName(string nome)
 		{
 			DataRow linha = Linha;
-			return linha == null ? new Ldx_Object(null) : new Ldx_Object(linha, nome);
+			return linha == null ? new Ldx_Object(DBNull.Value) : new Ldx_Object(linha, nome);
 		}
 
 		public bool First()

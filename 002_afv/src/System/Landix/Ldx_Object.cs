@@ -42,7 +42,7 @@ namespace System.Landix
 					return;
 				}
 				DataColumn c = _linha.Table.Columns[_coluna];
-				if (value == null)
+				if (value == null || value == DBNull.Value)
 					_linha[c] = DBNull.Value;
 				else if (c.DataType == typeof(object) || c.DataType == value.GetType())
 					_linha[c] = value;
@@ -57,9 +57,12 @@ namespace System.Landix
 			}
 		}
 
+		/// <summary>
+		/// The value as held (DBNull when the column has none).
+		/// </summary>
 		public object AsObject
 		{
-			get { return Valor; }
+			get { return _linha != null ? _linha[_coluna] : _valor; }
 			set { Valor = value; }
 		}
 
