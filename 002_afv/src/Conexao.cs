@@ -9,6 +9,9 @@ namespace afv
 {
     public class Conexao
     {
+        // exec flags of a transmission: the day closing sends its file and asks for the reply.
+        public enum TPRetorno { RETORNO_FECHAMENTODIA = ralraro.MMC.fe_SendInput | ralraro.MMC.fe_InputZipedToUpload | ralraro.MMC.fe_HasOutput }
+
         //cdconex da configuracao	//se alterar alterar no sql
         private int _codigo = 0;
 

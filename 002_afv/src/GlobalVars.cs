@@ -25,10 +25,10 @@ namespace afv
         public const string PathTemp = "\\Temp\\";
         public const string Versao = "01.01.00";
         public const string Dbname = "pckdb.db3";
-        public const string PathDatImp = "\\landix\\datimp\\";
+        public const string PathDados_DatImp = "\\landix\\datimp\\";
         public const string PathDatEnv = "\\landix\\datenv\\";
-        public const string PathDatExp = "\\landix\\datexp\\";
-        public const string PathBackup = "\\landix\\datexp\\bak\\";
+        public const string PathDados_DatExp = "\\landix\\datexp\\";
+        public const string PathDados_DatExp_Backup = "\\landix\\datexp\\bak\\";
 
         // Constantes referentes aos arquivos CARGA X HAND
         public const string NameArqUpgrade = "pksalenet.upg";

@@ -26,7 +26,7 @@ namespace afv
 
             bool bOK = false;
             // Apaga outros arquivos de carga de atualização
-            string CargaAtualiza = _usuario.FileCargaAtualiza;
+            string CargaAtualiza = ArquivoCarga(_usuario);
 
             // Clears old loads so only the newly fetched one is in the import folder.
             System.Landix.Ldx_Diretorio.DeletaFiles(@"\landix\datimp\");
@@ -58,6 +58,11 @@ namespace afv
 
             Disconnect();
             return bOK;
+        }
+
+        protected virtual string ArquivoCarga(Usuario _usuario)
+        {
+            return _usuario.FileCargaAtualiza;
         }
 
     }

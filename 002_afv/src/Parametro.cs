@@ -9,6 +9,8 @@ namespace afv
     /// </summary>
     public class Parametro
     {
+        public const string ArqDescarga = GlobalVars.NameArqDescarga;
+        public const string ArqRetorno = GlobalVars.NameArqRetorno;
         // Variaveis Privadas
         private Perfil _perfil;
         private TPSYSTEM _tipo = TPSYSTEM.PDA;
