@@ -41,7 +41,11 @@ namespace System.Landix
 		public static string[] GetFiles(string pasta, string filtro)
 		{
 			if (!Existe(pasta)) return new string[0];
-			return Directory.GetFiles(pasta, filtro);
+			string[] arquivos = Directory.GetFiles(pasta, filtro);
+			// Named under the folder as the caller wrote it (Mono gives "\pasta\/nome").
+			if (pasta.EndsWith("\\"))
+				for (int i = 0; i < arquivos.Length; i++) arquivos[i] = pasta + arquivos[i].Substring(Math.Max(arquivos[i].LastIndexOf('/'), arquivos[i].LastIndexOf('\\')) + 1);
+			return arquivos;
 		}
 
 		/// <summary>
