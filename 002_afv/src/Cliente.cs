@@ -442,7 +442,7 @@ namespace afv
             // The order code is placed in the SQL without quotes, so it must render as a numeric
             // literal.
             sql += " CAB.CDPED <> " + _excpedido.Codigo + " AND ";
-            sql += " CAB.IDSTS <> '" + ((int)StatusPedido.NAOFINALIZADO) + "'";
+            sql += " CAB.IDSTS <> '" + ((int)TPSTATUSPED.Aberto) + "'";
 
             var DR = GlobalVars.Conexao.SelectReader(sql);
             if (!DR.IsEmpty)
@@ -552,7 +552,7 @@ namespace afv
             string sql = " SELECT CAB.CDPED " +
                          "  FROM TMVSCAB CAB " +
                          " WHERE CAB.CDCL = '" + Aspas(_codigo) + "' " +
-                         "  AND CAB.IDSTS <> '" + ((int)StatusPedido.NAOFINALIZADO) + "' ";
+                         "  AND CAB.IDSTS <> '" + ((int)TPSTATUSPED.Aberto) + "' ";
             return GlobalVars.Conexao.Select(sql);
         }
 
@@ -570,7 +570,7 @@ namespace afv
                          "  FROM TMVSCAB INNER JOIN TMVOTPVND " +
                          "  ON (TMVSCAB.CDTPVD = TMVOTPVND.CDTPVD) " +
                          " WHERE TMVSCAB.CDCL = '" + Aspas(_codigo) + "' " +
-                         "  AND TMVSCAB.IDSTS <> '" + ((int)StatusPedido.NAOFINALIZADO) + "' " +
+                         "  AND TMVSCAB.IDSTS <> '" + ((int)TPSTATUSPED.Aberto) + "' " +
                          " ORDER BY TMVSCAB.DTCRIA DESC ";
             return GlobalVars.Conexao.SelectTable(sql, "TMVSCAB", new Ldx_DbConnection.AfterFillData(AfterFillListaPedidos));
         }
@@ -669,7 +669,7 @@ namespace afv
                          "  FROM TMVSCAB " +
                          " WHERE CDCL = '" + Aspas(_codigo) + "' " +
                          " AND CDTPVD = '" + Aspas(oper.Codigo) + "' " +
-                         " AND IDSTS <> '" + ((int)StatusPedido.NAOFINALIZADO) + "'";
+                         " AND IDSTS <> '" + ((int)TPSTATUSPED.Aberto) + "'";
             return GlobalVars.Conexao.Select(sql);
         }
 
@@ -682,7 +682,7 @@ namespace afv
                         "  FROM TMVSCAB CAB INNER JOIN TMVSITE ITE" +
                         "  ON (CAB.CDPED = ITE.CDPED)" +
                         " WHERE CAB.CDCL = '" + Aspas(_codigo) + "' " +
-                        "  AND CAB.IDSTS <> '" + ((int)StatusPedido.NAOFINALIZADO) + "'";
+                        "  AND CAB.IDSTS <> '" + ((int)TPSTATUSPED.Aberto) + "'";
             var DR = GlobalVars.Conexao.SelectReader(sql);
             if (!DR.IsEmpty)
             {

@@ -214,7 +214,7 @@ namespace afv
                           "  TMVOCLI.DSCP03, " +
                           "  TMVOCLI.DSCP04, " +
                           "  0 AS IDLIM, " +
-                          "  ( CASE WHEN (SELECT IFNULL(COUNT(CAB.CDPED), 0) FROM TMVSCAB CAB WHERE CAB.CDCL = TMVOCLI.CDCL AND CAB.IDSTS <> '" + ((Int32)Pedido.TSituacao.TRANSMITIDO).ToString() + "') > 0 THEN 'P' " +
+                          "  ( CASE WHEN (SELECT IFNULL(COUNT(CAB.CDPED), 0) FROM TMVSCAB CAB WHERE CAB.CDCL = TMVOCLI.CDCL AND CAB.IDSTS <> '" + ((Int32)TPSTATUSPED.TRANSMITIDO).ToString() + "') > 0 THEN 'P' " +
                           "         WHEN (SELECT IFNULL(COUNT(NV.CDCL), 0) FROM TMVSMNVCL NV WHERE NV.CDCL = TMVOCLI.CDCL) > 0 THEN 'M' " +
                           "         ELSE ' ' END ) AS IDVAL ";
             if (_rota == "-9999")
@@ -239,7 +239,7 @@ namespace afv
             // name whenever _busca is not blank.
             if (_ftordem == FTORDEM.POSITIVADOS)
             {
-                vSql += " AND TMVOCLI.CDCL IN (SELECT CDCL FROM TMVSCAB WHERE IDSTS <> '" + ((Int32)Pedido.TSituacao.TRANSMITIDO).ToString() + "') ";
+                vSql += " AND TMVOCLI.CDCL IN (SELECT CDCL FROM TMVSCAB WHERE IDSTS <> '" + ((Int32)TPSTATUSPED.TRANSMITIDO).ToString() + "') ";
             }
             else if (_ftordem == FTORDEM.FANTASIA && _busca.Trim().Length > 0)
             {
@@ -299,7 +299,7 @@ namespace afv
                           "  TMVOCLI.DSCP03, " +
                           "  TMVOCLI.DSCP04, " +
                           "  0 AS IDLIM, " +
-                          "  ( CASE WHEN (SELECT IFNULL(COUNT(CAB.CDPED), 0) FROM TMVSCAB CAB WHERE CAB.CDCL = TMVOCLI.CDCL AND CAB.IDSTS <> '" + ((Int32)Pedido.TSituacao.TRANSMITIDO).ToString() + "') > 0 THEN 'P' " +
+                          "  ( CASE WHEN (SELECT IFNULL(COUNT(CAB.CDPED), 0) FROM TMVSCAB CAB WHERE CAB.CDCL = TMVOCLI.CDCL AND CAB.IDSTS <> '" + ((Int32)TPSTATUSPED.TRANSMITIDO).ToString() + "') > 0 THEN 'P' " +
                           "         WHEN (SELECT IFNULL(COUNT(NV.CDCL), 0) FROM TMVSMNVCL NV WHERE NV.CDCL = TMVOCLI.CDCL) > 0 THEN 'M' " +
                           "         ELSE ' ' END ) AS IDVAL " +
                           "  FROM TMVOCLI, TMVOVDCL " +
@@ -324,7 +324,7 @@ namespace afv
                           "  TMVOCLI.DSCP03, " +
                           "  TMVOCLI.DSCP04, " +
                           "  0 AS IDLIM, " +
-                          "  ( CASE WHEN (SELECT IFNULL(COUNT(CAB.CDPED), 0) FROM TMVSCAB CAB WHERE CAB.CDCL = TMVOCLI.CDCL AND CAB.IDSTS <> '" + ((Int32)Pedido.TSituacao.TRANSMITIDO).ToString() + "') > 0 THEN 'P' " +
+                          "  ( CASE WHEN (SELECT IFNULL(COUNT(CAB.CDPED), 0) FROM TMVSCAB CAB WHERE CAB.CDCL = TMVOCLI.CDCL AND CAB.IDSTS <> '" + ((Int32)TPSTATUSPED.TRANSMITIDO).ToString() + "') > 0 THEN 'P' " +
                           "         WHEN (SELECT IFNULL(COUNT(NV.CDCL), 0) FROM TMVSMNVCL NV WHERE NV.CDCL = TMVOCLI.CDCL) > 0 THEN 'M' " +
                           "         ELSE ' ' END ) AS IDVAL " +
                           "  FROM TMVOCLI, TMVOVDCL " +
@@ -525,8 +525,8 @@ namespace afv
             // Counts orders that are neither TRANSMITIDO nor ABERTO, across every team in TMVSCAB.
             String vSql = " SELECT COUNT(CAB.CDPED) AS QTD " +
                           "  FROM TMVSCAB CAB " +
-                          "  WHERE IDSTS <> '" + ((Int32)Pedido.TSituacao.TRANSMITIDO).ToString() +
-                          "'    AND IDSTS <> '" + ((Int32)Pedido.TSituacao.ABERTO).ToString() + "' ";
+                          "  WHERE IDSTS <> '" + ((Int32)TPSTATUSPED.TRANSMITIDO).ToString() +
+                          "'    AND IDSTS <> '" + ((Int32)TPSTATUSPED.Aberto).ToString() + "' ";
 
             Ldx_DbDataReader vDbDataReader = GlobalVars.Conexao.SelectReader(vSql);
             if (!vDbDataReader.IsEmpty)
@@ -679,7 +679,7 @@ namespace afv
             String vSql = " DELETE FROM TMVSITE" +
                           "  WHERE CDPED IN ( SELECT CDPED " +
                           "                   FROM TMVSCAB " +
-                          "                   WHERE IDSTS = '" + ((Int32)Pedido.TSituacao.TRANSMITIDO).ToString() + "'" +
+                          "                   WHERE IDSTS = '" + ((Int32)TPSTATUSPED.TRANSMITIDO).ToString() + "'" +
                           "                     AND DTCRIA < " + GlobalVars.Conexao.DateNowDataBase(dias * (-1)) + " ) ";
             // A negative result stops the purge. Whatever was deleted by earlier steps stays
             // deleted, and the remaining steps are skipped.
@@ -690,7 +690,7 @@ namespace afv
             }
 
             vSql = " DELETE FROM TMVSCAB" +
-                   "  WHERE IDSTS = '" + ((Int32)Pedido.TSituacao.TRANSMITIDO).ToString() + "'" +
+                   "  WHERE IDSTS = '" + ((Int32)TPSTATUSPED.TRANSMITIDO).ToString() + "'" +
                    "    AND DTCRIA < " + GlobalVars.Conexao.DateNowDataBase(dias * (-1));
             if (GlobalVars.Conexao.Execute(vSql) < 0)
             {
@@ -733,7 +733,7 @@ namespace afv
                   "        IFNULL(SUM((VLVEND - VLTAB) * QTDVND), 0.0) AS DBCR " +
                   " FROM TMVSCAB, TMVSITE " +
                   "WHERE TMVSCAB.CDEQP = '" + TextoSql(Codigo) + "' " +
-                  "AND        TMVSCAB.IDSTS <> '" + ((Int32)Pedido.TSituacao.TRANSMITIDO).ToString() + "' " +
+                  "AND        TMVSCAB.IDSTS <> '" + ((Int32)TPSTATUSPED.TRANSMITIDO).ToString() + "' " +
                   "AND        TMVSCAB.CDPED = TMVSITE.CDPED ";
 
             Ldx_DbDataReader vDbDataReader = GlobalVars.Conexao.SelectReader(vSql);
@@ -832,7 +832,7 @@ namespace afv
 
         public Ldx_DbDataTable ListaPedidos(DateTime dtini, DateTime dtfim, Boolean trans)
         {
-            String vSql = " SELECT (CASE WHEN TMVSCAB.IDSTS = '" + ((Int32)Pedido.TSituacao.TRANSMITIDO).ToString() + "' THEN 'Sim' ELSE 'Não' END) AS STATUS" +
+            String vSql = " SELECT (CASE WHEN TMVSCAB.IDSTS = '" + ((Int32)TPSTATUSPED.TRANSMITIDO).ToString() + "' THEN 'Sim' ELSE 'Não' END) AS STATUS" +
                           "        ,TMVSCAB.CDPED AS CODIGO" +
                           "        ,IFNULL(TMVOCLI.DSRAZ, TMVSCAB.CDCL) AS RAZAO" +
                           "        ," + GlobalVars.Conexao.DateTimeUnixToDateTime("TMVSCAB.DTCRIA") + " AS DATA" +
@@ -845,11 +845,11 @@ namespace afv
                           "  ON (TMVSCAB.CDCNPG = TMVOCNDPGTO.CDCNPG)";
             if (trans)
             {
-                vSql += " WHERE TMVSCAB.IDSTS = '" + ((Int32)Pedido.TSituacao.TRANSMITIDO).ToString() + "' ";
+                vSql += " WHERE TMVSCAB.IDSTS = '" + ((Int32)TPSTATUSPED.TRANSMITIDO).ToString() + "' ";
             }
             else
             {
-                vSql += " WHERE TMVSCAB.IDSTS <> '" + ((Int32)Pedido.TSituacao.TRANSMITIDO).ToString() + "' ";
+                vSql += " WHERE TMVSCAB.IDSTS <> '" + ((Int32)TPSTATUSPED.TRANSMITIDO).ToString() + "' ";
             }
             // Half-open day range. The end date is moved to midnight of the next day, so dtini
             // 10th to dtfim 12th includes every time on the 12th. Times of day in the arguments

@@ -208,9 +208,9 @@ namespace afv
 
             for (int i = 0; i < this._botoes.Length; i++)
             {
-                // INICIAL buttons are always shown, with no rights check and no table entry
-                // needed, and they continue the grid where the stored buttons ended.
-                if (this._botoes[i].TPBotao == TPBOTOES.INICIAL)
+                // BTN_NONE buttons (Home's Retorno and Sair) are always shown, with no rights check
+                // and no table entry needed, and they continue the grid where the stored buttons ended.
+                if (this._botoes[i].TPBotao == ModuloBotoes.TPBotoes.BTN_NONE)
                 {
                     if (i_coluna >= _colunas)
                     {

@@ -590,7 +590,7 @@ namespace afv
             //Existem pedidos em aberto? 
             string sql = " SELECT      CDPED "
                        + "  FROM TMVSCAB "
-                       + "  WHERE IDSTS = '" + ((int)Pedido.TPStatus.ABERTO).ToString() + "'"
+                       + "  WHERE IDSTS = '" + ((int)TPSTATUSPED.Aberto).ToString() + "'"
                        + "  AND CDEQP = '"+ TextoSql(GlobalVars.Usuario.Equipe.Codigo)  +"' ";
 
 

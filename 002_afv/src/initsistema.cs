@@ -319,6 +319,16 @@ namespace afv
                 Ldx_MBox.Erro("Impossivel criar tabela de Itens do Retorno!");
                 return false;
             }
+            if (!MotivoNVenda.CreateTable())
+            {
+                Ldx_MBox.Erro("Impossivel criar tabela de MOTIVO DE NÃO VENDA!");
+                return false;
+            }
+            if (!PesquisaNVenda.CreateTable())
+            {
+                Ldx_MBox.Erro("Impossivel criar tabela de JUSTIFICATIVA DE PESQUISA!");
+                return false;
+            }
             return b;
         }
         #endregion //Cria_Tables_Fixas

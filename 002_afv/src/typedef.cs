@@ -32,9 +32,10 @@ namespace afv
     public enum TPSYSTEM { MW, PDA }
 
     /// <summary>
-    /// ALL is 255 and covers every status bit.
+    /// ALL is 255 and covers every status bit. No screen writes EXCLUIDO or NAOCONSOLIDADO; the
+    /// export skips orders that arrive in them.
     /// </summary>
-    public enum TPSTATUSPED { FECHADO = 1, TRANSMITIDO = 2, DESCARREGADO = 4, Aberto = 8, ALL = 255 }
+    public enum TPSTATUSPED { FECHADO = 1, TRANSMITIDO = 2, DESCARREGADO = 4, Aberto = 8, EXCLUIDO = 16, NAOCONSOLIDADO = 32, ALL = 255 }
 
 /// <summary>
 /// The order must match the cdjustificativa codes in Justificativa.
