@@ -43,21 +43,31 @@ namespace afv.Tests
             DataGrid dg;
             using (Form f = Tela(out dg))
             {
-                Ldx_DbDataTable dt = Retornos();
+                // The order-status list (Class_Fo_PedidoStatus) as Equipe lays it out.
+                DataTable t = new DataTable("TMVSCAB");
+                t.Columns.Add("CDPED", typeof(string));
+                t.Columns.Add("DSRAZ", typeof(string));
+                t.Columns.Add("VLPED", typeof(decimal));
+                t.Columns.Add("DTPED", typeof(DateTime));
+                t.Columns.Add("STATUS", typeof(string));
+                t.Columns.Add("DSCNPG", typeof(string));
+                t.Columns.Add("DSFRM", typeof(string));
+                t.Rows.Add("1", "ALFA", 10.5m, new DateTime(2026, 1, 2), "OK", "A VISTA", "DINHEIRO");
+                t.Rows.Add("2", "BETA", 20m, new DateTime(2026, 1, 3), "ERRO", "30 DIAS", "BOLETO");
+                t.Rows.Add("3", "GAMA", 30m, new DateTime(2026, 1, 4), "OK", "A VISTA", "DINHEIRO");
+                Ldx_DbDataTable dt = new Ldx_DbDataTable(t);
                 dt.Sort("DSRAZ DESC");
                 Ldx_DataGrid grid = new Ldx_DataGrid(dg, dt);
-                grid.AddCollumn("Cliente", "DSRAZ", 50);
-                grid.AddCollumn("Valor", "VLPED", 30, "R$ 0,00", "c2", HorizontalAlignment.Right);
-                grid.FullRowSelect = true;
-                grid.LinkDataSet();
+                new Equipe().MontarGridCabStsPed(grid);
                 Application.DoEvents();
 
                 GridColumnStylesCollection cols = dg.TableStyles[0].GridColumnStyles;
-                Assert.Equal(2, cols.Count);
-                Assert.Equal("Cliente", cols[0].HeaderText);
-                Assert.Equal(dg.ClientSize.Width / 2, cols[0].Width);
-                Assert.Equal("GAMA", dg[0, 0]);
-                Assert.Equal(20m, dg[1, 1]);
+                Assert.Equal(6, cols.Count);
+                Assert.Equal("Cliente", cols[2].HeaderText);
+                Assert.Equal(dg.ClientSize.Width * 70 / 100, cols[2].Width);
+                Assert.Equal("GAMA", dg[0, 2]);
+                Assert.Equal(20m, dg[1, 3]);
+                Assert.Equal("ERRO", dg[1, 0]);
 
                 grid.Select(1);
                 Assert.True(grid.Selected);
