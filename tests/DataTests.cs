@@ -5,6 +5,8 @@ using Xunit;
 
 namespace afv.Tests
 {
+    using File = System.IO.File;
+
     public class DataTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "afvdata" + Guid.NewGuid().ToString("N"));
@@ -25,6 +27,44 @@ namespace afv.Tests
             Ldx_DbConnection c = new Ldx_SQLiteConnection("Data Source=" + arquivo, arquivo);
             Assert.True(c.Open());
             return c;
+        }
+
+        [Fact]
+        public void StartUpCreatesAndSeedsTheTables()
+        {
+            // The program's database is dados\pckdb.db3 beside afv.dll; the test starts it empty.
+            string db = GlobalVars.PathDados.Replace('\\', Path.DirectorySeparatorChar) + "pckdb.db3";
+            if (File.Exists(db))
+                File.Delete(db);
+            try
+            {
+                Assert.True(InitSistema.InicializaVendas());
+                foreach (string t in new string[] { "TMVSPARAMGL", "TMVSUSU", "TMVSPERFIL", "TMVSMOD", "TMVSBOTOES", "TMVSBOTOESEXIB",
+                    "TMVSEQP", "TMVSEQPCARGA", "TMVSDIR", "TMVSMSG", "TMVSASSMSGARQ", "TMVSASSMSGMOD", "TMVSASSMSGCLI", "TMVSASSMSGUSU",
+                    "TMVSLOG", "TMVSGENERATOR", "TMVSPARAM", "TMVSCONEXAO", "TMVSLMMC", "TMVSLMMCCFG", "TMVSCAB", "TMVSITE",
+                    "TMVSDESCARGA", "TMVSSTSRETORNO", "TMVSCBPEDRETORNOFIX", "TMVSITPEDRETORNOFIX" })
+                    Assert.True(GlobalVars.Conexao.ExistTable(t), t);
+                Assert.False(GlobalVars.SistemaCarregado());
+                using (Ldx_DbDataReader dr = GlobalVars.Conexao.SelectReader("SELECT NUVERS, NUDRPD, QTCOTA, " + GlobalVars.Conexao.DateTimeUnixToDateTime("DTHRVC") + " AS DTHRVC FROM TMVSPARAMGL"))
+                {
+                    Assert.Equal("01.01.00", dr.FieldByName("NUVERS").AsString);
+                    Assert.Equal(30, dr.FieldByName("NUDRPD").AsInteger);
+                    Assert.Equal(5120000m, dr.FieldByName("QTCOTA").AsDecimal);
+                    Assert.Equal(DateTime.Now.Date.AddDays(7), dr.FieldByName("DTHRVC").AsDateTime.Date);
+                    Assert.False(dr.Next());
+                }
+                Assert.True(GlobalVars.Conexao.Select("SELECT * FROM TMVSCONEXAO WHERE CDCNX = 1 AND DSCNX = 'LMMC'"));
+                Assert.True(GlobalVars.Conexao.Select("SELECT * FROM TMVSLMMCCFG WHERE CDCNX = 1"));
+                // A second start finds everything in place and seeds nothing twice.
+                Assert.True(InitSistema.InicializaVendas());
+                using (Ldx_DbDataReader dr = GlobalVars.Conexao.SelectReader("SELECT COUNT(*) AS N FROM TMVSPARAMGL"))
+                    Assert.Equal(1, dr.FieldByName("N").AsInteger);
+            }
+            finally
+            {
+                GlobalVars.Conexao.Close();
+                File.Delete(db);
+            }
         }
 
         [Fact]
