@@ -68,18 +68,32 @@ namespace afv.Tests
         }
 
         [Fact]
-        public void GroupConcatSepJoinsWithItsSeparator()
+        public void SentMessagesListTheirRecipientsJoinedBySemicolon()
         {
-            Ldx_DbConnection c = new Ldx_SQLiteConnection("Data Source=" + Path.Combine(_dir, "f.db3"), Path.Combine(_dir, "f.db3"));
-            c.RegistraSQLiteFunction(typeof(FunctionsSQLite.GROUP_CONCAT_SEP));
-            Assert.True(c.Open());
-            c.Execute("CREATE TABLE T(N TEXT)");
-            c.Execute("INSERT INTO T VALUES('a')");
-            c.Execute("INSERT INTO T VALUES('b')");
-            c.Execute("INSERT INTO T VALUES('c')");
-            using (Ldx_DbDataReader dr = c.SelectReader("SELECT GROUP_CONCAT_SEP(N, '; ') AS L FROM T"))
-                Assert.Equal("a; b; c", dr.FieldByName("L").AsString);
-            c.Close();
+            string db = GlobalVars.PathDados.Replace('\\', Path.DirectorySeparatorChar) + "pckdb.db3";
+            if (File.Exists(db))
+                File.Delete(db);
+            try
+            {
+                // The start-up registers GROUP_CONCAT_SEP before it opens the database.
+                Assert.True(InitSistema.InicializaVendas());
+                Ldx_DbConnection c = GlobalVars.Conexao;
+                c.Execute("INSERT INTO TMVSUSU (CDUSU, DSNOME) VALUES ('1', 'JOAO')");
+                c.Execute("INSERT INTO TMVSUSU (CDUSU, DSNOME) VALUES ('2', 'ANA')");
+                c.Execute("INSERT INTO TMVSUSU (CDUSU, DSNOME) VALUES ('3', 'BETO')");
+                c.Execute("INSERT INTO TMVSMSG (CDMSG, CDUSU, DSASST, DSMSG, DTMSG, DTVIGE) VALUES ('10', '1', 'Visita', 'Texto', " + c.DateNowDataBase() + ", " + c.DateNowDataBase(5) + ")");
+                c.Execute("INSERT INTO TMVSASSMSGUSU (CDMSG, CDUSU) VALUES ('10', '2')");
+                c.Execute("INSERT INTO TMVSASSMSGUSU (CDMSG, CDUSU) VALUES ('10', '3')");
+
+                Ldx_DbDataTable t = new Usuario("1").SelecionaMensagens(null, null, FTCAIXA.SAIDA);
+                Assert.Equal(1, t.RecordCount);
+                Assert.Equal("ANA;BETO", t.FieldByName("PARA").AsString);
+            }
+            finally
+            {
+                GlobalVars.Conexao.Close();
+                File.Delete(db);
+            }
         }
 
         [Fact]
