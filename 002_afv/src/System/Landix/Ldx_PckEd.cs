@@ -62,8 +62,8 @@ namespace System.Landix
 				TPDIC tipo;
 				return _dicionario.TryGetValue(tabela, out tipo) && tipo == TPDIC.Completo;
 			}
-			create = Regex.Replace(create, @"\s+", " ");
-			create = Regex.Replace(create, @"^CREATE TABLE (IF NOT EXISTS )?", "CREATE TABLE IF NOT EXISTS ", RegexOptions.IgnoreCase);
+			create = Regex.Replace(create, @"[\r\n]+", " ");
+			create = Regex.Replace(create, @"^CREATE\s+TABLE\s+(IF\s+NOT\s+EXISTS\s+)?", "CREATE TABLE IF NOT EXISTS ", RegexOptions.IgnoreCase);
 			if (!ralraro.DBSQL.ExpGravarLinha(create))
 				return false;
 			try
