@@ -6,6 +6,7 @@ using Xunit;
 
 namespace afv.Tests
 {
+    using File = System.IO.File;
 	public class ControlsTests
 	{
 		[Fact]

@@ -6,6 +6,7 @@ using Xunit;
 
 namespace afv.Tests
 {
+    using File = System.IO.File;
     public class NativeTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "afvnative" + Guid.NewGuid().ToString("N"));
