@@ -13,7 +13,6 @@ namespace afv
 		private Cliente _cliente;
 		private Equipe _equipe;
 		private Motivo _motivo		=	new Motivo();
-		private DateTime _data		=	DateTime.Now;
 		private bool _isempty		=	true;
 
 		public Cliente Cliente
@@ -97,10 +96,9 @@ namespace afv
 
 		public bool Incluir()
 		{
-			_data	=	DateTime.Now;
 			string SQL	=
 				" INSERT INTO TMVSMNVCL (CDCL, CDEQP, CDMOT, DTMNV) "+
-				" VALUES (?, ?, ?, "+GlobalVars.Conexao.DateTimeToDateTimeUnix(_data)+")";
+				" VALUES (?, ?, ?, "+GlobalVars.Conexao.DateTimeToDateTimeUnix(DateTime.Now)+")";
 			if(GlobalVars.Conexao.Execute(SQL, _cliente.Codigo, CodigoEquipe, _motivo.Codigo) > 0)
 			{
 				_isempty	=	false;
@@ -111,9 +109,8 @@ namespace afv
 
 		public bool Editar()
 		{
-			_data	=	DateTime.Now;
 			string SQL	=
-				" UPDATE TMVSMNVCL SET CDEQP = ?, CDMOT = ?, DTMNV = "+GlobalVars.Conexao.DateTimeToDateTimeUnix(_data)+
+				" UPDATE TMVSMNVCL SET CDEQP = ?, CDMOT = ?, DTMNV = "+GlobalVars.Conexao.DateTimeToDateTimeUnix(DateTime.Now)+
 				" WHERE CDCL = ?";
 			return GlobalVars.Conexao.Execute(SQL, CodigoEquipe, _motivo.Codigo, _cliente.Codigo) > 0;
 		}

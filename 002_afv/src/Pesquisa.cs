@@ -12,8 +12,6 @@ namespace afv
 		private string _codigo		=	"";
 		private string _descricao	=	"";
 		private int _maximocliente	=	0;
-		private Equipe _equipe;
-		private bool _isempty		=	true;
 
 		public string Codigo
 		{
@@ -39,31 +37,18 @@ namespace afv
 			}
 		}
 
-		public Equipe Equipe
-		{
-			get
-			{
-				return _equipe;
-			}
-		}
-
-		public bool IsEmpty
-		{
-			get
-			{
-				return _isempty;
-			}
-		}
-
 		public Pesquisa()
 		{
 		}
 
+		/// <summary>
+		/// The team chose the survey (Equipe.SelecionaPesquisa); the survey's own row does not
+		/// depend on it.
+		/// </summary>
 		public Pesquisa(string codigo, Equipe equipe)
 		{
 			_codigo	=	codigo;
-			_equipe	=	equipe;
-			_isempty=	!Load();
+			Load();
 		}
 
 		private bool Load()

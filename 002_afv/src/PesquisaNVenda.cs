@@ -27,14 +27,6 @@ namespace afv
 			}
 		}
 
-		public bool IsEmpty
-		{
-			get
-			{
-				return _isempty;
-			}
-		}
-
 		public PesquisaNVenda(Cliente cliente, Pesquisa pesquisa)
 		{
 			_cliente	=	cliente;
