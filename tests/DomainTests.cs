@@ -10,13 +10,15 @@ namespace afv.Tests
     public class DomainTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "afvdomain" + Guid.NewGuid().ToString("N"));
+        private static readonly FieldInfo _dbconex = typeof(GlobalVars).GetField("dbconex", BindingFlags.NonPublic | BindingFlags.Static);
+        private readonly object _original = _dbconex.GetValue(null);
 
         public DomainTests()
         {
             Directory.CreateDirectory(_dir);
             // The program's database is GlobalVars.Conexao; each test gets its own file.
             Ldx_DbConnection c = new Ldx_SQLiteConnection("Data Source=" + Path.Combine(_dir, "pckdb.db3"), Path.Combine(_dir, "pckdb.db3"));
-            typeof(GlobalVars).GetField("dbconex", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, c);
+            _dbconex.SetValue(null, c);
             Assert.True(c.Open());
             Assert.True(InitSistema.Cria_Tables_Fixas());
         }
@@ -24,6 +26,7 @@ namespace afv.Tests
         public void Dispose()
         {
             GlobalVars.Conexao.Close();
+            _dbconex.SetValue(null, _original);
             Directory.Delete(_dir, true);
         }
 
