@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Landix;
+using System.Windows.Forms;
+using Xunit;
+
+namespace afv.Tests
+{
+    using File = System.IO.File;
+
+    public class StartTests
+    {
+        [Fact]
+        public void FirstStartRegistersAUserWhosePasswordTheLogonChecks()
+        {
+            string db = GlobalVars.PathDados.Replace('\\', Path.DirectorySeparatorChar) + "pckdb.db3";
+            if (File.Exists(db))
+                File.Delete(db);
+            try
+            {
+                // As Program.Main: the start-up, the parameters, then the registration screen.
+                Assert.True(InitSistema.InicializaVendas());
+                GlobalVars.ParamGlobal = new ParamentoGlobal(!GlobalVars.SistemaCarregado());
+                Usuario usuario = new Usuario();
+                Assert.False(usuario.ExisteUsuarioCadastrado());
+                Class_Fo_Usuario.Form = new Fo_Usuario();
+                Class_Fo_Usuario.IniciaForm(usuario);
+                Class_Fo_Usuario.Form.txt_rota.Text = "7";
+                Class_Fo_Usuario.Form.txt_usuario.Text = "ana";
+                Class_Fo_Usuario.Form.txt_senha.Text = "s3nha";
+                Class_Fo_Usuario.Form.txt_confirma.Text = "s3nha";
+                Assert.True(Class_Fo_Usuario.Gravar());
+                Assert.True(new Usuario().ExisteUsuarioCadastrado());
+
+                Class_Fo_Logon.Form = new Fo_Logon();
+                Class_Fo_Logon.IniciaForm();
+                Class_Fo_Logon.Form.txt_login.Text = "ana";
+                Class_Fo_Logon.Form.txt_senha.Text = "errada";
+                List<string> botoes = new List<string>();
+                Assert.False(Respondendo(botoes, Class_Fo_Logon.ValidarLogOn));
+                Assert.Empty(botoes);
+
+                Class_Fo_Logon.Form.txt_senha.Text = "s3nha";
+                Assert.True(Respondendo(botoes, Class_Fo_Logon.ValidarLogOn));
+                // Home opened with the buttons the new profile grants.
+                Assert.Equal(new string[] { "Carregar Rota", "Configurar Conexão", "Retorno", "Sair", "Trocar Rota" }, botoes.ToArray());
+            }
+            finally
+            {
+                GlobalVars.Conexao.Close();
+                File.Delete(db);
+            }
+        }
+
+        /// <summary>
+        /// Runs the call; notes the buttons of a Home that opens and leaves it, answering yes when
+        /// asked, and closes any other message box.
+        /// </summary>
+        private static bool Respondendo(List<string> botoes, Func<bool> chamada)
+        {
+            using (Timer t = new Timer())
+            {
+                t.Interval = 200;
+                t.Tick += delegate
+                {
+                    if (Application.OpenForms.Count == 0) return;
+                    Form f = Application.OpenForms[Application.OpenForms.Count - 1];
+                    if (f is Fo_Home)
+                    {
+                        Botoes(f, botoes);
+                        botoes.Sort();
+                        // Closed after this tick, since leaving Home asks first.
+                        f.BeginInvoke((MethodInvoker)f.Close);
+                        return;
+                    }
+                    // A question is answered with its first button, yes; any other box is closed.
+                    foreach (Control c in f.Controls)
+                        if (c is Button && f.Text == "Confirmação") { ((Button)c).PerformClick(); return; }
+                    if (!(f is Fo_Logon)) f.Close();
+                };
+                t.Start();
+                return chamada();
+            }
+        }
+
+        private static void Botoes(Control pai, List<string> botoes)
+        {
+            foreach (Control c in pai.Controls)
+            {
+                if (c is ImageButton && c.Visible) botoes.Add(c.Text.Replace("\n", " ").Replace("\r", "").Trim());
+                Botoes(c, botoes);
+            }
+        }
+    }
+}
