@@ -342,7 +342,13 @@ namespace System.Landix
 
 			private static TextFormatFlags Alinhamento(ppLabel label)
 			{
-				TextFormatFlags f = TextFormatFlags.NoPrefix | TextFormatFlags.WordBreak;
+				// A label of one line keeps its text on that line, even where the font is wider
+				// than the one it was laid out with; taller labels and Ajustar wrap.
+				TextFormatFlags f = TextFormatFlags.NoPrefix;
+				if (label.Ajustar || label.Height >= 2 * label.Font.Height)
+					f |= TextFormatFlags.WordBreak;
+				else
+					f |= TextFormatFlags.SingleLine | TextFormatFlags.NoClipping;
 				int a = (int)label.TextAlign;
 				if ((a & 0x444) != 0) f |= TextFormatFlags.Right;
 				else if ((a & 0x222) != 0) f |= TextFormatFlags.HorizontalCenter;
