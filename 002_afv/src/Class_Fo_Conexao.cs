@@ -157,8 +157,9 @@ namespace afv
 			Form.cbx_conex.DataSource = DTCONEX.DataSource;
 			
 			// Selects the current connection after binding, while the lock still blocks the change
-			// handler.
-			Form.cbx_conex.SelectedValue = _conex.Codigo;
+			// handler. CDCNX is an INTEGER column, read as Int64, and the combo matches values by
+			// Equals, so the code is given as the same type.
+			Form.cbx_conex.SelectedValue = (long)_conex.Codigo;
 		}
 		
 		public static bool Gravar()
