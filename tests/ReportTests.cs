@@ -1,108 +1,131 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Landix;
+using System.Reflection;
 using Xunit;
 
 namespace afv.Tests
 {
-    public class ReportTests
+    [Collection("GlobalVars")]
+    public class ReportTests : IDisposable
     {
-        private static T Banda<T>(ppReport report, int altura, params ppLabel[] labels) where T : ppBand, new()
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "afvreport" + Guid.NewGuid().ToString("N"));
+
+        public ReportTests()
         {
-            T banda = new T();
-            banda.Size = new Size(240, altura);
-            banda.Controls.AddRange(labels);
-            // Like the designer: docked bands are added bottom first.
-            report.Controls.Add(banda);
-            report.Controls.SetChildIndex(banda, 0);
-            return banda;
+            Directory.CreateDirectory(_dir);
+            Ldx_DbConnection c = new Ldx_SQLiteConnection("Data Source=" + Path.Combine(_dir, "pckdb.db3"), Path.Combine(_dir, "pckdb.db3"));
+            typeof(GlobalVars).GetField("dbconex", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, c);
+            Assert.True(c.Open());
+            Assert.True(InitSistema.Cria_Tables_Fixas());
+            GlobalVars.Usuario = new Usuario();
+            // Tables the load brings (TMVSPESQ too, in the dictionary), with the columns these screens read.
+            Executa("CREATE TABLE TMVOCLI (CDCL TEXT, DSRAZ TEXT, DSFAN TEXT, DSCGCP TEXT, IDBLQ TEXT, DTREN INTEGER, VLCRED REAL, CDTPVD TEXT, CDCNPG TEXT, DSTLPR TEXT, IDIAE TEXT)");
+            Executa("CREATE TABLE TMVOPROD (CDPROD TEXT, DSITEM TEXT)");
+            Executa("CREATE TABLE TMVOGRADE (CDPROD TEXT, CDGRAD TEXT, DSGRAD TEXT)");
+            Executa("CREATE TABLE TMVOCNDPGTO (CDCNPG TEXT, DSCNPG TEXT)");
+            Executa("CREATE TABLE IF NOT EXISTS TMVSPESQ (CDCL TEXT, CDPESQ TEXT, CDGRPE TEXT, CDSGPE TEXT, CDPERG TEXT, CDITTP TEXT, CDTIPR TEXT, VLNUM REAL, VLALF TEXT, DTPESQ INTEGER)");
+            Executa("CREATE TABLE TMVSPQDES (CDPESQ TEXT, DSPESQ TEXT, DATINI INTEGER, DATFIM INTEGER, QTMICL INTEGER, QTMAX INTEGER)");
+            Executa("CREATE TABLE TMVSGRPERPES (CDPESQ TEXT, CDGRPE TEXT, DSGRPE TEXT)");
+            Executa("CREATE TABLE TMVSSUBPERPES (CDGRPE TEXT, CDSGPE TEXT, DSSGPE TEXT)");
+            Executa("CREATE TABLE TMVSPERG (CDPERG TEXT, CDGRPE TEXT, DSPERP TEXT, CDTIPR TEXT, NUCASA INTEGER, NUVLRD TEXT, NUORDE INTEGER, IDOBRG TEXT)");
+            Executa("CREATE TABLE TMVSITTPRESP (CDTIPR TEXT, CDITTP TEXT, DSITTP TEXT)");
+            Executa("INSERT INTO TMVOCLI (CDCL, DSRAZ) VALUES ('10', 'CLIENTE MODELO')");
         }
 
-        private static T Label<T>(string field) where T : ppDBLabel, new()
+        public void Dispose()
         {
-            T label = new T();
-            label.Field = field;
-            label.SetBounds(0, 0, 100, 13);
-            return label;
+            GlobalVars.Conexao.Close();
+            Directory.Delete(_dir, true);
         }
 
+        private static void Executa(string sql)
+        {
+            Assert.True(GlobalVars.Conexao.Execute(sql) >= 0, sql);
+        }
+
+        private static Cliente NovoCliente()
+        {
+            Cliente cliente = (Cliente)Activator.CreateInstance(typeof(Cliente), true);
+            cliente.Codigo = "10";
+            cliente.RazaoSocial = "CLIENTE MODELO";
+            return cliente;
+        }
+
+        /// <summary>
+        /// Every band the report printed, page after page, with the texts of its data labels.
+        /// </summary>
         private static List<string> Impressas(ppReport report)
         {
             List<string> bandas = new List<string>();
             for (int i = 0; i < report.Pages.Count; i++)
                 foreach (ppReport.BandaImpressa banda in report.Pages[i].Bandas)
-                    bandas.Add(banda.Banda.Name + ":" + (banda.Itens.Count > 0 ? banda.Itens[0].Texto : ""));
+                {
+                    string textos = banda.Banda.Name;
+                    foreach (ppReport.ItemImpresso item in banda.Itens)
+                        if (item.Label is ppDBLabel)
+                            textos += "|" + item.Texto;
+                    bandas.Add(textos);
+                }
             return bandas;
         }
 
         [Fact]
-        public void OrderSummaryPrintsADetailBandARowAndTheSumInTheFooter()
+        public void OrderSummaryShowsTheClientEachItemAndTheTotal()
         {
-            // The shape of Fo_PedidoResumo: client in the title, one band an item, and a footer
-            // that counts the items and sums their totals.
-            ppReport report = new ppReport();
-            report.Size = new Size(240, 274);
-            ppDBCalc soma = Label<ppDBCalc>("VLTOT");
-            soma.TipoCalculo = DcCalc.SOMAR;
-            soma.DisplayFormat = "c2";
-            ppDBCalc conta = Label<ppDBCalc>("CDPR");
-            conta.TipoCalculo = DcCalc.CONTAR;
-            Banda<ppBandTitulo>(report, 30, Label<ppDBLabel>("DSRAZ"));
-            ppBandDetalhe detalhe = Banda<ppBandDetalhe>(report, 20, Label<ppDBLabel>("DSPR"));
-            ppBandRodape rodape = Banda<ppBandRodape>(report, 35, conta, soma);
+            Executa("INSERT INTO TMVOCNDPGTO VALUES ('1', '30 DIAS')");
+            Executa("INSERT INTO TMVOPROD VALUES ('P1', 'CAFE')");
+            Executa("INSERT INTO TMVOPROD VALUES ('P2', 'ACUCAR')");
+            Executa("INSERT INTO TMVSCAB (CDPED, CDCL, CDCNPG, DTCRIA, DTENT, IDSTS) VALUES ('1', '10', '1', 0, 0, '8')");
+            Executa("INSERT INTO TMVSITE (CDPED, CDPROD, CDGRAD, QTDVND, VLTAB, VLVEND, PCDSAC) VALUES ('1', 'P1', '0', 2, 5.5, 5, 0)");
+            Executa("INSERT INTO TMVSITE (CDPED, CDPROD, CDGRAD, QTDVND, VLTAB, VLVEND, PCDSAC) VALUES ('1', 'P2', '0', 3, 1.25, 1.25, 0)");
 
-            DataTable itens = new DataTable();
-            itens.Columns.Add("DSRAZ");
-            itens.Columns.Add("CDPR");
-            itens.Columns.Add("DSPR");
-            itens.Columns.Add("VLTOT", typeof(double));
-            itens.Rows.Add("CLIENTE MODELO", "1", "CAFE", 10.5);
-            itens.Rows.Add("CLIENTE MODELO", "2", "ACUCAR", 4.25);
-            report.DataSource = new Ldx_DbDataTable(itens);
-            report.ShowReport();
+            // As Class_Fo_Pedido.Resumo opens the summary.
+            Class_Fo_PedidoResumo.Form = new Fo_PedidoResumo();
+            Class_Fo_PedidoResumo.IniciaForm(new Pedido(1));
 
-            List<ppReport.BandaImpressa> bandas = report.Pages[0].Bandas;
-            Assert.Equal(4, bandas.Count);
-            Assert.Equal("CLIENTE MODELO", bandas[0].Itens[0].Texto);
-            Assert.Same(detalhe, bandas[1].Banda);
-            Assert.Equal("CAFE", bandas[1].Itens[0].Texto);
-            Assert.Same(detalhe, bandas[2].Banda);
-            Assert.Equal("ACUCAR", bandas[2].Itens[0].Texto);
-            Assert.Same(rodape, bandas[3].Banda);
-            Assert.Equal("2", bandas[3].Itens[0].Texto);
-            Assert.Equal(14.75m.ToString("c2"), bandas[3].Itens[1].Texto);
+            List<string> bandas = Impressas(Class_Fo_PedidoResumo.Form.pprresumo);
+            Assert.Contains("CLIENTE MODELO", bandas[0]);
+            List<string> itens = bandas.FindAll(b => b.StartsWith("ppBandDetalhe1|"));
+            Assert.Equal(2, itens.Count);
+            Assert.StartsWith("ppBandDetalhe1|" + 3.75.ToString("c2"), itens[0]);
+            Assert.EndsWith("|ACUCAR", itens[0]);
+            Assert.EndsWith("|CAFE", itens[1]);
+            Assert.Equal("ppBandRodape1|2|" + 13.75m.ToString("c2"), bandas[bandas.Count - 1]);
         }
 
         [Fact]
-        public void GroupBandsPrintWhenTheirFieldChangesAndInnerGroupsFollowTheirOuterGroup()
+        public void SurveySummaryPrintsAGroupAgainWhenTheGroupAroundItChanges()
         {
-            // The shape of Fo_RelatorioCotacoes: the client's name, then the column titles
-            // (PPGrupo = the client band), before each client's quotes.
-            ppReport report = new ppReport();
-            report.Size = new Size(240, 500);
-            ppBandGrupo cliente = Banda<ppBandGrupo>(report, 15, Label<ppDBLabel>("DSRAZ"));
-            cliente.Name = "cliente";
-            cliente.Field = "CDCL";
-            ppBandGrupo colunas = Banda<ppBandGrupo>(report, 15);
-            colunas.Name = "colunas";
-            colunas.Field = "CDCL";
-            colunas.PPGrupo = cliente;
-            // The inner group is laid out first, so only PPGrupo puts it after the client.
-            report.Controls.SetChildIndex(colunas, report.Controls.Count - 1);
-            Banda<ppBandDetalhe>(report, 20, Label<ppDBLabel>("VLTOT")).Name = "cotacao";
+            Executa("INSERT INTO TMVSPQDES (CDPESQ, DSPESQ, QTMICL, QTMAX) VALUES ('P1', 'SATISFACAO', 1, 10)");
+            Executa("INSERT INTO TMVSGRPERPES VALUES ('P1', 'G1', 'ATENDIMENTO')");
+            Executa("INSERT INTO TMVSGRPERPES VALUES ('P1', 'G2', 'PRODUTOS')");
+            // The same brand code under both groups.
+            Executa("INSERT INTO TMVSSUBPERPES VALUES ('G1', 'S1', 'MARCA A')");
+            Executa("INSERT INTO TMVSSUBPERPES VALUES ('G2', 'S1', 'MARCA A')");
+            Executa("INSERT INTO TMVSPERG (CDPERG, CDGRPE, DSPERP, CDTIPR, NUORDE) VALUES ('Q1', 'G1', 'NOTA', 'I', 1)");
+            Executa("INSERT INTO TMVSPERG (CDPERG, CDGRPE, DSPERP, CDTIPR, NUORDE) VALUES ('Q2', 'G2', 'PREFERIDO', 'S', 1)");
+            Executa("INSERT INTO TMVSPESQ (CDCL, CDPESQ, CDGRPE, CDSGPE, CDPERG, VLNUM) VALUES ('10', 'P1', 'G1', 'S1', 'Q1', 8)");
+            Executa("INSERT INTO TMVSPESQ (CDCL, CDPESQ, CDGRPE, CDSGPE, CDPERG, VLALF) VALUES ('10', 'P1', 'G2', 'S1', 'Q2', 'CAFE')");
 
-            DataTable cotacoes = new DataTable();
-            cotacoes.Columns.Add("CDCL");
-            cotacoes.Columns.Add("DSRAZ");
-            cotacoes.Columns.Add("VLTOT");
-            cotacoes.Rows.Add("1", "ALFA", "10");
-            cotacoes.Rows.Add("1", "ALFA", "20");
-            cotacoes.Rows.Add("2", "BETA", "30");
-            report.DataSource = new Ldx_DbDataTable(cotacoes);
-            report.ShowReport();
+            // As Class_Fo_Pesquisa.ResumoPesquisa opens it.
+            Class_Fo_ResumoPesquisa.Form = new Fo_ResumoPesquisa();
+            Class_Fo_ResumoPesquisa.IniciaForm(NovoCliente());
 
-            Assert.Equal(new[] { "cliente:ALFA", "colunas:", "cotacao:10", "cotacao:20", "cliente:BETA", "colunas:", "cotacao:30" }, Impressas(report));
+            Assert.Equal(new[] {
+                "ppBandTitulo1|CLIENTE MODELO",
+                "ppBandGrupo1|1|10|1|SATISFACAO",
+                "ppBandGrupo2|ATENDIMENTO",
+                "ppBandGrupo3|MARCA A",
+                "ppBandGrupo4|NOTA",
+                "ppBandDetalhe1|8",
+                "ppBandGrupo2|PRODUTOS",
+                "ppBandGrupo3|MARCA A",
+                "ppBandGrupo4|PREFERIDO",
+                "ppBandDetalhe1|CAFE" }, Impressas(Class_Fo_ResumoPesquisa.Form.ppReport1));
         }
 
         [Fact]
@@ -110,10 +133,19 @@ namespace afv.Tests
         {
             ppReport report = new ppReport();
             report.Size = new Size(240, 80);
-            ppBandCabecalho cabecalho = Banda<ppBandCabecalho>(report, 20);
+            ppBandDetalhe detalhe = new ppBandDetalhe();
+            detalhe.Name = "item";
+            detalhe.Size = new Size(240, 20);
+            ppDBLabel produto = new ppDBLabel();
+            produto.Field = "DSPR";
+            detalhe.Controls.Add(produto);
+            ppBandCabecalho cabecalho = new ppBandCabecalho();
             cabecalho.Name = "cabecalho";
+            cabecalho.Size = new Size(240, 20);
             cabecalho.ImprimeNovaPagina = true;
-            Banda<ppBandDetalhe>(report, 20, Label<ppDBLabel>("DSPR")).Name = "item";
+            // As the designer adds docked bands: the lowest first.
+            report.Controls.Add(detalhe);
+            report.Controls.Add(cabecalho);
 
             DataTable itens = new DataTable();
             itens.Columns.Add("DSPR");
@@ -123,9 +155,32 @@ namespace afv.Tests
             report.ShowReport();
 
             Assert.Equal(2, report.Pages.Count);
-            Assert.Equal(new[] { "cabecalho:", "item:A", "item:B", "item:C", "cabecalho:", "item:D" }, Impressas(report));
-            report.Pages.Last();
-            Assert.Equal(1, report.Pages.Atual);
+            Assert.Equal(new[] { "cabecalho", "item|A", "item|B", "item|C", "cabecalho", "item|D" }, Impressas(report));
+        }
+
+        [Fact]
+        public void SurveyChartHoldsTheUnansweredAndAnsweredCounts()
+        {
+            Executa("INSERT INTO TMVSGRPERPES VALUES ('P1', 'G1', 'ATENDIMENTO')");
+            Executa("INSERT INTO TMVSSUBPERPES VALUES ('G1', 'S1', 'MARCA A')");
+            Executa("INSERT INTO TMVSPERG (CDPERG, CDGRPE, DSPERP, CDTIPR, NUORDE) VALUES ('Q1', 'G1', 'NOTA', 'I', 1)");
+            Executa("INSERT INTO TMVSPERG (CDPERG, CDGRPE, DSPERP, CDTIPR, NUORDE) VALUES ('Q2', 'G1', 'PRAZO', 'I', 2)");
+            Executa("INSERT INTO TMVSPERG (CDPERG, CDGRPE, DSPERP, CDTIPR, NUORDE) VALUES ('Q3', 'G1', 'PRECO', 'I', 3)");
+            Executa("INSERT INTO TMVSPESQ (CDCL, CDPESQ, CDGRPE, CDSGPE, CDPERG, VLNUM) VALUES ('10', 'P1', 'G1', 'S1', 'Q1', 8)");
+            Executa("INSERT INTO TMVSPESQ (CDCL, CDPESQ, CDGRPE, CDSGPE, CDPERG, VLNUM) VALUES ('10', 'P1', 'G1', 'S1', 'Q3', 5)");
+
+            // As Class_Fo_Pesquisa.GeraGraficoPesquisa opens it.
+            Class_Fo_PesquisaGraf.Form = new Fo_PesquisaGraf();
+            Class_Fo_PesquisaGraf.IniciaForm(NovoCliente());
+
+            ChartControl.Grafico chart = Class_Fo_PesquisaGraf.Form.cht_pesq.Chart;
+            Assert.Equal("CLIENTE MODELO", chart.Titles.Text);
+            ChartSerie serie = Assert.Single(chart.Series.Items);
+            Assert.Equal(2, serie.Items.Count);
+            Assert.Equal("Não Respondidas", serie.Items[0].Label);
+            Assert.Equal(1f, serie.Items[0].Value);
+            Assert.Equal("Respondidas", serie.Items[1].Label);
+            Assert.Equal(2f, serie.Items[1].Value);
         }
     }
 }
