@@ -12,13 +12,15 @@ namespace afv.Tests
     [Collection("GlobalVars")]
     public class ReportTests : IDisposable
     {
+        private static readonly FieldInfo _dbconex = typeof(GlobalVars).GetField("dbconex", BindingFlags.NonPublic | BindingFlags.Static);
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "afvreport" + Guid.NewGuid().ToString("N"));
+        private readonly object _conexaoDoPrograma = _dbconex.GetValue(null);
 
         public ReportTests()
         {
             Directory.CreateDirectory(_dir);
             Ldx_DbConnection c = new Ldx_SQLiteConnection("Data Source=" + Path.Combine(_dir, "pckdb.db3"), Path.Combine(_dir, "pckdb.db3"));
-            typeof(GlobalVars).GetField("dbconex", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, c);
+            _dbconex.SetValue(null, c);
             Assert.True(c.Open());
             Assert.True(InitSistema.Cria_Tables_Fixas());
             GlobalVars.Usuario = new Usuario();
@@ -39,6 +41,7 @@ namespace afv.Tests
         public void Dispose()
         {
             GlobalVars.Conexao.Close();
+            _dbconex.SetValue(null, _conexaoDoPrograma);
             Directory.Delete(_dir, true);
         }
 
