@@ -196,6 +196,8 @@ namespace afv
             this.Name = "Fo_PesquisaGraf";
             this.Text = "PocketSale";
             this.WindowState = FormWindowState.Maximized;
+            this.Paint += new PaintEventHandler(this.Fo_PesquisaGraf_Paint);
+            this.Closed += new EventHandler(this.Fo_PesquisaGraf_Closed);
             this.panelTransparente1.ResumeLayout(false);
             this.panel1.ResumeLayout(false);
             this.pnl_cabecalho.ResumeLayout(false);
