@@ -142,7 +142,7 @@ namespace System.Landix
 					return;
 				}
 			}
-			MessageBox.Show("Texto não encontrado!", "Pesquisar");
+			Ldx_MBox.Informa("Texto não encontrado!");
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
