@@ -1,0 +1,189 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Landix;
+using System.Reflection;
+using Xunit;
+
+namespace afv.Tests
+{
+    [Collection("GlobalVars")]
+    public class ReportTests : IDisposable
+    {
+        private static readonly FieldInfo _dbconex = typeof(GlobalVars).GetField("dbconex", BindingFlags.NonPublic | BindingFlags.Static);
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "afvreport" + Guid.NewGuid().ToString("N"));
+        private readonly object _conexaoDoPrograma = _dbconex.GetValue(null);
+
+        public ReportTests()
+        {
+            Directory.CreateDirectory(_dir);
+            Ldx_DbConnection c = new Ldx_SQLiteConnection("Data Source=" + Path.Combine(_dir, "pckdb.db3"), Path.Combine(_dir, "pckdb.db3"));
+            _dbconex.SetValue(null, c);
+            Assert.True(c.Open());
+            Assert.True(InitSistema.Cria_Tables_Fixas());
+            GlobalVars.Usuario = new Usuario();
+            // Tables the load brings (TMVSPESQ too, in the dictionary), with the columns these screens read.
+            Executa("CREATE TABLE TMVOCLI (CDCL TEXT, DSRAZ TEXT, DSFAN TEXT, DSCGCP TEXT, IDBLQ TEXT, DTREN INTEGER, VLCRED REAL, CDTPVD TEXT, CDCNPG TEXT, DSTLPR TEXT, IDIAE TEXT)");
+            Executa("CREATE TABLE TMVOPROD (CDPROD TEXT, DSITEM TEXT)");
+            Executa("CREATE TABLE TMVOGRADE (CDPROD TEXT, CDGRAD TEXT, DSGRAD TEXT)");
+            Executa("CREATE TABLE TMVOCNDPGTO (CDCNPG TEXT, DSCNPG TEXT)");
+            Executa("CREATE TABLE IF NOT EXISTS TMVSPESQ (CDCL TEXT, CDPESQ TEXT, CDGRPE TEXT, CDSGPE TEXT, CDPERG TEXT, CDITTP TEXT, CDTIPR TEXT, VLNUM REAL, VLALF TEXT, DTPESQ INTEGER)");
+            Executa("CREATE TABLE TMVSPQDES (CDPESQ TEXT, DSPESQ TEXT, DATINI INTEGER, DATFIM INTEGER, QTMICL INTEGER, QTMAX INTEGER)");
+            Executa("CREATE TABLE TMVSGRPERPES (CDPESQ TEXT, CDGRPE TEXT, DSGRPE TEXT)");
+            Executa("CREATE TABLE TMVSSUBPERPES (CDGRPE TEXT, CDSGPE TEXT, DSSGPE TEXT)");
+            Executa("CREATE TABLE TMVSPERG (CDPERG TEXT, CDGRPE TEXT, DSPERP TEXT, CDTIPR TEXT, NUCASA INTEGER, NUVLRD TEXT, NUORDE INTEGER, IDOBRG TEXT)");
+            Executa("CREATE TABLE TMVSITTPRESP (CDTIPR TEXT, CDITTP TEXT, DSITTP TEXT)");
+            Executa("INSERT INTO TMVOCLI (CDCL, DSRAZ) VALUES ('10', 'CLIENTE MODELO')");
+        }
+
+        public void Dispose()
+        {
+            GlobalVars.Conexao.Close();
+            _dbconex.SetValue(null, _conexaoDoPrograma);
+            Directory.Delete(_dir, true);
+        }
+
+        private static void Executa(string sql)
+        {
+            Assert.True(GlobalVars.Conexao.Execute(sql) >= 0, sql);
+        }
+
+        private static Cliente NovoCliente()
+        {
+            Cliente cliente = (Cliente)Activator.CreateInstance(typeof(Cliente), true);
+            cliente.Codigo = "10";
+            cliente.RazaoSocial = "CLIENTE MODELO";
+            return cliente;
+        }
+
+        /// <summary>
+        /// Every band the report printed, page after page, with the texts of its data labels.
+        /// </summary>
+        private static List<string> Impressas(ppReport report)
+        {
+            List<string> bandas = new List<string>();
+            for (int i = 0; i < report.Pages.Count; i++)
+                foreach (ppReport.BandaImpressa banda in report.Pages[i].Bandas)
+                {
+                    string textos = banda.Banda.Name;
+                    foreach (ppReport.ItemImpresso item in banda.Itens)
+                        if (item.Label is ppDBLabel)
+                            textos += "|" + item.Texto;
+                    bandas.Add(textos);
+                }
+            return bandas;
+        }
+
+        [Fact]
+        public void OrderSummaryShowsTheClientEachItemAndTheTotal()
+        {
+            Executa("INSERT INTO TMVOCNDPGTO VALUES ('1', '30 DIAS')");
+            Executa("INSERT INTO TMVOPROD VALUES ('P1', 'CAFE')");
+            Executa("INSERT INTO TMVOPROD VALUES ('P2', 'ACUCAR')");
+            Executa("INSERT INTO TMVSCAB (CDPED, CDCL, CDCNPG, DTCRIA, DTENT, IDSTS) VALUES ('1', '10', '1', 0, 0, '8')");
+            Executa("INSERT INTO TMVSITE (CDPED, CDPROD, CDGRAD, QTDVND, VLTAB, VLVEND, PCDSAC) VALUES ('1', 'P1', '0', 2, 5.5, 5, 0)");
+            Executa("INSERT INTO TMVSITE (CDPED, CDPROD, CDGRAD, QTDVND, VLTAB, VLVEND, PCDSAC) VALUES ('1', 'P2', '0', 3, 1.25, 1.25, 0)");
+
+            // As Class_Fo_Pedido.Resumo opens the summary.
+            Class_Fo_PedidoResumo.Form = new Fo_PedidoResumo();
+            Class_Fo_PedidoResumo.IniciaForm(new Pedido(1));
+
+            List<string> bandas = Impressas(Class_Fo_PedidoResumo.Form.pprresumo);
+            Assert.Contains("CLIENTE MODELO", bandas[0]);
+            List<string> itens = bandas.FindAll(b => b.StartsWith("ppBandDetalhe1|"));
+            Assert.Equal(2, itens.Count);
+            Assert.StartsWith("ppBandDetalhe1|" + 3.75.ToString("c2"), itens[0]);
+            Assert.EndsWith("|ACUCAR", itens[0]);
+            Assert.EndsWith("|CAFE", itens[1]);
+            Assert.Equal("ppBandRodape1|2|" + 13.75m.ToString("c2"), bandas[bandas.Count - 1]);
+        }
+
+        [Fact]
+        public void SurveySummaryPrintsAGroupAgainWhenTheGroupAroundItChanges()
+        {
+            Executa("INSERT INTO TMVSPQDES (CDPESQ, DSPESQ, QTMICL, QTMAX) VALUES ('P1', 'SATISFACAO', 1, 10)");
+            Executa("INSERT INTO TMVSGRPERPES VALUES ('P1', 'G1', 'ATENDIMENTO')");
+            Executa("INSERT INTO TMVSGRPERPES VALUES ('P1', 'G2', 'PRODUTOS')");
+            // The same brand code under both groups.
+            Executa("INSERT INTO TMVSSUBPERPES VALUES ('G1', 'S1', 'MARCA A')");
+            Executa("INSERT INTO TMVSSUBPERPES VALUES ('G2', 'S1', 'MARCA A')");
+            Executa("INSERT INTO TMVSPERG (CDPERG, CDGRPE, DSPERP, CDTIPR, NUORDE) VALUES ('Q1', 'G1', 'NOTA', 'I', 1)");
+            Executa("INSERT INTO TMVSPERG (CDPERG, CDGRPE, DSPERP, CDTIPR, NUORDE) VALUES ('Q2', 'G2', 'PREFERIDO', 'S', 1)");
+            Executa("INSERT INTO TMVSPESQ (CDCL, CDPESQ, CDGRPE, CDSGPE, CDPERG, VLNUM) VALUES ('10', 'P1', 'G1', 'S1', 'Q1', 8)");
+            Executa("INSERT INTO TMVSPESQ (CDCL, CDPESQ, CDGRPE, CDSGPE, CDPERG, VLALF) VALUES ('10', 'P1', 'G2', 'S1', 'Q2', 'CAFE')");
+
+            // As Class_Fo_Pesquisa.ResumoPesquisa opens it.
+            Class_Fo_ResumoPesquisa.Form = new Fo_ResumoPesquisa();
+            Class_Fo_ResumoPesquisa.IniciaForm(NovoCliente());
+
+            Assert.Equal(new[] {
+                "ppBandTitulo1|CLIENTE MODELO",
+                "ppBandGrupo1|1|10|1|SATISFACAO",
+                "ppBandGrupo2|ATENDIMENTO",
+                "ppBandGrupo3|MARCA A",
+                "ppBandGrupo4|NOTA",
+                "ppBandDetalhe1|8",
+                "ppBandGrupo2|PRODUTOS",
+                "ppBandGrupo3|MARCA A",
+                "ppBandGrupo4|PREFERIDO",
+                "ppBandDetalhe1|CAFE" }, Impressas(Class_Fo_ResumoPesquisa.Form.ppReport1));
+        }
+
+        [Fact]
+        public void ARowThatDoesNotFitStartsANewPageUnderTheRepeatedHeader()
+        {
+            ppReport report = new ppReport();
+            report.Size = new Size(240, 80);
+            ppBandDetalhe detalhe = new ppBandDetalhe();
+            detalhe.Name = "item";
+            detalhe.Size = new Size(240, 20);
+            ppDBLabel produto = new ppDBLabel();
+            produto.Field = "DSPR";
+            detalhe.Controls.Add(produto);
+            ppBandCabecalho cabecalho = new ppBandCabecalho();
+            cabecalho.Name = "cabecalho";
+            cabecalho.Size = new Size(240, 20);
+            cabecalho.ImprimeNovaPagina = true;
+            // As the designer adds docked bands: the lowest first.
+            report.Controls.Add(detalhe);
+            report.Controls.Add(cabecalho);
+
+            DataTable itens = new DataTable();
+            itens.Columns.Add("DSPR");
+            foreach (string item in new[] { "A", "B", "C", "D" })
+                itens.Rows.Add(item);
+            report.DataSource = new Ldx_DbDataTable(itens);
+            report.ShowReport();
+
+            Assert.Equal(2, report.Pages.Count);
+            Assert.Equal(new[] { "cabecalho", "item|A", "item|B", "item|C", "cabecalho", "item|D" }, Impressas(report));
+        }
+
+        [Fact]
+        public void SurveyChartHoldsTheUnansweredAndAnsweredCounts()
+        {
+            Executa("INSERT INTO TMVSGRPERPES VALUES ('P1', 'G1', 'ATENDIMENTO')");
+            Executa("INSERT INTO TMVSSUBPERPES VALUES ('G1', 'S1', 'MARCA A')");
+            Executa("INSERT INTO TMVSPERG (CDPERG, CDGRPE, DSPERP, CDTIPR, NUORDE) VALUES ('Q1', 'G1', 'NOTA', 'I', 1)");
+            Executa("INSERT INTO TMVSPERG (CDPERG, CDGRPE, DSPERP, CDTIPR, NUORDE) VALUES ('Q2', 'G1', 'PRAZO', 'I', 2)");
+            Executa("INSERT INTO TMVSPERG (CDPERG, CDGRPE, DSPERP, CDTIPR, NUORDE) VALUES ('Q3', 'G1', 'PRECO', 'I', 3)");
+            Executa("INSERT INTO TMVSPESQ (CDCL, CDPESQ, CDGRPE, CDSGPE, CDPERG, VLNUM) VALUES ('10', 'P1', 'G1', 'S1', 'Q1', 8)");
+            Executa("INSERT INTO TMVSPESQ (CDCL, CDPESQ, CDGRPE, CDSGPE, CDPERG, VLNUM) VALUES ('10', 'P1', 'G1', 'S1', 'Q3', 5)");
+
+            // As Class_Fo_Pesquisa.GeraGraficoPesquisa opens it.
+            Class_Fo_PesquisaGraf.Form = new Fo_PesquisaGraf();
+            Class_Fo_PesquisaGraf.IniciaForm(NovoCliente());
+
+            ChartControl.Grafico chart = Class_Fo_PesquisaGraf.Form.cht_pesq.Chart;
+            Assert.Equal("CLIENTE MODELO", chart.Titles.Text);
+            ChartSerie serie = Assert.Single(chart.Series.Items);
+            Assert.Equal(2, serie.Items.Count);
+            Assert.Equal("Não Respondidas", serie.Items[0].Label);
+            Assert.Equal(1f, serie.Items[0].Value);
+            Assert.Equal("Respondidas", serie.Items[1].Label);
+            Assert.Equal(2f, serie.Items[1].Value);
+        }
+    }
+}
