@@ -45,7 +45,7 @@ namespace afv.Tests
 				Assert.False(Ldx_System.VerificaDataHoraAlterada(false, false));
 
 				// The program last ran an hour from now: the clock was set back since.
-				File.WriteAllText(Ldx_System.ArquivoDataHora, DateTime.Now.AddHours(1).ToString("yyyyMMddHHmmss"));
+				System.IO.File.WriteAllText(Ldx_System.ArquivoDataHora, DateTime.Now.AddHours(1).ToString("yyyyMMddHHmmss"));
 				Assert.True(FechandoMensagens(() => Ldx_System.VerificaDataHoraAlterada(false, false)));
 				Assert.True(FechandoMensagens(() => Ldx_System.VerificaDataHoraAlterada(false, false)));
 
@@ -71,7 +71,7 @@ namespace afv.Tests
 				Assert.True(Ldx_Diretorio.Cria_Se_Nao_Existe(pasta + "bak\\"));
 				Assert.True(Directory.Exists(Path.Combine(real, "bak")));
 
-				File.WriteAllText(Path.Combine(real, "87654321.zfx"), "x");
+				System.IO.File.WriteAllText(Path.Combine(real, "87654321.zfx"), "x");
 				Assert.True(Ldx_File.Existe(pasta + "87654321.zfx"));
 				Assert.True(Ldx_File.Copia(pasta + "87654321.zfx", pasta + "bak\\20260101.zfx", true));
 				Assert.False(Ldx_File.Copia(pasta + "87654321.zfx", pasta + "bak\\20260101.zfx", false));

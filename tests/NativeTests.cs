@@ -25,8 +25,8 @@ namespace afv.Tests
         {
             // The program hands Windows paths to the native library.
             string dir = _dir.Replace('/', '\\') + "\\";
-            File.WriteAllText(Path.Combine(_dir, "$2$corpo.txt"), "Olá\nmundo");
-            File.WriteAllBytes(Path.Combine(_dir, "anexo.bin"), new byte[] { 0, 1, 2, 255 });
+            System.IO.File.WriteAllText(Path.Combine(_dir, "$2$corpo.txt"), "Olá\nmundo");
+            System.IO.File.WriteAllBytes(Path.Combine(_dir, "anexo.bin"), new byte[] { 0, 1, 2, 255 });
             DateTime criacao = new DateTime(2026, 12, 13, 8, 5, 9);
             DateTime ttl = new DateTime(2027, 1, 2, 23, 59, 0);
 
@@ -72,8 +72,8 @@ namespace afv.Tests
             Assert.True(LME.lme_obj_extract_all(ref h, todos.Replace('/', '\\') + "\\"));
             LME.lme_close(ref h);
             Assert.Equal(new string[] { Path.Combine(um, "anexo.bin") }, Directory.GetFiles(um));
-            Assert.Equal(new byte[] { 0, 1, 2, 255 }, File.ReadAllBytes(Path.Combine(todos, "anexo.bin")));
-            Assert.Equal("Olá\nmundo", File.ReadAllText(Path.Combine(todos, "$2$corpo.txt")));
+            Assert.Equal(new byte[] { 0, 1, 2, 255 }, System.IO.File.ReadAllBytes(Path.Combine(todos, "anexo.bin")));
+            Assert.Equal("Olá\nmundo", System.IO.File.ReadAllText(Path.Combine(todos, "$2$corpo.txt")));
         }
 
         [Fact]
@@ -106,7 +106,7 @@ namespace afv.Tests
             ZFX.close(r);
 
             Assert.Equal(linhas, lidas.ToArray());
-            byte[] b = File.ReadAllBytes(file);
+            byte[] b = System.IO.File.ReadAllBytes(file);
             Assert.True(b[0] == 0x1f && b[1] == 0x8b, "not a gzip stream");
         }
     }

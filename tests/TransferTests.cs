@@ -1,0 +1,149 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Landix;
+using System.Net;
+using System.Net.Sockets;
+using Xunit;
+
+namespace afv.Tests
+{
+	/// <summary>
+	/// Transfers against lmmcd (stubs/lmmcd) started on a free local port with its sample data:
+	/// the device is registered as route 1001 (vendedor/1234) on a fresh database.
+	/// </summary>
+	public class TransferTests : IDisposable
+	{
+		private readonly string _raiz = Path.Combine(Path.GetTempPath(), "lmmcd" + Guid.NewGuid().ToString("N"));
+		private readonly Process _servidor;
+
+		public TransferTests()
+		{
+			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int porta = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			string exe = Path.Combine(Path.GetDirectoryName(typeof(TransferTests).Assembly.Location), "lmmcd.exe");
+			ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + porta + " \"" + _raiz + "\"");
+			psi.UseShellExecute = false;
+			psi.RedirectStandardOutput = true;
+			_servidor = Process.Start(psi);
+			Assert.StartsWith("lmmcd listening", _servidor.StandardOutput.ReadLine());
+
+			// A fresh device: folders, database and fixed tables, then the first-run registration.
+			GlobalVars.Conexao.Close();
+			Ldx_File.Deleta(GlobalVars.PathDados + GlobalVars.Dbname);
+			foreach (string pasta in new string[] { GlobalVars.PathDados_DatImp, GlobalVars.PathDatEnv, GlobalVars.PathDados_DatExp, GlobalVars.PathMidia_Mensagem })
+				Ldx_Diretorio.DeletaFiles(pasta);
+			Assert.True(InitSistema.InicializaVendas());
+			GlobalVars.ParamGlobal = new ParamentoGlobal(!GlobalVars.SistemaCarregado());
+			Class_Fo_Usuario.Form = new Fo_Usuario();
+			Class_Fo_Usuario.IniciaForm(new Usuario());
+			Class_Fo_Usuario.Form.txt_rota.Text = "1001";
+			Class_Fo_Usuario.Form.txt_usuario.Text = "vendedor";
+			Class_Fo_Usuario.Form.txt_senha.Text = "1234";
+			Class_Fo_Usuario.Form.txt_confirma.Text = "1234";
+			Assert.True(Class_Fo_Usuario.Gravar());
+			Class_Fo_Usuario.Form.Dispose();
+
+			// What the user types in Fo_Conexao.
+			Conexao conexao = new Conexao();
+			conexao.Servidor = "127.0.0.1";
+			conexao.Porta = porta.ToString();
+			conexao.Secret = "LMMC";
+			conexao.Rede = "Internet";
+			Assert.True(conexao.Gravar());
+			GlobalVars.Usuario = new Usuario("1001");
+		}
+
+		public void Dispose()
+		{
+			_servidor.Kill();
+			_servidor.WaitForExit();
+			GlobalVars.Conexao.Close();
+			Ldx_File.Deleta(GlobalVars.PathDados + GlobalVars.Dbname);
+			Directory.Delete(_raiz, true);
+		}
+
+		private void CarregaRota()
+		{
+			Assert.True(DescargaSyncCarga.Gerar());
+			Assert.True(new LmmcCarga(new Conexao()).Execute(GlobalVars.Usuario, IntPtr.Zero));
+			Assert.True(Class_Fo_Carga.ExisteArquivoCarga());
+			Assert.True(GlobalVars.Conexao.ExtractZFX(GlobalVars.PathDados_DatImp + GlobalVars.Usuario.FileCarga, false, false));
+			GlobalVars.ParamGlobal = new ParamentoGlobal(!GlobalVars.SistemaCarregado());
+			GlobalVars.Usuario = new Usuario(GlobalVars.Usuario.Codigo);
+		}
+
+		private int Conta(string sql)
+		{
+			using (Ldx_DbDataReader dr = GlobalVars.Conexao.SelectReader("SELECT COUNT(*) AS N FROM " + sql))
+				return dr.FieldByName("N").AsInteger;
+		}
+
+		[Fact]
+		public void FullLoadLoadsTheRouteAndKeepsItValid()
+		{
+			Assert.False(GlobalVars.SistemaCarregado());
+			CarregaRota();
+
+			Assert.True(GlobalVars.SistemaCarregado());
+			Assert.Equal(3, Conta("TMVOCLI CLI JOIN TMVOVDCL VDCL ON VDCL.CDCL = CLI.CDCL WHERE VDCL.CDEQP = '1001'"));
+			Assert.True(GlobalVars.ValidaCargaSistema(false));
+			Assert.Equal("VEND", GlobalVars.Usuario.Perfil.Codigo);
+			// The load's crypted password still lets the user log on.
+			Usuario usuario = new Usuario();
+			Assert.True(usuario.ValidaLogin("vendedor"));
+			Assert.True(ralraro.Utils.passwdcmp("1234", usuario.Senha));
+		}
+
+		[Fact]
+		public void MessageSentByOneUserIsImportedByTheOther()
+		{
+			CarregaRota();
+			Mensagem mensagem = new Mensagem();
+			mensagem.Codigo = new Generator(Mensagem.GEN_MENSAGEM).NextVal().ToString();
+			mensagem.Usuario = GlobalVars.Usuario;
+			mensagem.Assunto = "Visita de amanhã";
+			mensagem.Descricao = "Levar o catálogo novo.";
+			mensagem.Data = DateTime.Now;
+			mensagem.DataVigencia = DateTime.Now.AddDays(7);
+			mensagem.MensagemUsuarios.Add(new MensagemUsuario(mensagem, new Usuario("1000")));
+			Assert.True(mensagem.Incluir(true));
+
+			Assert.True(new LmmcMensagem(new Conexao(), TPSYNCMSG.ENVIAR).Execute(GlobalVars.Usuario, IntPtr.Zero));
+			Assert.Equal(0, Conta("TMVSMSG"));
+
+			// The supervisor synchronises on the same device.
+			Assert.True(new Conexao().AtualizarUser("supervisor", "1234"));
+			GlobalVars.Usuario = new Usuario("1000");
+			Assert.True(new LmmcMensagem(new Conexao(), TPSYNCMSG.RECEBER).Execute(GlobalVars.Usuario, IntPtr.Zero));
+			Assert.Empty(Directory.GetFiles(Path.Combine(_raiz, "users/supervisor/POBOX")));
+			Assert.True(new Envelope().HeaderToDataBase(GlobalVars.PathDatEnv));
+
+			Assert.Equal(1, Conta("TMVSMSG WHERE DSASST = 'Visita de amanhã' AND CDUSU = '1001'"));
+			Assert.Equal(1, Conta("TMVSASSMSGUSU WHERE CDUSU = '1000'"));
+		}
+
+		[Fact]
+		public void DayClosingOfAClosedOrderComesBackWithItsReturnRows()
+		{
+			CarregaRota();
+			string backup = Path.Combine(_raiz, "backup");
+			Directory.CreateDirectory(backup);
+			System.IO.File.WriteAllText(GlobalVars.GetPathAplicacao + "pathbackup.dat", backup + "\n");
+			int cdped = new Generator("INC_TMVSCAB").NextVal();
+			Assert.Equal(1, GlobalVars.Conexao.Execute("INSERT INTO TMVSCAB (CDPED, CDTPVD, CDEQP, CDCNPG, CDCL, DTCRIA, VLPED, CDMW, IDSTS) VALUES (" + cdped + ", '1', '1001', '1', '1', " + GlobalVars.Conexao.DateNowDataBase() + ", 179.8, '100120261213120000', '1')"));
+			Assert.Equal(1, GlobalVars.Conexao.Execute("INSERT INTO TMVSITE (CDPED, CDPROD, CDGRAD, QTDVND, VLTAB, VLVEND, PCDSAC, VLPROD) VALUES (" + cdped + ", '20', '0000', 20, 8.99, 8.99, 0, 179.8)"));
+
+			Assert.True(DescargaDiaria.Gerar(null), "Gerar");
+			Assert.True(new LmmcDescarga(new Conexao()).Execute(GlobalVars.Usuario, IntPtr.Zero, (int)Conexao.TPRetorno.RETORNO_FECHAMENTODIA, GlobalVars.PathDados_DatImp + Parametro.ArqRetorno), "descarga");
+			Assert.True(GlobalVars.Conexao.ExtractZFX(GlobalVars.PathDados_DatImp + Parametro.ArqRetorno, false, false), "retorno");
+
+			Assert.True(Retorno.Sucesso);
+			Assert.Equal(1, Conta("TMVSCBPEDRETORNO WHERE CDPED = '" + cdped + "' AND CDMW = '100120261213120000'"));
+			Assert.Equal(1, Conta("TMVSITPEDRETORNO WHERE CDPED = '" + cdped + "' AND CDPROD = '20' AND QTDVND = 20"));
+			System.IO.File.Delete(GlobalVars.GetPathAplicacao + "pathbackup.dat");
+		}
+	}
+}
