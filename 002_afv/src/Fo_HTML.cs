@@ -86,7 +86,7 @@ namespace afv
 			this.wbs_infomacao.Location = new System.Drawing.Point(0, 20);
 			this.wbs_infomacao.Name = "wbs_infomacao";
 			this.wbs_infomacao.Size = new System.Drawing.Size(240, 248);
-			this.wbs_infomacao.TabIndex = 0;
+			this.wbs_infomacao.TabIndex = 1;
 			// 
 			// panel2
 			// 
@@ -108,7 +108,7 @@ namespace afv
 			this.btn_voltar.Name = "btn_voltar";
 			this.btn_voltar.SelBackColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(99)), ((System.Byte)(157)));
 			this.btn_voltar.Size = new System.Drawing.Size(112, 21);
-			this.btn_voltar.TabIndex = 1;
+			this.btn_voltar.TabIndex = 0;
 			this.btn_voltar.Text = "Voltar";
 			this.btn_voltar.TextAlign = System.Landix.ImageButton.Align.Center;
 			this.btn_voltar.Click += new System.EventHandler(this.btn_voltar_Click);
@@ -165,6 +165,7 @@ namespace afv
 				s = System.Net.WebUtility.HtmlDecode(s);
 				s = Regex.Replace(s, @" *\r\n *", "\r\n");
 				Text = Regex.Replace(s, @"(\r\n){3,}", "\r\n\r\n").Trim();
+				Select(0, 0);
 			}
 		}
 	}

@@ -142,13 +142,13 @@ namespace afv
 			this.dtp_inicial.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
 			this.dtp_inicial.Location = new System.Drawing.Point(3, 15);
 			this.dtp_inicial.Name = "dtp_inicial";
-			this.dtp_inicial.Size = new System.Drawing.Size(106, 20);
+			this.dtp_inicial.Size = new System.Drawing.Size(93, 20);
 			this.dtp_inicial.TabIndex = 0;
 			// 
 			// label2
 			// 
 			this.label2.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
-			this.label2.Location = new System.Drawing.Point(112, 2);
+			this.label2.Location = new System.Drawing.Point(99, 2);
 			this.label2.Name = "label2";
 			this.label2.Size = new System.Drawing.Size(87, 11);
 			this.label2.Text = "Data Final";
@@ -157,9 +157,9 @@ namespace afv
 			// 
 			this.dtp_final.CustomFormat = "dd/MM/yyyy";
 			this.dtp_final.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-			this.dtp_final.Location = new System.Drawing.Point(112, 15);
+			this.dtp_final.Location = new System.Drawing.Point(99, 15);
 			this.dtp_final.Name = "dtp_final";
-			this.dtp_final.Size = new System.Drawing.Size(106, 20);
+			this.dtp_final.Size = new System.Drawing.Size(93, 20);
 			this.dtp_final.TabIndex = 1;
 			// 
 			// rdb_trans
@@ -167,16 +167,16 @@ namespace afv
 			this.rdb_trans.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
 			this.rdb_trans.Location = new System.Drawing.Point(3, 39);
 			this.rdb_trans.Name = "rdb_trans";
-			this.rdb_trans.Size = new System.Drawing.Size(85, 18);
+			this.rdb_trans.Size = new System.Drawing.Size(95, 18);
 			this.rdb_trans.TabIndex = 2;
 			this.rdb_trans.Text = "Transmitidos";
 			// 
 			// rdb_ntrans
 			// 
 			this.rdb_ntrans.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
-			this.rdb_ntrans.Location = new System.Drawing.Point(90, 39);
+			this.rdb_ntrans.Location = new System.Drawing.Point(101, 39);
 			this.rdb_ntrans.Name = "rdb_ntrans";
-			this.rdb_ntrans.Size = new System.Drawing.Size(100, 18);
+			this.rdb_ntrans.Size = new System.Drawing.Size(136, 18);
 			this.rdb_ntrans.TabIndex = 3;
 			this.rdb_ntrans.Text = "Não Transmitidos";
 			// 
@@ -188,10 +188,10 @@ namespace afv
 			this.btn_busca.FillStartColor = System.Drawing.Color.SeaShell;
 			this.btn_busca.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
 			this.btn_busca.ForeColor = System.Drawing.Color.White;
-			this.btn_busca.Location = new System.Drawing.Point(192, 38);
+			this.btn_busca.Location = new System.Drawing.Point(194, 15);
 			this.btn_busca.Name = "btn_busca";
 			this.btn_busca.SelBackColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(99)), ((System.Byte)(157)));
-			this.btn_busca.Size = new System.Drawing.Size(45, 20);
+			this.btn_busca.Size = new System.Drawing.Size(44, 20);
 			this.btn_busca.TabIndex = 4;
 			this.btn_busca.Text = "Buscar";
 			this.btn_busca.TextAlign = System.Landix.ImageButton.Align.MiddleCenter;
