@@ -46,7 +46,7 @@ namespace afv
 			Class_Fo_ManterAudioVideo.DestroyCloseForm();
 		}
 
-		private void ckb_CheckStateChanged(object sender, System.EventArgs e)
+		private void ckb_CheckedChanged(object sender, System.EventArgs e)
 		{
 			Class_Fo_ManterAudioVideo.FilterFiles();
 		}
@@ -156,7 +156,7 @@ namespace afv
 			this.ckb_imagem.Size = new System.Drawing.Size(76, 18);
 			this.ckb_imagem.TabIndex = 0;
 			this.ckb_imagem.Text = "Imagem";
-			this.ckb_imagem.CheckStateChanged += new System.EventHandler(this.ckb_CheckStateChanged);
+			this.ckb_imagem.CheckedChanged += new System.EventHandler(this.ckb_CheckedChanged);
 			// 
 			// ckb_som
 			// 
@@ -166,7 +166,7 @@ namespace afv
 			this.ckb_som.Size = new System.Drawing.Size(70, 18);
 			this.ckb_som.TabIndex = 1;
 			this.ckb_som.Text = "Som";
-			this.ckb_som.CheckStateChanged += new System.EventHandler(this.ckb_CheckStateChanged);
+			this.ckb_som.CheckedChanged += new System.EventHandler(this.ckb_CheckedChanged);
 			// 
 			// ckb_video
 			// 
@@ -176,7 +176,7 @@ namespace afv
 			this.ckb_video.Size = new System.Drawing.Size(80, 18);
 			this.ckb_video.TabIndex = 2;
 			this.ckb_video.Text = "Vídeo";
-			this.ckb_video.CheckStateChanged += new System.EventHandler(this.ckb_CheckStateChanged);
+			this.ckb_video.CheckedChanged += new System.EventHandler(this.ckb_CheckedChanged);
 			// 
 			// dtg_arquivo
 			// 
