@@ -132,17 +132,30 @@ namespace afv.Tests
 			string backup = Path.Combine(_raiz, "backup");
 			Directory.CreateDirectory(backup);
 			System.IO.File.WriteAllText(GlobalVars.GetPathAplicacao + "pathbackup.dat", backup + "\n");
-			int cdped = new Generator("INC_TMVSCAB").NextVal();
-			Assert.Equal(1, GlobalVars.Conexao.Execute("INSERT INTO TMVSCAB (CDPED, CDTPVD, CDEQP, CDCNPG, CDCL, DTCRIA, VLPED, CDMW, IDSTS) VALUES (" + cdped + ", '1', '1001', '1', '1', " + GlobalVars.Conexao.DateNowDataBase() + ", 179.8, '100120261213120000', '1')"));
-			Assert.Equal(1, GlobalVars.Conexao.Execute("INSERT INTO TMVSITE (CDPED, CDPROD, CDGRAD, QTDVND, VLTAB, VLVEND, PCDSAC, VLPROD) VALUES (" + cdped + ", '20', '0000', 20, 8.99, 8.99, 0, 179.8)"));
+			// One closed order of 20 soft drinks (the server has 12 in stock).
+			Pedido pedido = new Pedido(new Cliente("1"), GlobalVars.Usuario.Equipe);
+			pedido.Operacao = new Operacao("1");
+			pedido.Pagamento = new CondicaoPagamento("1");
+			Assert.True(pedido.ReservaPedido());
+			Assert.True(pedido.Criar());
+			PedidoItem item = pedido.GetItem(new Grade("0000", new Produto("20")));
+			item.Quantidade = 20;
+			Assert.True(item.Gravar());
+			Assert.True(pedido.Fechar());
+			int cdped = pedido.Codigo;
 
 			Assert.True(DescargaDiaria.Gerar(null), "Gerar");
 			Assert.True(new LmmcDescarga(new Conexao()).Execute(GlobalVars.Usuario, IntPtr.Zero, (int)Conexao.TPRetorno.RETORNO_FECHAMENTODIA, GlobalVars.PathDados_DatImp + Parametro.ArqRetorno), "descarga");
 			Assert.True(GlobalVars.Conexao.ExtractZFX(GlobalVars.PathDados_DatImp + Parametro.ArqRetorno, false, false), "retorno");
 
 			Assert.True(Retorno.Sucesso);
-			Assert.Equal(1, Conta("TMVSCBPEDRETORNO WHERE CDPED = '" + cdped + "' AND CDMW = '100120261213120000'"));
+			Assert.Equal(1, Conta("TMVSCBPEDRETORNO R JOIN TMVSCAB C ON C.CDMW = R.CDMW WHERE R.CDPED = '" + cdped + "' AND C.CDPED = '" + cdped + "'"));
 			Assert.Equal(1, Conta("TMVSITPEDRETORNO WHERE CDPED = '" + cdped + "' AND CDPROD = '20' AND QTDVND = 20"));
+			// As Home does on success: the order is transmitted and its return kept.
+			Assert.True(Pedido.SetaPedidosTransmitidos());
+			Assert.True(Retorno.AtualizarTabelasRetorno());
+			Assert.Equal(1, Conta("TMVSCAB WHERE CDPED = '" + cdped + "' AND IDSTS = '2'"));
+			Assert.Equal(1, Conta("TMVSITPEDRETORNOFIX WHERE CDPED = '" + cdped + "'"));
 			System.IO.File.Delete(GlobalVars.GetPathAplicacao + "pathbackup.dat");
 		}
 	}
