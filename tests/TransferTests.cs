@@ -4,6 +4,7 @@ using System.IO;
 using System.Landix;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using Xunit;
 
 namespace afv.Tests
@@ -12,10 +13,13 @@ namespace afv.Tests
 	/// Transfers against lmmcd (stubs/lmmcd) started on a free local port with its sample data:
 	/// the device is registered as route 1001 (vendedor/1234) on a fresh database.
 	/// </summary>
+	[Collection("GlobalVars")]
 	public class TransferTests : IDisposable
 	{
 		private readonly string _raiz = Path.Combine(Path.GetTempPath(), "lmmcd" + Guid.NewGuid().ToString("N"));
 		private readonly Process _servidor;
+		private readonly FieldInfo _dbconex = typeof(GlobalVars).GetField("dbconex", BindingFlags.NonPublic | BindingFlags.Static);
+		private readonly object _dbanterior;
 
 		public TransferTests()
 		{
@@ -30,12 +34,15 @@ namespace afv.Tests
 			_servidor = Process.Start(psi);
 			Assert.StartsWith("lmmcd listening", _servidor.StandardOutput.ReadLine());
 
-			// A fresh device: folders, database and fixed tables, then the first-run registration.
-			GlobalVars.Conexao.Close();
-			Ldx_File.Deleta(GlobalVars.PathDados + GlobalVars.Dbname);
+			// A fresh device: folders, the program's database (the day closing backs that file up)
+			// and fixed tables, then the first-run registration.
+			_dbanterior = _dbconex.GetValue(null);
+			string db = GlobalVars.PathDados + GlobalVars.Dbname;
+			_dbconex.SetValue(null, new Ldx_SQLiteConnection("Data Source=" + db, db));
+			Ldx_File.Deleta(db);
 			foreach (string pasta in new string[] { GlobalVars.PathDados_DatImp, GlobalVars.PathDatEnv, GlobalVars.PathDados_DatExp, GlobalVars.PathMidia_Mensagem })
 				Ldx_Diretorio.DeletaFiles(pasta);
-			Assert.True(InitSistema.InicializaVendas());
+			Assert.True(InitSistema.InicializaVendas(), "InicializaVendas");
 			GlobalVars.ParamGlobal = new ParamentoGlobal(!GlobalVars.SistemaCarregado());
 			Class_Fo_Usuario.Form = new Fo_Usuario();
 			Class_Fo_Usuario.IniciaForm(new Usuario());
@@ -43,7 +50,7 @@ namespace afv.Tests
 			Class_Fo_Usuario.Form.txt_usuario.Text = "vendedor";
 			Class_Fo_Usuario.Form.txt_senha.Text = "1234";
 			Class_Fo_Usuario.Form.txt_confirma.Text = "1234";
-			Assert.True(Class_Fo_Usuario.Gravar());
+			Assert.True(Class_Fo_Usuario.Gravar(), "registro");
 			Class_Fo_Usuario.Form.Dispose();
 
 			// What the user types in Fo_Conexao.
@@ -62,6 +69,7 @@ namespace afv.Tests
 			_servidor.WaitForExit();
 			GlobalVars.Conexao.Close();
 			Ldx_File.Deleta(GlobalVars.PathDados + GlobalVars.Dbname);
+			_dbconex.SetValue(null, _dbanterior);
 			Directory.Delete(_raiz, true);
 		}
 
