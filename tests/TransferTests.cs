@@ -1,0 +1,170 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Landix;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using Xunit;
+
+namespace afv.Tests
+{
+	/// <summary>
+	/// Transfers against lmmcd (stubs/lmmcd) started on a free local port with its sample data:
+	/// the device is registered as route 1001 (vendedor/1234) on a fresh database.
+	/// </summary>
+	[Collection("GlobalVars")]
+	public class TransferTests : IDisposable
+	{
+		private readonly string _raiz = Path.Combine(Path.GetTempPath(), "lmmcd" + Guid.NewGuid().ToString("N"));
+		private readonly Process _servidor;
+		private readonly FieldInfo _dbconex = typeof(GlobalVars).GetField("dbconex", BindingFlags.NonPublic | BindingFlags.Static);
+		private readonly object _dbanterior;
+
+		public TransferTests()
+		{
+			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int porta = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			string exe = Path.Combine(Path.GetDirectoryName(typeof(TransferTests).Assembly.Location), "lmmcd.exe");
+			ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + porta + " \"" + _raiz + "\"");
+			psi.UseShellExecute = false;
+			psi.RedirectStandardOutput = true;
+			_servidor = Process.Start(psi);
+			Assert.StartsWith("lmmcd listening", _servidor.StandardOutput.ReadLine());
+
+			// A fresh device: folders, the program's database (the day closing backs that file up)
+			// and fixed tables, then the first-run registration.
+			_dbanterior = _dbconex.GetValue(null);
+			string db = GlobalVars.PathDados + GlobalVars.Dbname;
+			_dbconex.SetValue(null, new Ldx_SQLiteConnection("Data Source=" + db, db));
+			Ldx_File.Deleta(db);
+			foreach (string pasta in new string[] { GlobalVars.PathDados_DatImp, GlobalVars.PathDatEnv, GlobalVars.PathDados_DatExp, GlobalVars.PathMidia_Mensagem })
+				Ldx_Diretorio.DeletaFiles(pasta);
+			Assert.True(InitSistema.InicializaVendas(), "InicializaVendas");
+			GlobalVars.ParamGlobal = new ParamentoGlobal(!GlobalVars.SistemaCarregado());
+			Class_Fo_Usuario.Form = new Fo_Usuario();
+			Class_Fo_Usuario.IniciaForm(new Usuario());
+			Class_Fo_Usuario.Form.txt_rota.Text = "1001";
+			Class_Fo_Usuario.Form.txt_usuario.Text = "vendedor";
+			Class_Fo_Usuario.Form.txt_senha.Text = "1234";
+			Class_Fo_Usuario.Form.txt_confirma.Text = "1234";
+			Assert.True(Class_Fo_Usuario.Gravar(), "registro");
+			Class_Fo_Usuario.Form.Dispose();
+
+			// What the user types in Fo_Conexao.
+			Conexao conexao = new Conexao();
+			conexao.Servidor = "127.0.0.1";
+			conexao.Porta = porta.ToString();
+			conexao.Secret = "LMMC";
+			conexao.Rede = "Internet";
+			Assert.True(conexao.Gravar());
+			GlobalVars.Usuario = new Usuario("1001");
+		}
+
+		public void Dispose()
+		{
+			_servidor.Kill();
+			_servidor.WaitForExit();
+			GlobalVars.Conexao.Close();
+			Ldx_File.Deleta(GlobalVars.PathDados + GlobalVars.Dbname);
+			_dbconex.SetValue(null, _dbanterior);
+			Directory.Delete(_raiz, true);
+		}
+
+		private void CarregaRota()
+		{
+			Assert.True(DescargaSyncCarga.Gerar());
+			Assert.True(new LmmcCarga(new Conexao()).Execute(GlobalVars.Usuario, IntPtr.Zero));
+			Assert.True(Class_Fo_Carga.ExisteArquivoCarga());
+			Assert.True(GlobalVars.Conexao.ExtractZFX(GlobalVars.PathDados_DatImp + GlobalVars.Usuario.FileCarga, false, false));
+			GlobalVars.ParamGlobal = new ParamentoGlobal(!GlobalVars.SistemaCarregado());
+			GlobalVars.Usuario = new Usuario(GlobalVars.Usuario.Codigo);
+		}
+
+		private int Conta(string sql)
+		{
+			using (Ldx_DbDataReader dr = GlobalVars.Conexao.SelectReader("SELECT COUNT(*) AS N FROM " + sql))
+				return dr.FieldByName("N").AsInteger;
+		}
+
+		[Fact]
+		public void FullLoadLoadsTheRouteAndKeepsItValid()
+		{
+			Assert.False(GlobalVars.SistemaCarregado());
+			CarregaRota();
+
+			Assert.True(GlobalVars.SistemaCarregado());
+			Assert.Equal(3, Conta("TMVOCLI CLI JOIN TMVOVDCL VDCL ON VDCL.CDCL = CLI.CDCL WHERE VDCL.CDEQP = '1001'"));
+			Assert.True(GlobalVars.ValidaCargaSistema(false));
+			Assert.Equal("VEND", GlobalVars.Usuario.Perfil.Codigo);
+			// The load's crypted password still lets the user log on.
+			Usuario usuario = new Usuario();
+			Assert.True(usuario.ValidaLogin("vendedor"));
+			Assert.True(ralraro.Utils.passwdcmp("1234", usuario.Senha));
+		}
+
+		[Fact]
+		public void MessageSentByOneUserIsImportedByTheOther()
+		{
+			CarregaRota();
+			Mensagem mensagem = new Mensagem();
+			mensagem.Codigo = new Generator(Mensagem.GEN_MENSAGEM).NextVal().ToString();
+			mensagem.Usuario = GlobalVars.Usuario;
+			mensagem.Assunto = "Visita de amanhã";
+			mensagem.Descricao = "Levar o catálogo novo.";
+			mensagem.Data = DateTime.Now;
+			mensagem.DataVigencia = DateTime.Now.AddDays(7);
+			mensagem.MensagemUsuarios.Add(new MensagemUsuario(mensagem, new Usuario("1000")));
+			Assert.True(mensagem.Incluir(true));
+
+			Assert.True(new LmmcMensagem(new Conexao(), TPSYNCMSG.ENVIAR).Execute(GlobalVars.Usuario, IntPtr.Zero));
+			Assert.Equal(0, Conta("TMVSMSG"));
+
+			// The supervisor synchronises on the same device.
+			Assert.True(new Conexao().AtualizarUser("supervisor", "1234"));
+			GlobalVars.Usuario = new Usuario("1000");
+			Assert.True(new LmmcMensagem(new Conexao(), TPSYNCMSG.RECEBER).Execute(GlobalVars.Usuario, IntPtr.Zero));
+			Assert.Empty(Directory.GetFiles(Path.Combine(_raiz, "users/supervisor/POBOX")));
+			Assert.True(new Envelope().HeaderToDataBase(GlobalVars.PathDatEnv));
+
+			Assert.Equal(1, Conta("TMVSMSG WHERE DSASST = 'Visita de amanhã' AND CDUSU = '1001'"));
+			Assert.Equal(1, Conta("TMVSASSMSGUSU WHERE CDUSU = '1000'"));
+		}
+
+		[Fact]
+		public void DayClosingOfAClosedOrderComesBackWithItsReturnRows()
+		{
+			CarregaRota();
+			string backup = Path.Combine(_raiz, "backup");
+			Directory.CreateDirectory(backup);
+			System.IO.File.WriteAllText(GlobalVars.GetPathAplicacao + "pathbackup.dat", backup + "\n");
+			// One closed order of 20 soft drinks (the server has 12 in stock).
+			Pedido pedido = new Pedido(new Cliente("1"), GlobalVars.Usuario.Equipe);
+			pedido.Operacao = new Operacao("1");
+			pedido.Pagamento = new CondicaoPagamento("1");
+			Assert.True(pedido.ReservaPedido());
+			Assert.True(pedido.Criar());
+			PedidoItem item = pedido.GetItem(new Grade("0000", new Produto("20")));
+			item.Quantidade = 20;
+			Assert.True(item.Gravar());
+			Assert.True(pedido.Fechar());
+			int cdped = pedido.Codigo;
+
+			Assert.True(DescargaDiaria.Gerar(null), "Gerar");
+			Assert.True(new LmmcDescarga(new Conexao()).Execute(GlobalVars.Usuario, IntPtr.Zero, (int)Conexao.TPRetorno.RETORNO_FECHAMENTODIA, GlobalVars.PathDados_DatImp + Parametro.ArqRetorno), "descarga");
+			Assert.True(GlobalVars.Conexao.ExtractZFX(GlobalVars.PathDados_DatImp + Parametro.ArqRetorno, false, false), "retorno");
+
+			Assert.True(Retorno.Sucesso);
+			Assert.Equal(1, Conta("TMVSCBPEDRETORNO R JOIN TMVSCAB C ON C.CDMW = R.CDMW WHERE R.CDPED = '" + cdped + "' AND C.CDPED = '" + cdped + "'"));
+			Assert.Equal(1, Conta("TMVSITPEDRETORNO WHERE CDPED = '" + cdped + "' AND CDPROD = '20' AND QTDVND = 20"));
+			// As Home does on success: the order is transmitted and its return kept.
+			Assert.True(Pedido.SetaPedidosTransmitidos());
+			Assert.True(Retorno.AtualizarTabelasRetorno());
+			Assert.Equal(1, Conta("TMVSCAB WHERE CDPED = '" + cdped + "' AND IDSTS = '2'"));
+			Assert.Equal(1, Conta("TMVSITPEDRETORNOFIX WHERE CDPED = '" + cdped + "'"));
+			System.IO.File.Delete(GlobalVars.GetPathAplicacao + "pathbackup.dat");
+		}
+	}
+}
