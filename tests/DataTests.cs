@@ -5,6 +5,8 @@ using Xunit;
 
 namespace afv.Tests
 {
+    using File = System.IO.File;
+
     public class DataTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "afvdata" + Guid.NewGuid().ToString("N"));
@@ -28,18 +30,70 @@ namespace afv.Tests
         }
 
         [Fact]
-        public void GroupConcatSepJoinsWithItsSeparator()
+        public void StartUpCreatesAndSeedsTheTables()
         {
-            Ldx_DbConnection c = new Ldx_SQLiteConnection("Data Source=" + Path.Combine(_dir, "f.db3"), Path.Combine(_dir, "f.db3"));
-            c.RegistraSQLiteFunction(typeof(FunctionsSQLite.GROUP_CONCAT_SEP));
-            Assert.True(c.Open());
-            c.Execute("CREATE TABLE T(N TEXT)");
-            c.Execute("INSERT INTO T VALUES('a')");
-            c.Execute("INSERT INTO T VALUES('b')");
-            c.Execute("INSERT INTO T VALUES('c')");
-            using (Ldx_DbDataReader dr = c.SelectReader("SELECT GROUP_CONCAT_SEP(N, '; ') AS L FROM T"))
-                Assert.Equal("a; b; c", dr.FieldByName("L").AsString);
-            c.Close();
+            // The program's database is dados\pckdb.db3 beside afv.dll; the test starts it empty.
+            string db = GlobalVars.PathDados.Replace('\\', Path.DirectorySeparatorChar) + "pckdb.db3";
+            if (File.Exists(db))
+                File.Delete(db);
+            try
+            {
+                Assert.True(InitSistema.InicializaVendas());
+                foreach (string t in new string[] { "TMVSPARAMGL", "TMVSUSU", "TMVSPERFIL", "TMVSMOD", "TMVSBOTOES", "TMVSBOTOESEXIB",
+                    "TMVSEQP", "TMVSEQPCARGA", "TMVSDIR", "TMVSMSG", "TMVSASSMSGARQ", "TMVSASSMSGMOD", "TMVSASSMSGCLI", "TMVSASSMSGUSU",
+                    "TMVSLOG", "TMVSGENERATOR", "TMVSPARAM", "TMVSCONEXAO", "TMVSLMMC", "TMVSLMMCCFG", "TMVSCAB", "TMVSITE",
+                    "TMVSDESCARGA", "TMVSSTSRETORNO", "TMVSCBPEDRETORNOFIX", "TMVSITPEDRETORNOFIX" })
+                    Assert.True(GlobalVars.Conexao.ExistTable(t), t);
+                Assert.False(GlobalVars.SistemaCarregado());
+                using (Ldx_DbDataReader dr = GlobalVars.Conexao.SelectReader("SELECT NUVERS, NUDRPD, QTCOTA, " + GlobalVars.Conexao.DateTimeUnixToDateTime("DTHRVC") + " AS DTHRVC FROM TMVSPARAMGL"))
+                {
+                    Assert.Equal("01.01.00", dr.FieldByName("NUVERS").AsString);
+                    Assert.Equal(30, dr.FieldByName("NUDRPD").AsInteger);
+                    Assert.Equal(5120000m, dr.FieldByName("QTCOTA").AsDecimal);
+                    Assert.Equal(DateTime.Now.Date.AddDays(7), dr.FieldByName("DTHRVC").AsDateTime.Date);
+                    Assert.False(dr.Next());
+                }
+                Assert.True(GlobalVars.Conexao.Select("SELECT * FROM TMVSCONEXAO WHERE CDCNX = 1 AND DSCNX = 'LMMC'"));
+                Assert.True(GlobalVars.Conexao.Select("SELECT * FROM TMVSLMMCCFG WHERE CDCNX = 1"));
+                // A second start finds everything in place and seeds nothing twice.
+                Assert.True(InitSistema.InicializaVendas());
+                using (Ldx_DbDataReader dr = GlobalVars.Conexao.SelectReader("SELECT COUNT(*) AS N FROM TMVSPARAMGL"))
+                    Assert.Equal(1, dr.FieldByName("N").AsInteger);
+            }
+            finally
+            {
+                GlobalVars.Conexao.Close();
+                File.Delete(db);
+            }
+        }
+
+        [Fact]
+        public void SentMessagesListTheirRecipientsJoinedBySemicolon()
+        {
+            string db = GlobalVars.PathDados.Replace('\\', Path.DirectorySeparatorChar) + "pckdb.db3";
+            if (File.Exists(db))
+                File.Delete(db);
+            try
+            {
+                // The start-up registers GROUP_CONCAT_SEP before it opens the database.
+                Assert.True(InitSistema.InicializaVendas());
+                Ldx_DbConnection c = GlobalVars.Conexao;
+                c.Execute("INSERT INTO TMVSUSU (CDUSU, DSNOME) VALUES ('1', 'JOAO')");
+                c.Execute("INSERT INTO TMVSUSU (CDUSU, DSNOME) VALUES ('2', 'ANA')");
+                c.Execute("INSERT INTO TMVSUSU (CDUSU, DSNOME) VALUES ('3', 'BETO')");
+                c.Execute("INSERT INTO TMVSMSG (CDMSG, CDUSU, DSASST, DSMSG, DTMSG, DTVIGE) VALUES ('10', '1', 'Visita', 'Texto', " + c.DateNowDataBase() + ", " + c.DateNowDataBase(5) + ")");
+                c.Execute("INSERT INTO TMVSASSMSGUSU (CDMSG, CDUSU) VALUES ('10', '2')");
+                c.Execute("INSERT INTO TMVSASSMSGUSU (CDMSG, CDUSU) VALUES ('10', '3')");
+
+                Ldx_DbDataTable t = new Usuario("1").SelecionaMensagens(null, null, FTCAIXA.SAIDA);
+                Assert.Equal(1, t.RecordCount);
+                Assert.Equal("ANA;BETO", t.FieldByName("PARA").AsString);
+            }
+            finally
+            {
+                GlobalVars.Conexao.Close();
+                File.Delete(db);
+            }
         }
 
         [Fact]
