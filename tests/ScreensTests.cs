@@ -11,6 +11,9 @@ namespace afv.Tests
     [Collection("GlobalVars")]
     public class ScreensTests : IDisposable
     {
+        private static readonly FieldInfo _dbconex = typeof(GlobalVars).GetField("dbconex", BindingFlags.NonPublic | BindingFlags.Static);
+        private readonly object _conexao = _dbconex.GetValue(null);
+        private readonly Usuario _usuario = GlobalVars.Usuario;
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "afvscreens" + Guid.NewGuid().ToString("N"));
         private readonly List<string> _avisos = new List<string>();
         private readonly Timer _fechaAvisos = new Timer();
@@ -19,7 +22,7 @@ namespace afv.Tests
         {
             Directory.CreateDirectory(_dir);
             Ldx_DbConnection c = new Ldx_SQLiteConnection("Data Source=" + Path.Combine(_dir, "pckdb.db3"), Path.Combine(_dir, "pckdb.db3"));
-            typeof(GlobalVars).GetField("dbconex", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, c);
+            _dbconex.SetValue(null, c);
             Assert.True(c.Open());
             Assert.True(InitSistema.Cria_Tables_Fixas());
             GlobalVars.Usuario = new Usuario();
@@ -49,6 +52,8 @@ namespace afv.Tests
         {
             _fechaAvisos.Dispose();
             GlobalVars.Conexao.Close();
+            _dbconex.SetValue(null, _conexao);
+            GlobalVars.Usuario = _usuario;
             Directory.Delete(_dir, true);
         }
 
