@@ -21,6 +21,7 @@ namespace afv
 		private System.Windows.Forms.Label label6;
 		private System.Windows.Forms.Label label7;
 		private System.Windows.Forms.Label label8;
+		private System.Windows.Forms.Label label9;
 		public PanelTransparente pnl_cabecalho;
 		public LabelTransparente lbl_cabecalho;
 		public Microsoft.WindowsCE.Forms.InputPanel inputPanel;
@@ -108,6 +109,7 @@ namespace afv
 			this.dtp_faturamento = new System.Windows.Forms.DateTimePicker();
 			this.label8 = Rotulo("label8", "Ordem Compra", 159);
 			this.txt_ordem = new System.Windows.Forms.TextBox();
+			this.label9 = Rotulo("label9", "Observação", 181);
 			this.txt_obs = new System.Windows.Forms.TextBox();
 			this.panel2 = new System.Windows.Forms.Panel();
 			this.btn_confirmar = new System.Landix.ImageButton();
@@ -153,6 +155,7 @@ namespace afv
 			this.panel1.Controls.Add(this.dtp_faturamento);
 			this.panel1.Controls.Add(this.label8);
 			this.panel1.Controls.Add(this.txt_ordem);
+			this.panel1.Controls.Add(this.label9);
 			this.panel1.Controls.Add(this.txt_obs);
 			this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.panel1.Location = new System.Drawing.Point(0, 20);
@@ -224,12 +227,12 @@ namespace afv
 			// 
 			// txt_obs
 			// 
-			this.txt_obs.Location = new System.Drawing.Point(3, 182);
+			this.txt_obs.Location = new System.Drawing.Point(3, 196);
 			this.txt_obs.MaxLength = 255;
 			this.txt_obs.Multiline = true;
 			this.txt_obs.Name = "txt_obs";
 			this.txt_obs.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-			this.txt_obs.Size = new System.Drawing.Size(232, 60);
+			this.txt_obs.Size = new System.Drawing.Size(232, 48);
 			this.txt_obs.TabIndex = 5;
 			// 
 			// panel2
