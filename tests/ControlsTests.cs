@@ -100,7 +100,8 @@ namespace afv.Tests
 				t.Interval = 100;
 				t.Tick += delegate
 				{
-					foreach (Form f in Application.OpenForms) { f.Close(); break; }
+					foreach (Form f in Application.OpenForms)
+						if (f.GetType().Name.Contains("MessageBox")) { f.Close(); break; }
 				};
 				t.Start();
 				return chamada();

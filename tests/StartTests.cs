@@ -48,6 +48,8 @@ namespace afv.Tests
             }
             finally
             {
+                if (Class_Fo_Logon.Form != null) Class_Fo_Logon.Form.Dispose();
+                if (Class_Fo_Usuario.Form != null) Class_Fo_Usuario.Form.Dispose();
                 GlobalVars.Conexao.Close();
                 File.Delete(db);
             }
@@ -77,7 +79,7 @@ namespace afv.Tests
                     // A question is answered with its first button, yes; any other box is closed.
                     foreach (Control c in f.Controls)
                         if (c is Button && f.Text == "Confirmação") { ((Button)c).PerformClick(); return; }
-                    if (!(f is Fo_Logon)) f.Close();
+                    if (f.GetType().Name.Contains("MessageBox")) f.Close();
                 };
                 t.Start();
                 return chamada();
