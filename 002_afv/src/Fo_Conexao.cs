@@ -175,6 +175,7 @@ namespace afv
 			// 
 			// cbx_rede
 			// 
+			this.cbx_rede.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbx_rede.Location = new System.Drawing.Point(80, 28);
 			this.cbx_rede.Name = "cbx_rede";
 			this.cbx_rede.Size = new System.Drawing.Size(155, 22);

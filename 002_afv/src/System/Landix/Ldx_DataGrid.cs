@@ -85,7 +85,7 @@ namespace System.Landix
 		public int CurrentRowIndex
 		{
 			get { return _datagrid.CurrentRowIndex; }
-			set { _datagrid.CurrentRowIndex = value; }
+			set { PoeLinhaAtual(value); }
 		}
 
 		/// <summary>A row of the linked table is current in the grid.</summary>
@@ -269,7 +269,7 @@ namespace System.Landix
 
 		public void Select(int row)
 		{
-			_datagrid.CurrentRowIndex = row;
+			PoeLinhaAtual(row);
 			SelecionaLinha();
 			Sync();
 		}
@@ -294,6 +294,16 @@ namespace System.Landix
 		{
 			if (_datagrid.DataSource != null && RowCount > 0)
 				Select(RowCount - 1);
+		}
+
+		// Mono's DataGrid refuses a current row before its window exists, so it is made first.
+		private void PoeLinhaAtual(int row)
+		{
+			if (!_datagrid.IsHandleCreated)
+			{
+				IntPtr handle = _datagrid.Handle;
+			}
+			_datagrid.CurrentRowIndex = row;
 		}
 
 		private void OnCurrentCellChanged(object sender, EventArgs e)
