@@ -106,6 +106,23 @@ namespace afv.Tests
 		}
 
 		[Fact]
+		public void RouteBookListsTheLoadedRoutesClients()
+		{
+			CarregaRota();
+			Class_Fo_LivroRota.Form = new Fo_LivroRota();
+			try
+			{
+				Class_Fo_LivroRota.IniciaForm(GlobalVars.Usuario.Equipe);
+				Assert.StartsWith("CLI[3]   PED[0]   NVEN[0]", Class_Fo_LivroRota.Form.lbl_statistica.Text);
+				Assert.Equal(0, Class_Fo_LivroRota.Form.dtg_cliente.CurrentRowIndex);
+			}
+			finally
+			{
+				Class_Fo_LivroRota.Form.Dispose();
+			}
+		}
+
+		[Fact]
 		public void MessageSentByOneUserIsImportedByTheOther()
 		{
 			CarregaRota();
