@@ -58,12 +58,8 @@ namespace System.Landix
 
 		private bool ExisteObjeto(string tipo, string nome)
 		{
-			using (DbCommand cmd = Comando("SELECT COUNT(*) FROM sqlite_master WHERE type = @tipo AND UPPER(name) = UPPER(@nome)"))
-			{
-				cmd.Parameters.Add(new SQLiteParameter("@tipo", tipo));
-				cmd.Parameters.Add(new SQLiteParameter("@nome", nome));
+			using (DbCommand cmd = Comando("SELECT COUNT(*) FROM sqlite_master WHERE type = ? AND UPPER(name) = UPPER(?)", tipo, nome))
 				return Convert.ToInt64(cmd.ExecuteScalar()) > 0;
-			}
 		}
 
 		public override bool ExistTable(string tabela)
@@ -90,9 +86,8 @@ namespace System.Landix
 
 		internal override string CreateTableSql(string tabela)
 		{
-			using (DbCommand cmd = Comando("SELECT sql FROM sqlite_master WHERE type = 'table' AND UPPER(name) = UPPER(@nome)"))
+			using (DbCommand cmd = Comando("SELECT sql FROM sqlite_master WHERE type = 'table' AND UPPER(name) = UPPER(?)", tabela))
 			{
-				cmd.Parameters.Add(new SQLiteParameter("@nome", tabela));
 				object sql = cmd.ExecuteScalar();
 				return sql == null || sql == DBNull.Value ? null : (string)sql;
 			}
