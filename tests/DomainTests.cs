@@ -1,38 +1,15 @@
 using System;
 using System.IO;
 using System.Landix;
-using System.Reflection;
 using Xunit;
 
 namespace afv.Tests
 {
     [Collection("GlobalVars")]
-    public class DomainTests : IDisposable
+    public class DomainTests : BancoTemporario
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "afvdomain" + Guid.NewGuid().ToString("N"));
-        private static readonly FieldInfo _dbconex = typeof(GlobalVars).GetField("dbconex", BindingFlags.NonPublic | BindingFlags.Static);
-        private readonly object _original = _dbconex.GetValue(null);
-
-        public DomainTests()
+        public DomainTests() : base("afvdomain")
         {
-            Directory.CreateDirectory(_dir);
-            // The program's database is GlobalVars.Conexao; each test gets its own file.
-            Ldx_DbConnection c = new Ldx_SQLiteConnection("Data Source=" + Path.Combine(_dir, "pckdb.db3"), Path.Combine(_dir, "pckdb.db3"));
-            _dbconex.SetValue(null, c);
-            Assert.True(c.Open());
-            Assert.True(InitSistema.Cria_Tables_Fixas());
-        }
-
-        public void Dispose()
-        {
-            GlobalVars.Conexao.Close();
-            _dbconex.SetValue(null, _original);
-            Directory.Delete(_dir, true);
-        }
-
-        private static void Executa(string sql)
-        {
-            Assert.True(GlobalVars.Conexao.Execute(sql) >= 0, sql);
         }
 
         private static int NaoVendas(Equipe equipe)

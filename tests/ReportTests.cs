@@ -4,25 +4,15 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Landix;
-using System.Reflection;
 using Xunit;
 
 namespace afv.Tests
 {
     [Collection("GlobalVars")]
-    public class ReportTests : IDisposable
+    public class ReportTests : BancoTemporario
     {
-        private static readonly FieldInfo _dbconex = typeof(GlobalVars).GetField("dbconex", BindingFlags.NonPublic | BindingFlags.Static);
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "afvreport" + Guid.NewGuid().ToString("N"));
-        private readonly object _conexaoDoPrograma = _dbconex.GetValue(null);
-
-        public ReportTests()
+        public ReportTests() : base("afvreport")
         {
-            Directory.CreateDirectory(_dir);
-            Ldx_DbConnection c = new Ldx_SQLiteConnection("Data Source=" + Path.Combine(_dir, "pckdb.db3"), Path.Combine(_dir, "pckdb.db3"));
-            _dbconex.SetValue(null, c);
-            Assert.True(c.Open());
-            Assert.True(InitSistema.Cria_Tables_Fixas());
             GlobalVars.Usuario = new Usuario();
             // Tables the load brings (TMVSPESQ too, in the dictionary), with the columns these screens read.
             Executa("CREATE TABLE TMVOCLI (CDCL TEXT, DSRAZ TEXT, DSFAN TEXT, DSCGCP TEXT, IDBLQ TEXT, DTREN INTEGER, VLCRED REAL, CDTPVD TEXT, CDCNPG TEXT, DSTLPR TEXT, IDIAE TEXT)");
@@ -38,17 +28,6 @@ namespace afv.Tests
             Executa("INSERT INTO TMVOCLI (CDCL, DSRAZ) VALUES ('10', 'CLIENTE MODELO')");
         }
 
-        public void Dispose()
-        {
-            GlobalVars.Conexao.Close();
-            _dbconex.SetValue(null, _conexaoDoPrograma);
-            Directory.Delete(_dir, true);
-        }
-
-        private static void Executa(string sql)
-        {
-            Assert.True(GlobalVars.Conexao.Execute(sql) >= 0, sql);
-        }
 
         private static Cliente NovoCliente()
         {

@@ -9,22 +9,13 @@ using Xunit;
 namespace afv.Tests
 {
     [Collection("GlobalVars")]
-    public class ScreensTests : IDisposable
+    public class ScreensTests : BancoTemporario
     {
-        private static readonly FieldInfo _dbconex = typeof(GlobalVars).GetField("dbconex", BindingFlags.NonPublic | BindingFlags.Static);
-        private readonly object _conexao = _dbconex.GetValue(null);
-        private readonly Usuario _usuario = GlobalVars.Usuario;
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "afvscreens" + Guid.NewGuid().ToString("N"));
         private readonly List<string> _avisos = new List<string>();
         private readonly Timer _fechaAvisos = new Timer();
 
-        public ScreensTests()
+        public ScreensTests() : base("afvscreens")
         {
-            Directory.CreateDirectory(_dir);
-            Ldx_DbConnection c = new Ldx_SQLiteConnection("Data Source=" + Path.Combine(_dir, "pckdb.db3"), Path.Combine(_dir, "pckdb.db3"));
-            _dbconex.SetValue(null, c);
-            Assert.True(c.Open());
-            Assert.True(InitSistema.Cria_Tables_Fixas());
             GlobalVars.Usuario = new Usuario();
 
             // The screens answer a refused field with a message box; it is noted and closed.
@@ -48,19 +39,12 @@ namespace afv.Tests
             return l;
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             _fechaAvisos.Dispose();
-            GlobalVars.Conexao.Close();
-            _dbconex.SetValue(null, _conexao);
-            GlobalVars.Usuario = _usuario;
-            Directory.Delete(_dir, true);
+            base.Dispose();
         }
 
-        private static void Executa(string sql)
-        {
-            Assert.True(GlobalVars.Conexao.Execute(sql) >= 0, sql);
-        }
 
         [Fact]
         public void ConexaoGravarStoresTheFieldsAndRefusesAnEmptyServer()
