@@ -1,0 +1,92 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Landix;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using Xunit;
+
+namespace afv.Tests
+{
+	/// <summary>
+	/// Transfers against lmmcd (stubs/lmmcd) started on a free local port with its sample data:
+	/// the device is registered as route 1001 (vendedor/1234) on a fresh database.
+	/// </summary>
+	[Collection("GlobalVars")]
+	public abstract class RotaCarregada : IDisposable
+	{
+		protected readonly string _raiz = Path.Combine(Path.GetTempPath(), "lmmcd" + Guid.NewGuid().ToString("N"));
+		private readonly Process _servidor;
+		private readonly FieldInfo _dbconex = typeof(GlobalVars).GetField("dbconex", BindingFlags.NonPublic | BindingFlags.Static);
+		private readonly object _dbanterior;
+
+		protected RotaCarregada()
+		{
+			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int porta = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			string exe = Path.Combine(Path.GetDirectoryName(typeof(RotaCarregada).Assembly.Location), "lmmcd.exe");
+			ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + porta + " \"" + _raiz + "\"");
+			psi.UseShellExecute = false;
+			psi.RedirectStandardOutput = true;
+			_servidor = Process.Start(psi);
+			Assert.StartsWith("lmmcd listening", _servidor.StandardOutput.ReadLine());
+
+			// A fresh device: folders, the program's database (the day closing backs that file up)
+			// and fixed tables, then the first-run registration.
+			_dbanterior = _dbconex.GetValue(null);
+			string db = GlobalVars.PathDados + GlobalVars.Dbname;
+			_dbconex.SetValue(null, new Ldx_SQLiteConnection("Data Source=" + db, db));
+			Ldx_File.Deleta(db);
+			foreach (string pasta in new string[] { GlobalVars.PathDados_DatImp, GlobalVars.PathDatEnv, GlobalVars.PathDados_DatExp, GlobalVars.PathMidia_Mensagem })
+				Ldx_Diretorio.DeletaFiles(pasta);
+			Assert.True(InitSistema.InicializaVendas(), "InicializaVendas");
+			GlobalVars.ParamGlobal = new ParamentoGlobal(!GlobalVars.SistemaCarregado());
+			Class_Fo_Usuario.Form = new Fo_Usuario();
+			Class_Fo_Usuario.IniciaForm(new Usuario());
+			Class_Fo_Usuario.Form.txt_rota.Text = "1001";
+			Class_Fo_Usuario.Form.txt_usuario.Text = "vendedor";
+			Class_Fo_Usuario.Form.txt_senha.Text = "1234";
+			Class_Fo_Usuario.Form.txt_confirma.Text = "1234";
+			Assert.True(Class_Fo_Usuario.Gravar(), "registro");
+			Class_Fo_Usuario.Form.Dispose();
+
+			// What the user types in Fo_Conexao.
+			Conexao conexao = new Conexao();
+			conexao.Servidor = "127.0.0.1";
+			conexao.Porta = porta.ToString();
+			conexao.Secret = "LMMC";
+			conexao.Rede = "Internet";
+			Assert.True(conexao.Gravar());
+			GlobalVars.Usuario = new Usuario("1001");
+		}
+
+		public virtual void Dispose()
+		{
+			_servidor.Kill();
+			_servidor.WaitForExit();
+			GlobalVars.Conexao.Close();
+			Ldx_File.Deleta(GlobalVars.PathDados + GlobalVars.Dbname);
+			_dbconex.SetValue(null, _dbanterior);
+			Directory.Delete(_raiz, true);
+		}
+
+		protected void CarregaRota()
+		{
+			Assert.True(DescargaSyncCarga.Gerar());
+			Assert.True(new LmmcCarga(new Conexao()).Execute(GlobalVars.Usuario, IntPtr.Zero));
+			Assert.True(Class_Fo_Carga.ExisteArquivoCarga());
+			Assert.True(GlobalVars.Conexao.ExtractZFX(GlobalVars.PathDados_DatImp + GlobalVars.Usuario.FileCarga, false, false));
+			GlobalVars.ParamGlobal = new ParamentoGlobal(!GlobalVars.SistemaCarregado());
+			GlobalVars.Usuario = new Usuario(GlobalVars.Usuario.Codigo);
+		}
+
+		protected int Conta(string sql)
+		{
+			using (Ldx_DbDataReader dr = GlobalVars.Conexao.SelectReader("SELECT COUNT(*) AS N FROM " + sql))
+				return dr.FieldByName("N").AsInteger;
+		}
+	}
+}
