@@ -69,9 +69,10 @@ namespace System.Landix
 
 		public bool Next()
 		{
-			if (_posicao < RecordCount)
-				_posicao++;
-			return _posicao < RecordCount;
+			if (_posicao >= RecordCount - 1)
+				return false;
+			_posicao++;
+			return true;
 		}
 
 		/// <summary>
