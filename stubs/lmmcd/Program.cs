@@ -82,7 +82,8 @@ namespace lmmcd
 		}
 
 		// Writes one table as CREATE TABLE IF NOT EXISTS and, when it has rows, a DELETE (the
-		// package replaces the table's content) and one INSERT OR REPLACE a row.
+		// package replaces the table's content; TMVSGENERATOR keeps the device's other counters)
+		// and one INSERT OR REPLACE a row.
 		static void WriteTable(SQLiteConnection con, StreamWriter w, string table, string where)
 		{
 			List<string> cols = new List<string>(), defs = new List<string>(), keys = new List<string>();
@@ -109,7 +110,7 @@ namespace lmmcd
 						if (table == "TMVSUSU" && cols[i] == "DSSENH" && v is string) v = PasswdCrypt((string)v);
 						vals[i] = Literal(v);
 					}
-					if (first) w.Write("DELETE FROM " + table + ";\n");
+					if (first && table != "TMVSGENERATOR") w.Write("DELETE FROM " + table + ";\n");
 					first = false;
 					w.Write("INSERT OR REPLACE INTO " + table + " (" + string.Join(", ", cols.ToArray()) + ") VALUES (" + string.Join(", ", vals) + ");\n");
 				}
