@@ -55,8 +55,8 @@ namespace afv
             return true;
         }
         /// <summary>
-        /// Only customers not marked INCLUIDO become ALTERADO. For an INCLUIDO customer, or one not
-        /// found, this returns false.
+        /// Only customers not marked INCLUIDO become ALTERADO; an INCLUIDO customer keeps its status.
+        /// For a customer not found this returns false.
         /// </summary>
         public bool AfterUpdate(string _table, Ldx_DbDataTable _dataset)
         {
@@ -70,6 +70,7 @@ namespace afv
                         cliente.Status = FTSTATUS.ALTERADO;
                         return cliente.Editar();
                     }
+                    return true;
                 }
                 return false;
             }
@@ -108,8 +109,9 @@ namespace afv
             return false;
         }
         /// <summary>
-        /// Calls Excluir only for customers still marked INCLUIDO. Every other case, including
-        /// other tables, returns false.
+        /// Calls Excluir only for customers still marked INCLUIDO. A customer already removed (as
+        /// BeforeDelete removes an INCLUIDO one) returns true; every other case, including other
+        /// tables, returns false.
         /// </summary>
         public bool AfterDelete(string _table, Ldx_DbDataTable _dataset)
         {
@@ -123,7 +125,7 @@ namespace afv
                         return cliente.Excluir();
                     }
                 }
-                return false;
+                return cliente.IsEmpty;
             }
             return false;
         }

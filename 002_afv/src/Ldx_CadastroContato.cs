@@ -155,7 +155,8 @@ namespace afv
         }
         /// <summary>
         /// For a contact still marked INCLUIDO this returns true without calling Excluir. Other
-        /// contacts are removed through Excluir, and its result is returned.
+        /// contacts are removed through Excluir, and its result is returned. A contact already
+        /// removed (the delete of an INCLUIDO one) returns true.
         /// </summary>
         public bool AfterDelete(string _table, Ldx_DbDataTable _dataset)
         {
@@ -176,6 +177,7 @@ namespace afv
                             return contato.Excluir();
                         }
                     }
+                    return true;
                 }
                 return false;
             }
