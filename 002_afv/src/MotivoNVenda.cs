@@ -98,8 +98,8 @@ namespace afv
 		{
 			string SQL	=
 				" INSERT INTO TMVSMNVCL (CDCL, CDEQP, CDMOT, DTMNV) "+
-				" VALUES (?, ?, ?, "+GlobalVars.Conexao.DateTimeToDateTimeUnix(DateTime.Now)+")";
-			if(GlobalVars.Conexao.Execute(SQL, _cliente.Codigo, CodigoEquipe, _motivo.Codigo) > 0)
+				" VALUES (?, ?, ?, ?)";
+			if(GlobalVars.Conexao.Execute(SQL, _cliente.Codigo, CodigoEquipe, _motivo.Codigo, GlobalVars.Conexao.DateTimeToDateTimeUnix(DateTime.Now)) > 0)
 			{
 				_isempty	=	false;
 				return true;
@@ -110,9 +110,9 @@ namespace afv
 		public bool Editar()
 		{
 			string SQL	=
-				" UPDATE TMVSMNVCL SET CDEQP = ?, CDMOT = ?, DTMNV = "+GlobalVars.Conexao.DateTimeToDateTimeUnix(DateTime.Now)+
+				" UPDATE TMVSMNVCL SET CDEQP = ?, CDMOT = ?, DTMNV = ?"+
 				" WHERE CDCL = ?";
-			return GlobalVars.Conexao.Execute(SQL, CodigoEquipe, _motivo.Codigo, _cliente.Codigo) > 0;
+			return GlobalVars.Conexao.Execute(SQL, CodigoEquipe, _motivo.Codigo, GlobalVars.Conexao.DateTimeToDateTimeUnix(DateTime.Now), _cliente.Codigo) > 0;
 		}
 
 		public bool Excluir()

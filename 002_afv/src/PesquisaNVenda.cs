@@ -58,17 +58,17 @@ namespace afv
 		{
 			string SQL	=
 				" INSERT INTO TMVSNPESQ (CDCL, CDPESQ, CDJUST, DTNPESQ) "+
-				" VALUES (?, ?, ?, "+GlobalVars.Conexao.DateTimeToDateTimeUnix(DateTime.Now)+")";
-			_isempty	=	GlobalVars.Conexao.Execute(SQL, _cliente.Codigo, _pesquisa.Codigo, _justificativa.Codigo) <= 0;
+				" VALUES (?, ?, ?, ?)";
+			_isempty	=	GlobalVars.Conexao.Execute(SQL, _cliente.Codigo, _pesquisa.Codigo, _justificativa.Codigo, GlobalVars.Conexao.DateTimeToDateTimeUnix(DateTime.Now)) <= 0;
 			return !_isempty;
 		}
 
 		private bool Editar()
 		{
 			string SQL	=
-				" UPDATE TMVSNPESQ SET CDJUST = ?, DTNPESQ = "+GlobalVars.Conexao.DateTimeToDateTimeUnix(DateTime.Now)+
+				" UPDATE TMVSNPESQ SET CDJUST = ?, DTNPESQ = ?"+
 				" WHERE CDCL = ? AND CDPESQ = ?";
-			return GlobalVars.Conexao.Execute(SQL, _justificativa.Codigo, _cliente.Codigo, _pesquisa.Codigo) > 0;
+			return GlobalVars.Conexao.Execute(SQL, _justificativa.Codigo, GlobalVars.Conexao.DateTimeToDateTimeUnix(DateTime.Now), _cliente.Codigo, _pesquisa.Codigo) > 0;
 		}
 
 		public bool Gravar()
