@@ -83,7 +83,7 @@ namespace lmmcd
 
 		// Writes one table as CREATE TABLE IF NOT EXISTS and, when it has rows, a DELETE (the
 		// package replaces the table's content) and one INSERT OR REPLACE a row.
-		static void WriteTable(SQLiteConnection con, StreamWriter w, string table, string where)
+		static void WriteTable(SQLiteConnection con, StreamWriter w, string table, string where, params object[] args)
 		{
 			List<string> cols = new List<string>(), defs = new List<string>(), keys = new List<string>();
 			using (SQLiteCommand cmd = new SQLiteCommand("PRAGMA table_info(" + table + ")", con))
@@ -98,21 +98,25 @@ namespace lmmcd
 			w.Write("CREATE TABLE IF NOT EXISTS " + table + " (" + string.Join(", ", defs.ToArray()) + ");\n");
 			bool first = true;
 			using (SQLiteCommand cmd = new SQLiteCommand("SELECT * FROM " + table + " " + where, con))
-			using (SQLiteDataReader r = cmd.ExecuteReader())
-				while (r.Read())
-				{
-					string[] vals = new string[cols.Count];
-					for (int i = 0; i < cols.Count; i++)
+			{
+				for (int i = 0; i < args.Length; i++)
+					cmd.Parameters.AddWithValue("@p" + i, args[i]);
+				using (SQLiteDataReader r = cmd.ExecuteReader())
+					while (r.Read())
 					{
-						object v = r[i];
-						// The device checks passwords with passwdcmp: crypt(3) SHA-512 of the plain one.
-						if (table == "TMVSUSU" && cols[i] == "DSSENH" && v is string) v = PasswdCrypt((string)v);
-						vals[i] = Literal(v);
+						string[] vals = new string[cols.Count];
+						for (int i = 0; i < cols.Count; i++)
+						{
+							object v = r[i];
+							// The device checks passwords with passwdcmp: crypt(3) SHA-512 of the plain one.
+							if (table == "TMVSUSU" && cols[i] == "DSSENH" && v is string) v = PasswdCrypt((string)v);
+							vals[i] = Literal(v);
+						}
+						if (first) w.Write("DELETE FROM " + table + ";\n");
+						first = false;
+						w.Write("INSERT OR REPLACE INTO " + table + " (" + string.Join(", ", cols.ToArray()) + ") VALUES (" + string.Join(", ", vals) + ");\n");
 					}
-					if (first) w.Write("DELETE FROM " + table + ";\n");
-					first = false;
-					w.Write("INSERT OR REPLACE INTO " + table + " (" + string.Join(", ", cols.ToArray()) + ") VALUES (" + string.Join(", ", vals) + ");\n");
-				}
+			}
 		}
 
 		static StreamWriter CreateZFX(string file)
@@ -142,7 +146,7 @@ namespace lmmcd
 					while (r.Read()) tables.Add(r.GetString(0));
 				using (StreamWriter w = CreateZFX(file))
 					foreach (string t in tables)
-						WriteTable(db, w, t, t == "TMVSEQPCARGA" || t == "TMVSEQPSUP" || t == "TMVOVDCL" ? "WHERE CDEQP = " + Literal(team) : "");
+						WriteTable(db, w, t, t == "TMVSEQPCARGA" || t == "TMVSEQPSUP" || t == "TMVOVDCL" ? "WHERE CDEQP = @p0" : "", team);
 			}
 			return true;
 		}
