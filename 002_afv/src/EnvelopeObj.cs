@@ -2,13 +2,12 @@ namespace afv
 {
 	/// <summary>
 	/// One object (file) of an envelope: the file name, its MIME type and, when read from an
-	/// envelope, its size and its 1-based position there.
+	/// envelope, its 1-based position there.
 	/// </summary>
 	public class EnvelopeObj
 	{
 		private string _filename = "";
 		private string _mimetype = "";
-		private int _size = 0;
 		private int _index = 0;
 
 		public string FileName
@@ -19,11 +18,6 @@ namespace afv
 		public string MimeType
 		{
 			get { return _mimetype; }
-		}
-
-		public int Size
-		{
-			get { return _size; }
 		}
 
 		public int Index
@@ -40,7 +34,6 @@ namespace afv
 		public EnvelopeObj(string filename, string mimetype, int size, int index)
 			: this(filename, mimetype)
 		{
-			_size = size;
 			_index = index;
 		}
 	}

@@ -101,27 +101,6 @@ namespace System.Landix
 			base.OnMouseUp(e);
 		}
 
-		protected override void OnKeyDown(KeyEventArgs e)
-		{
-			base.OnKeyDown(e);
-			if (e.KeyCode == Keys.Space || e.KeyCode == Keys.Enter) Pressiona(true);
-		}
-
-		protected override void OnKeyUp(KeyEventArgs e)
-		{
-			base.OnKeyUp(e);
-			if ((e.KeyCode == Keys.Space || e.KeyCode == Keys.Enter) && _pressionado)
-			{
-				Pressiona(false);
-				OnClick(EventArgs.Empty);
-			}
-		}
-
-		protected override bool IsInputKey(Keys keyData)
-		{
-			return keyData == Keys.Enter || base.IsInputKey(keyData);
-		}
-
 		protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Invalidate(); }
 		protected override void OnLostFocus(EventArgs e) { base.OnLostFocus(e); Pressiona(false); Invalidate(); }
 		protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); Invalidate(); }
