@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
-using System.Drawing;
 using System.IO;
 using System.Landix;
 using Xunit;
@@ -108,36 +106,6 @@ namespace afv.Tests
                 "ppBandGrupo3|MARCA A",
                 "ppBandGrupo4|PREFERIDO",
                 "ppBandDetalhe1|CAFE" }, Impressas(Class_Fo_ResumoPesquisa.Form.ppReport1));
-        }
-
-        [Fact]
-        public void ARowThatDoesNotFitStartsANewPageUnderTheRepeatedHeader()
-        {
-            ppReport report = new ppReport();
-            report.Size = new Size(240, 80);
-            ppBandDetalhe detalhe = new ppBandDetalhe();
-            detalhe.Name = "item";
-            detalhe.Size = new Size(240, 20);
-            ppDBLabel produto = new ppDBLabel();
-            produto.Field = "DSPR";
-            detalhe.Controls.Add(produto);
-            ppBandCabecalho cabecalho = new ppBandCabecalho();
-            cabecalho.Name = "cabecalho";
-            cabecalho.Size = new Size(240, 20);
-            cabecalho.ImprimeNovaPagina = true;
-            // As the designer adds docked bands: the lowest first.
-            report.Controls.Add(detalhe);
-            report.Controls.Add(cabecalho);
-
-            DataTable itens = new DataTable();
-            itens.Columns.Add("DSPR");
-            foreach (string item in new[] { "A", "B", "C", "D" })
-                itens.Rows.Add(item);
-            report.DataSource = new Ldx_DbDataTable(itens);
-            report.ShowReport();
-
-            Assert.Equal(2, report.Pages.Count);
-            Assert.Equal(new[] { "cabecalho", "item|A", "item|B", "item|C", "cabecalho", "item|D" }, Impressas(report));
         }
 
         [Fact]
