@@ -45,6 +45,11 @@ namespace afv.Tests
                 Assert.True(Respondendo(botoes, Class_Fo_Logon.ValidarLogOn));
                 // Home opened with the buttons the new profile grants.
                 Assert.Equal(new string[] { "Carregar Rota", "Configurar Conexão", "Retorno", "Sair", "Trocar Rota" }, botoes.ToArray());
+
+                // Leaving Home gives the logon back without the password; leaving that closes the database.
+                Assert.Equal("", Class_Fo_Logon.Form.txt_senha.Text);
+                Assert.True(Respondendo(botoes, () => { Class_Fo_Logon.Form.Close(); return true; }));
+                Assert.False(GlobalVars.Conexao.IsOpen);
             }
             finally
             {
@@ -59,7 +64,7 @@ namespace afv.Tests
         /// Runs the call; notes the buttons of a Home that opens and leaves it, answering yes when
         /// asked, and closes any other message box.
         /// </summary>
-        private static bool Respondendo(List<string> botoes, Func<bool> chamada)
+        internal static bool Respondendo(List<string> botoes, Func<bool> chamada)
         {
             using (Timer t = new Timer())
             {
@@ -93,6 +98,44 @@ namespace afv.Tests
                 if (c is ImageButton && c.Visible) botoes.Add(c.Text.Replace("\n", " ").Replace("\r", "").Trim());
                 Botoes(c, botoes);
             }
+        }
+    }
+
+    /// <summary>
+    /// The checks Home runs before the route book, on a route loaded from lmmcd.
+    /// </summary>
+    [Collection("GlobalVars")]
+    public class ValidadeTests : RotaCarregada
+    {
+        /// <summary>
+        /// Sets what a load leaves in TMVSPARAMGL, reads it again as the logon does and runs the check.
+        /// </summary>
+        private static bool Valida(Func<bool> verificacao, string campos, params object[] valores)
+        {
+            Assert.True(GlobalVars.Conexao.Execute("UPDATE TMVSPARAMGL SET " + campos, valores) > 0);
+            GlobalVars.ParamGlobal = new ParamentoGlobal(!GlobalVars.SistemaCarregado());
+            return StartTests.Respondendo(new List<string>(), verificacao);
+        }
+
+        [Fact]
+        public void AnExpiredLoadIsRefused()
+        {
+            CarregaRota();
+            Ldx_DbConnection c = GlobalVars.Conexao;
+            // The profile keeps a load 7 days, the load's own day the first.
+            Assert.True(Valida(GlobalVars.ValidaCargaSistema, "DTCRG = ?", c.DateTimeToDateTimeUnix(DateTime.Today.AddDays(-6))));
+            Assert.False(Valida(GlobalVars.ValidaCargaSistema, "DTCRG = ?", c.DateTimeToDateTimeUnix(DateTime.Today.AddDays(-7))));
+            // A load that expires at a set time, however recent.
+            Assert.False(Valida(GlobalVars.ValidaCargaSistema, "IDVLCA = '1', DTCRG = ?, DTHRVC = ?", c.DateTimeToDateTimeUnix(DateTime.Now), c.DateTimeToDateTimeUnix(DateTime.Now.AddMinutes(-1))));
+        }
+
+        [Fact]
+        public void ALoadOfAnotherVersionIsRefused()
+        {
+            CarregaRota();
+            Assert.True(GlobalVars.ValidaVersaoSistema());
+            Assert.False(Valida(GlobalVars.ValidaVersaoSistema, "NUVERS = ?", "01.02.00"));
+            Assert.False(Valida(GlobalVars.ValidaVersaoSistema, "NUVERS = ?", "01.00.09"));
         }
     }
 }
