@@ -66,6 +66,7 @@ namespace afv
             Form.pnl_anexo.Visible = false;
             // Carrega lsvw_anexo           Anexos da Mensagem  
             Form.lvw_anexo.Clear();
+            Form.lvw_anexo.Columns.Add("", -2, HorizontalAlignment.Left);
             Form.lvw_anexo.SmallImageList = GlobalVars.ImageTipoFiles;
             // The icon index comes from the file type enum value, so the order of ImageTipoFiles
             // must match that enum.

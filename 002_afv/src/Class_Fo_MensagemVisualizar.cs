@@ -81,6 +81,7 @@ namespace afv
         private static void CarregaListAnexos()
         {
             Form.lvw_anexo.Clear();
+            Form.lvw_anexo.Columns.Add("", -2, HorizontalAlignment.Left);
             Form.lvw_anexo.SmallImageList = GlobalVars.ImageTipoFiles;
 
             ListViewItem _lstitm;
