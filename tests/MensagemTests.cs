@@ -124,6 +124,8 @@ namespace afv.Tests
 				tela.txt_mensagem.Text = "Segue a foto.";
 				Clica(tela, "mnu_incluir_Click");
 				Assert.Equal(DialogResult.OK, tela.DialogResult);
+				// Only the confirmation asked; no alert.
+				Assert.Equal(new string[] { "MessageBox" }, _vistos.ToArray());
 			}
 			finally
 			{
