@@ -625,10 +625,12 @@ namespace System.Landix
 			{
 				_datagrid.CurrentCellChanged -= new EventHandler(OnCurrentCellChanged);
 				_datagrid.MouseUp -= new MouseEventHandler(OnMouseUp);
+				// The style is removed while the list is bound: Mono's DataGrid ignores a style change
+				// with no list and would keep drawing this style for the next one of the same name.
 				if (_datagrid.TableStyles.Contains(_tablestyle))
 				{
-					_datagrid.DataSource = null;
 					_datagrid.TableStyles.Remove(_tablestyle);
+					_datagrid.DataSource = null;
 				}
 			}
 			GC.SuppressFinalize(this);
