@@ -535,6 +535,7 @@ namespace afv
             _GRIDCL.PaintGrid = true;
             _GRIDCL.LdxDrawProcedure = new Ldx_DataGrid.Ldx_DataGridDrawRows(Ldx_DataGridDrawRows);
             _GRIDCL.LinkDataSet();
+            AtualizaEstatisticaGeral();
             ListaInformacaoRodape();
         }
 

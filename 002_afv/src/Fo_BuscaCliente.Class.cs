@@ -111,11 +111,11 @@ namespace afv
         /// </summary>
         public static void IniciaForm( Control parent )
         {
-            Form.cbx_codigo.Text = "";
+            Form.cbx_codigo.SelectedIndex = -1;
             
-            Form.cbx_fantasia.Text = "";
+            Form.cbx_fantasia.SelectedIndex = -1;
 
-            Form.cbx_razao.Text = "";
+            Form.cbx_razao.SelectedIndex = -1;
 
             Form.rdb_buscalikecompleta.Checked = true;
             
