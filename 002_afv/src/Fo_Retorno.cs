@@ -81,7 +81,7 @@ namespace afv
         }
 
         /// <summary>
-        /// A click on a header row reloads the item grid for that row.
+        /// A change of the header's current row (a click or a search) reloads the item grid for that row.
         /// </summary>
         private void dtg_cabretorno_Click(object sender, System.EventArgs e)
         {
@@ -290,7 +290,7 @@ namespace afv
             this.dtg_cabretorno.RowHeadersVisible = false;
             this.dtg_cabretorno.Size = new System.Drawing.Size(240, 79);
             this.dtg_cabretorno.TabIndex = 13;
-            this.dtg_cabretorno.Click += new System.EventHandler(this.dtg_cabretorno_Click);
+            this.dtg_cabretorno.CurrentCellChanged += new System.EventHandler(this.dtg_cabretorno_Click);
             // 
             // pnl_busca
             // 
