@@ -625,12 +625,14 @@ namespace System.Landix
 			{
 				_datagrid.CurrentCellChanged -= new EventHandler(OnCurrentCellChanged);
 				_datagrid.MouseUp -= new MouseEventHandler(OnMouseUp);
-				// The style is removed while the list is bound: Mono's DataGrid ignores a style change
-				// with no list and would keep drawing this style for the next one of the same name.
+				// With no list bound Mono's DataGrid ignores the Remove and keeps this style as its
+				// current one; it gives up its table name so that the next list of the same name takes
+				// its own style.
 				if (_datagrid.TableStyles.Contains(_tablestyle))
 				{
-					_datagrid.TableStyles.Remove(_tablestyle);
 					_datagrid.DataSource = null;
+					_datagrid.TableStyles.Remove(_tablestyle);
+					_tablestyle.MappingName = "";
 				}
 			}
 			GC.SuppressFinalize(this);
