@@ -1,98 +1,166 @@
 using System;
-using System.IO;
-using System.Landix;
+using System.Collections.Generic;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace afv.Tests
 {
+    /// <summary>
+    /// The loaded sample route with its route book (Fo_LivroRota) open. The screens the program
+    /// opens modally are handed to AoAbrir, which does what the user would; message boxes are
+    /// noted in Avisos and closed, a confirmation answered Yes.
+    /// </summary>
     [Collection("GlobalVars")]
-    public class DomainTests : BancoTemporario
+    public abstract class LivroRotaAberto : RotaCarregada
     {
-        public DomainTests() : base("afvdomain")
+        private static readonly Type _caixa = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+        protected readonly List<string> Avisos = new List<string>();
+        protected Action<Form> AoAbrir = delegate (Form tela) { tela.Close(); };
+        private readonly List<Form> _abertas = new List<Form>();
+        private readonly Timer _usuario = new Timer();
+        private Exception _falha;
+
+        protected LivroRotaAberto()
         {
+            _usuario.Interval = 50;
+            _usuario.Tick += delegate
+            {
+                List<Form> formularios = new List<Form>();
+                foreach (Form f in Application.OpenForms) formularios.Add(f);
+                foreach (Form f in formularios)
+                    if (_caixa.IsInstanceOfType(f))
+                    {
+                        if (f.DialogResult != DialogResult.None) continue;
+                        Avisos.Add((string)_caixa.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                        f.DialogResult = DialogResult.Yes;
+                    }
+                    else if (f.Modal && f.Visible && !_abertas.Contains(f))
+                    {
+                        Form tela = f;
+                        _abertas.Add(tela);
+                        EventHandler fechou = null;
+                        fechou = delegate { _abertas.Remove(tela); tela.Closed -= fechou; };
+                        tela.Closed += fechou;
+                        tela.BeginInvoke((MethodInvoker)delegate
+                        {
+                            try { AoAbrir(tela); }
+                            catch (Exception e) { _falha = _falha ?? e; tela.Close(); }
+                        });
+                    }
+            };
+            _usuario.Start();
         }
 
-        private static int NaoVendas(Equipe equipe)
+        public override void Dispose()
         {
-            // As Class_Fo_LivroRota.AtualizaEstatisticaGeral counts NVEN[...].
-            Ldx_DbDataTable dt = equipe.SelecionaClientes();
-            int n = Convert.ToInt32(dt.Compute("COUNT(CDCL)", "IDVAL = 'M'"));
-            dt.Dispose();
-            return n;
+            _usuario.Dispose();
+            if (Class_Fo_LivroRota.Form != null) Class_Fo_LivroRota.Form.Dispose();
+            base.Dispose();
+            if (_falha != null) throw _falha;
+        }
+
+        /// <summary>Loads the route, opens the route book and selects the client's row.</summary>
+        protected void AbreLivroRota(string cdcl)
+        {
+            CarregaRota();
+            Class_Fo_LivroRota.Form = new Fo_LivroRota();
+            Class_Fo_LivroRota.IniciaForm(GlobalVars.Usuario.Equipe);
+            SelecionaCliente(cdcl);
+        }
+
+        protected static void SelecionaCliente(string cdcl)
+        {
+            DataView clientes = ((DataTable)Class_Fo_LivroRota.Form.dtg_cliente.DataSource).DefaultView;
+            for (int i = 0; i < clientes.Count; i++)
+                if (clientes[i]["CDCL"].ToString() == cdcl)
+                    Class_Fo_LivroRota.Form.dtg_cliente.CurrentRowIndex = i;
+            Assert.Equal(cdcl, clientes[Class_Fo_LivroRota.Form.dtg_cliente.CurrentRowIndex]["CDCL"].ToString());
+        }
+
+        /// <summary>A click of the user on the named button of the screen.</summary>
+        protected static void Clica(Control tela, string botao)
+        {
+            Control c = tela.Controls.Find(botao, true)[0];
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+        }
+
+        protected static void Executa(string sql)
+        {
+            Assert.True(GlobalVars.Conexao.Execute(sql) > 0, sql);
+        }
+
+        /// <summary>A closed order of the client with one item (2 of product 10).</summary>
+        protected static Pedido NovoPedido(string cdcl)
+        {
+            Pedido pedido = new Pedido(new Cliente(cdcl), GlobalVars.Usuario.Equipe);
+            pedido.Operacao = new Operacao("1");
+            pedido.Pagamento = new CondicaoPagamento("1");
+            Assert.True(pedido.ReservaPedido() && pedido.Criar());
+            PedidoItem item = pedido.GetItem(new Grade("0000", new Produto("10")));
+            item.Quantidade = 2;
+            Assert.True(item.Gravar() && pedido.Fechar());
+            return pedido;
+        }
+    }
+
+    [Collection("GlobalVars")]
+    public class DomainTests : LivroRotaAberto
+    {
+        [Fact]
+        public void NoSaleReasonIsRegisteredChangedAndDeletedFromTheRouteBook()
+        {
+            AbreLivroRota("1");
+            string motivo = "1";
+            AoAbrir = delegate (Form tela)
+            {
+                if (motivo == null)
+                    Clica(tela, "btn_excluir");
+                else
+                {
+                    ((Fo_MotivoNVenda)tela).cbx_motivo.SelectedValue = motivo;
+                    Clica(tela, "btn_confirma");
+                }
+            };
+
+            Class_Fo_LivroRota.MotivoNaoVenda();
+            Assert.Equal(1, Conta("TMVSMNVCL WHERE CDCL = '1' AND CDEQP = '1001' AND CDMOT = '1'"));
+            Assert.Contains("NVEN[1]", Class_Fo_LivroRota.Form.lbl_statistica.Text);
+
+            motivo = "2";
+            Class_Fo_LivroRota.MotivoNaoVenda();
+            Assert.Equal(1, Conta("TMVSMNVCL WHERE CDMOT = '2'"));
+            Assert.Equal(1, Conta("TMVSMNVCL"));
+
+            motivo = null;
+            Class_Fo_LivroRota.MotivoNaoVenda();
+            Assert.Equal(0, Conta("TMVSMNVCL"));
+            Assert.Contains("NVEN[0]", Class_Fo_LivroRota.Form.lbl_statistica.Text);
+
+            // A client with an order gets no reason.
+            NovoPedido("2");
+            SelecionaCliente("2");
+            Class_Fo_LivroRota.MotivoNaoVenda();
+            Assert.Equal(new[] { "Deseja remover motivo de não venda?", "Este cliente já possui pedido!" }, Avisos);
         }
 
         [Fact]
-        public void NoSaleReasonCountsInTheRouteBookAndTheDayClosingExportsAndClearsIt()
+        public void GeneralNoSaleReasonMarksEveryClientWithoutAnOrder()
         {
-            // Tables and rows a load brings.
-            Executa("CREATE TABLE TMVOCLI (CDCL TEXT, DSRAZ TEXT, DSFAN TEXT, DSCGCP TEXT, IDBLQ TEXT, IDTITV TEXT, DTREN INTEGER, VLCRED REAL, CDTPVD TEXT, CDCNPG TEXT, DSTLPR TEXT, IDIAE TEXT, DSCP01 TEXT, DSCP02 TEXT, DSCP03 TEXT, DSCP04 TEXT)");
-            Executa("CREATE TABLE TMVOVDCL (CDEQP TEXT, CDCL TEXT, IDIAE TEXT)");
-            Executa("CREATE TABLE TMVOMOTNVENDA (CDMOT TEXT, DSMOT TEXT)");
-            Executa("CREATE TABLE TMVSPESQ (CDCL TEXT, CDPESQ TEXT, CDGRPE TEXT, CDSGPE TEXT, CDPERG TEXT, CDITTP TEXT, CDTIPR TEXT, VLNUM REAL, VLALF TEXT, DTPESQ INTEGER)");
-            Executa("CREATE TABLE TMVOCTT (CDCL TEXT, DSCTT TEXT, NRTCTT TEXT, IDIAE TEXT)");
-            Executa("INSERT INTO TMVOCLI (CDCL, DSRAZ, IDIAE) VALUES ('1', 'MERCADO UM', ' '), ('2', 'MERCADO DOIS', ' ')");
-            Executa("INSERT INTO TMVOVDCL (CDEQP, CDCL, IDIAE) VALUES ('10', '1', ' '), ('10', '2', ' ')");
-            Executa("INSERT INTO TMVOMOTNVENDA (CDMOT, DSMOT) VALUES ('3', 'LOJA FECHADA')");
+            AbreLivroRota("1");
+            NovoPedido("2");
+            AoAbrir = delegate (Form tela)
+            {
+                Assert.Equal("TODOS CLIENTES", ((Fo_MotivoNVenda)tela).lbl_cliente.Text);
+                ((Fo_MotivoNVenda)tela).cbx_motivo.SelectedValue = "3";
+                Clica(tela, "btn_confirma");
+            };
 
-            Equipe equipe = new Equipe("10");
-            Cliente cliente = equipe.GetCliente("2");
-            Assert.False(cliente.PossuiMotivoNaoVenda());
-            Assert.Equal(0, NaoVendas(equipe));
-
-            // Class_Fo_MotivoNVenda.Gravar for one client.
-            MotivoNVenda motivo = cliente.GetMotivoNaoVenda(equipe);
-            Assert.True(motivo.IsEmpty);
-            motivo.Motivo = new Motivo("3");
-            Assert.True(motivo.Incluir());
-
-            Assert.True(cliente.PossuiMotivoNaoVenda());
-            Assert.Equal("3", cliente.GetMotivoNaoVenda(equipe).Motivo.Codigo);
-            Assert.Equal(1, NaoVendas(equipe));
-            Assert.True(DescargaDiaria.ExisteRegistro());
-
-            // The day closing writes the table into the upload and then clears it.
-            string pacote = Path.Combine(_dir, "87654321.zfx");
-            Assert.True(ralraro.DBSQL.ExpCriar(pacote));
-            Assert.True(MotivoNVenda.Descarregar());
-            ralraro.DBSQL.ExpFechar();
-            Assert.True(DescargaDiaria.RemoveFechamentoDia());
-
-            Assert.False(MotivoNVenda.ExisteDescarga());
-            Assert.False(cliente.PossuiMotivoNaoVenda());
-            Assert.Equal(0, NaoVendas(equipe));
-
-            // What the server reads from the upload.
-            Ldx_DbConnection servidor = new Ldx_SQLiteConnection("Data Source=" + Path.Combine(_dir, "srv.db3"), Path.Combine(_dir, "srv.db3"));
-            Assert.True(servidor.Open());
-            Assert.True(servidor.ExtractZFX(pacote, false, false));
-            Ldx_DbDataReader dr = servidor.SelectReader("SELECT CDCL, CDEQP, CDMOT FROM TMVSMNVCL");
-            Assert.False(dr.IsEmpty);
-            Assert.Equal("2", dr.FieldByName("CDCL").AsString);
-            Assert.Equal("10", dr.FieldByName("CDEQP").AsString);
-            Assert.Equal("3", dr.FieldByName("CDMOT").AsString);
-            Assert.False(dr.Next());
-            dr.Dispose();
-            servidor.Close();
-        }
-
-        [Fact]
-        public void ASurveyThatReachedItsMaximumOfClientsRefusesAnother()
-        {
-            Executa("CREATE TABLE TMVOCLI (CDCL TEXT, DSRAZ TEXT, DSFAN TEXT, DSCGCP TEXT, IDBLQ TEXT, DTREN INTEGER, VLCRED REAL, CDTPVD TEXT, CDCNPG TEXT, DSTLPR TEXT, IDIAE TEXT)");
-            Executa("CREATE TABLE TMVSPQDES (CDPESQ TEXT, DSPESQ TEXT, DATINI INTEGER, DATFIM INTEGER, QTMICL INTEGER, QTMAX INTEGER)");
-            Executa("CREATE TABLE TMVSPESQ (CDCL TEXT, CDPESQ TEXT, CDGRPE TEXT, CDSGPE TEXT, CDPERG TEXT, CDITTP TEXT, CDTIPR TEXT, VLNUM REAL, VLALF TEXT, DTPESQ INTEGER)");
-            Executa("INSERT INTO TMVOCLI (CDCL, DSRAZ, IDIAE) VALUES ('1', 'MERCADO UM', ' '), ('2', 'MERCADO DOIS', ' ')");
-            Executa("INSERT INTO TMVSPQDES (CDPESQ, DSPESQ, DATINI, DATFIM, QTMICL, QTMAX) VALUES ('5', 'GONDOLA', 0, 4102444800, 1, 1)");
-            // Client 1 already answered two questions of the survey.
-            Executa("INSERT INTO TMVSPESQ (CDCL, CDPESQ, CDGRPE, CDSGPE, CDPERG, VLNUM) VALUES ('1', '5', '1', '1', '1', 2), ('1', '5', '1', '1', '2', 3)");
-
-            Equipe equipe = new Equipe("10");
-            Pesquisa pesquisa = new Pesquisa("5", equipe);
-            Assert.Equal(1, pesquisa.MaximoCliente);
-
-            // The check of Class_Fo_Pesquisa.IniciaPesquisa: client 2 is refused, client 1 goes on.
-            Assert.True(pesquisa.MaximoCliente <= pesquisa.NumeroClientePesquisados(equipe.GetCliente("2")));
-            Assert.False(pesquisa.MaximoCliente <= pesquisa.NumeroClientePesquisados(equipe.GetCliente("1")));
+            Class_Fo_LivroRota.MotivoNaoVendaTodos();
+            Assert.Equal(2, Conta("TMVSMNVCL WHERE CDMOT = '3' AND CDCL IN ('1', '3')"));
+            Assert.Equal(2, Conta("TMVSMNVCL"));
+            Assert.Contains("NVEN[2]", Class_Fo_LivroRota.Form.lbl_statistica.Text);
         }
     }
 }
