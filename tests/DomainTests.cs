@@ -61,10 +61,9 @@ namespace afv.Tests
             if (_falha != null) throw _falha;
         }
 
-        /// <summary>Loads the route, opens the route book and selects the client's row.</summary>
-        protected void AbreLivroRota(string cdcl)
+        /// <summary>Opens the route book of the loaded route and selects the client's row.</summary>
+        protected static void AbreLivroRota(string cdcl)
         {
-            CarregaRota();
             Class_Fo_LivroRota.Form = new Fo_LivroRota();
             Class_Fo_LivroRota.IniciaForm(GlobalVars.Usuario.Equipe);
             SelecionaCliente(cdcl);
@@ -82,8 +81,12 @@ namespace afv.Tests
         /// <summary>A click of the user on the named button of the screen.</summary>
         protected static void Clica(Control tela, string botao)
         {
-            Control c = tela.Controls.Find(botao, true)[0];
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+            Clica(tela.Controls.Find(botao, true)[0]);
+        }
+
+        protected static void Clica(Control botao)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(botao, new object[] { EventArgs.Empty });
         }
 
         protected static void Executa(string sql)
@@ -111,6 +114,7 @@ namespace afv.Tests
         [Fact]
         public void NoSaleReasonIsRegisteredChangedAndDeletedFromTheRouteBook()
         {
+            CarregaRota();
             AbreLivroRota("1");
             string motivo = "1";
             AoAbrir = delegate (Form tela)
@@ -148,6 +152,7 @@ namespace afv.Tests
         [Fact]
         public void GeneralNoSaleReasonMarksEveryClientWithoutAnOrder()
         {
+            CarregaRota();
             AbreLivroRota("1");
             NovoPedido("2");
             AoAbrir = delegate (Form tela)

@@ -15,6 +15,7 @@ namespace afv.Tests
         [Fact]
         public void ASurveyIsAnsweredAndThenDeleted()
         {
+            CarregaRota();
             AbreLivroRota("1");
             int respostas = -1;
             string status = null;
@@ -47,6 +48,7 @@ namespace afv.Tests
         [Fact]
         public void AReasonForNotDoingTheSurveyIsRecorded()
         {
+            CarregaRota();
             AbreLivroRota("1");
             AoAbrir = delegate (Form tela)
             {
@@ -69,6 +71,7 @@ namespace afv.Tests
         [Fact]
         public void AFullSurveyRefusesANewClientAndLetsASurveyedOneGoOn()
         {
+            CarregaRota();
             AbreLivroRota("1");
             // The survey takes one client, and client 2 has answered it.
             Executa("UPDATE TMVSPQDES SET QTMAX = 1 WHERE CDPESQ = '1'");

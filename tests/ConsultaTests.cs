@@ -1,0 +1,113 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace afv.Tests
+{
+    /// <summary>
+    /// The client consultation and the toolbar's help and calculator, from the route book of
+    /// the sample route.
+    /// </summary>
+    [Collection("GlobalVars")]
+    public class ConsultaTests : LivroRotaAberto
+    {
+        private static Control BotaoDaBarra(string botao)
+        {
+            object barra = typeof(Class_Fo_LivroRota).GetField("_toolbar", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            return (Control)typeof(Ldx_ToolBar).GetField(botao, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(barra);
+        }
+
+        /// <summary>
+        /// A program at the path that leaves the file marca when it runs, so that its launch is
+        /// seen; true once it ran.
+        /// </summary>
+        private static void Programa(string caminho, string marca)
+        {
+            System.IO.File.WriteAllText(caminho, "#!/bin/sh\ntouch '" + marca + "'\n");
+            Process.Start("chmod", "+x '" + Path.GetFullPath(caminho.Replace('\\', '/')) + "'").WaitForExit();
+        }
+
+        private static bool Rodou(string marca)
+        {
+            for (int i = 0; i < 100 && !System.IO.File.Exists(marca); i++) Thread.Sleep(50);
+            return System.IO.File.Exists(marca);
+        }
+
+        [Fact]
+        public void ConsultationShowsTheClientsBalanceOpenTitlesAndPreviousInvoices()
+        {
+            CarregaRota();
+            AbreLivroRota("1");
+
+            Class_Fo_LivroRota.ConsultaCliente();
+            Fo_ConsultaCliente tela = Class_Fo_ConsultaCliente.Form;
+            Assert.Equal(0, tela.tab_consulta.SelectedIndex);
+            Assert.Equal("MERCADO BOM PRECO LTDA", tela.lbl_razao.Text);
+            // Credit 5000, the one title not yet due and no open order.
+            Assert.Equal(5000m.ToString("C2"), tela.lbl_saldo.Text);
+            Assert.Equal(Color.Green, tela.lbl_saldo.ForeColor);
+            Assert.Equal("1", tela.lbl_nrotitulosemaberto.Text);
+            Assert.Equal("5001-1", tela.lbl_nrotit.Text);
+            Assert.Equal(350.5m.ToString("C2"), tela.lbl_vlnvenc.Text);
+            Assert.Equal("1", tela.lbl_nronotas.Text);
+            Assert.Equal(350.5m.ToString("C2"), tela.lbl_VlrNota.Text);
+            Assert.Equal("1", tela.lbl_nroitempedant.Text);
+            Assert.Empty(Avisos);
+        }
+
+        [Fact]
+        public void TheHelpButtonOpensTheModulesHelpFile()
+        {
+            CarregaRota();
+            Executa("INSERT INTO TMVSHELP (CDMODL, DSNOME, CDFILE) VALUES ('1001', 'Livro de rota', '1')");
+            // The file a FILESREGRA envelope leaves for it.
+            string arquivo = GlobalVars.PathMidia_Regra + "ajuda_pedido.html", marca = Path.Combine(_raiz, "ajuda");
+            Programa(arquivo, marca);
+            AbreLivroRota("1");
+            Control ajuda = BotaoDaBarra("_btn_help");
+            Assert.True(Class_Fo_LivroRota.Form.pnl_cabecalho.Controls.Contains(ajuda));
+            string linha = null;
+            AoAbrir = delegate (Form tela)
+            {
+                linha = Class_Fo_Help.Form.dtg_help[0, 0].ToString();
+                Clica(tela, "btn_visualizar");
+                tela.Close();
+            };
+
+            Clica(ajuda);
+            Assert.Equal("Livro de rota", linha);
+            Assert.True(Rodou(marca));
+            Assert.Empty(Avisos);
+            System.IO.File.Delete(arquivo);
+        }
+
+        [Fact]
+        public void TheCalculatorIsLaunchedWhenFoundAndMissedOtherwise()
+        {
+            CarregaRota();
+            AbreLivroRota("1");
+            Control calculadora = BotaoDaBarra("_btn_calc");
+            Clica(calculadora);
+            Assert.Equal(new[] { "Calculadora do Windows não foi encontrada!" }, Avisos);
+
+            string pasta = Environment.CurrentDirectory, marca = Path.Combine(_raiz, "calc");
+            Environment.CurrentDirectory = _raiz;
+            try
+            {
+                Programa("mscalc.exe", marca);
+                Clica(calculadora);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = pasta;
+            }
+            Assert.True(Rodou(marca));
+            Assert.Single(Avisos);
+        }
+    }
+}
