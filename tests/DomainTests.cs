@@ -24,6 +24,13 @@ namespace afv.Tests
 
         protected LivroRotaAberto()
         {
+            // A screen another test disposed is made again, as on its first opening.
+            foreach (Type t in typeof(Class_Fo_LivroRota).Assembly.GetTypes())
+            {
+                PropertyInfo p = t.GetProperty("Form", BindingFlags.Public | BindingFlags.Static);
+                Form f = p == null || !p.CanWrite ? null : p.GetValue(null) as Form;
+                if (f != null && f.IsDisposed) p.SetValue(null, null);
+            }
             _usuario.Interval = 50;
             _usuario.Tick += delegate
             {
