@@ -18,7 +18,7 @@ namespace afv.Tests
         private static readonly Type _caixa = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
         protected readonly List<string> Avisos = new List<string>();
         protected Action<Form> AoAbrir = delegate (Form tela) { tela.Close(); };
-        private readonly List<Form> _abertas = new List<Form>();
+        private readonly Dictionary<Form, DateTime> _abertas = new Dictionary<Form, DateTime>();
         private readonly Timer _usuario = new Timer();
         private Exception _falha;
 
@@ -43,10 +43,15 @@ namespace afv.Tests
                         Avisos.Add((string)_caixa.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                         f.DialogResult = DialogResult.Yes;
                     }
-                    else if (f.Modal && f.Visible && !_abertas.Contains(f))
+                    else if (f.Modal && f.Visible && _abertas.ContainsKey(f) && _abertas[f] < DateTime.Now.AddSeconds(-10))
+                    {
+                        _falha = _falha ?? new Exception(f.GetType().Name + " stayed open");
+                        f.Close();
+                    }
+                    else if (f.Modal && f.Visible && !_abertas.ContainsKey(f))
                     {
                         Form tela = f;
-                        _abertas.Add(tela);
+                        _abertas[tela] = DateTime.Now;
                         EventHandler fechou = null;
                         fechou = delegate { _abertas.Remove(tela); tela.Closed -= fechou; };
                         tela.Closed += fechou;
