@@ -24,7 +24,7 @@ namespace afv.Tests
 
         /// <summary>
         /// A program at the path that leaves the file marca when it runs, so that its launch is
-        /// seen; true once it ran.
+        /// seen.
         /// </summary>
         private static void Programa(string caminho, string marca)
         {
@@ -65,7 +65,7 @@ namespace afv.Tests
         {
             CarregaRota();
             Executa("INSERT INTO TMVSHELP (CDMODL, DSNOME, CDFILE) VALUES ('1001', 'Livro de rota', '1')");
-            // The file a FILESREGRA envelope leaves for it.
+            // The file a FILESREGRA envelope leaves for it; here a program, whose opening is seen.
             string arquivo = GlobalVars.PathMidia_Regra + "ajuda_pedido.html", marca = Path.Combine(_raiz, "ajuda");
             Programa(arquivo, marca);
             AbreLivroRota("1");
