@@ -282,7 +282,7 @@ namespace afv
             // BETWEEN is inclusive, so an order stamped exactly 6 March 00:00 also matches.
             if ( filtrardata )
             {
-               _sql += " AND PED.DTPED BETWEEN " + GlobalVars.Conexao.DateTimeToDateTimeUnix(datainicial) + "AND " + GlobalVars.Conexao.DateTimeToDateTimeUnix(datafinal.AddDays(1)); 
+               _sql += " AND PED.DTPED BETWEEN " + GlobalVars.Conexao.DateTimeToDateTimeUnix(datainicial) + " AND " + GlobalVars.Conexao.DateTimeToDateTimeUnix(datafinal.AddDays(1)); 
             }
             // Newest orders first.
             _sql += " ORDER BY PED.DTPED DESC ";            
