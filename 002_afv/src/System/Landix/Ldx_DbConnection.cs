@@ -43,12 +43,12 @@ namespace System.Landix
 
 		public string DateNowDataBase()
 		{
-			return DateTimeToDateTimeUnix(DateTime.Now);
+			return DateTimeToDateTimeUnix(DateTime.Today);
 		}
 
 		public string DateNowDataBase(int dias)
 		{
-			return DateTimeToDateTimeUnix(DateTime.Now.AddDays(dias));
+			return DateTimeToDateTimeUnix(DateTime.Today.AddDays(dias));
 		}
 
 		public string DecimalToPadrao(decimal valor)
