@@ -992,7 +992,7 @@ namespace afv
 
             if (filtrardata)
             {
-                vSql += " AND CAB.DTPED BETWEEN " + GlobalVars.Conexao.DateTimeToDateTimeUnix(datainicial) + " AND " + GlobalVars.Conexao.DateTimeToDateTimeUnix(datafinal.AddDays(1));
+                vSql += " AND CAB.DTCRIA BETWEEN " + GlobalVars.Conexao.DateTimeToDateTimeUnix(datainicial) + " AND " + GlobalVars.Conexao.DateTimeToDateTimeUnix(datafinal.AddDays(1));
             }
 
             vSql += " ORDER BY CAB.DTPED DESC ";
