@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Landix;
+using System.Windows.Forms;
+using Xunit;
+
+namespace afv.Tests
+{
+	/// <summary>
+	/// The server's reply (Retorno, J14), the order status report (J15) and the day a date range
+	/// is tested on.
+	/// </summary>
+	[Collection("GlobalVars")]
+	public class RetornoTests : RotaCarregada
+	{
+		private readonly List<string> _avisos = new List<string>();
+		private readonly Timer _fechaAvisos = new Timer();
+
+		public RetornoTests()
+		{
+			_fechaAvisos.Interval = 50;
+			_fechaAvisos.Tick += delegate
+			{
+				List<Form> abertas = new List<Form>();
+				foreach (Form f in Application.OpenForms) abertas.Add(f);
+				foreach (Form f in abertas)
+					if (f.GetType().Name.Contains("MessageBox"))
+					{
+						_avisos.Add(f.Text);
+						f.Close();
+					}
+			};
+			_fechaAvisos.Start();
+		}
+
+		public override void Dispose()
+		{
+			_fechaAvisos.Dispose();
+			base.Dispose();
+		}
+
+		private Pedido NovoPedido(string cliente)
+		{
+			Pedido pedido = new Pedido(new Cliente(cliente), GlobalVars.Usuario.Equipe);
+			pedido.Operacao = new Operacao("1");
+			pedido.Pagamento = new CondicaoPagamento("1");
+			Assert.True(pedido.ReservaPedido());
+			Assert.True(pedido.Criar());
+			return pedido;
+		}
+
+		private int Fechado(string cliente)
+		{
+			Pedido pedido = NovoPedido(cliente);
+			PedidoItem item = pedido.GetItem(new Grade("0000", new Produto("10")));
+			item.Quantidade = 1;
+			Assert.True(item.Gravar());
+			Assert.True(pedido.Fechar());
+			return pedido.Codigo;
+		}
+
+		[Fact]
+		public void RetornoAndStatusFindTheDaysOrderWithTheDateFilter()
+		{
+			CarregaRota();
+			string backup = Path.Combine(_raiz, "backup");
+			Directory.CreateDirectory(backup);
+			System.IO.File.WriteAllText(GlobalVars.GetPathAplicacao + "pathbackup.dat", backup + "\n");
+			int hoje = Fechado("1");
+			// The other order was made ten days ago.
+			int antigo = Fechado("2");
+			Assert.Equal(1, GlobalVars.Conexao.Execute("UPDATE TMVSCAB SET DTCRIA = ? WHERE CDPED = ?",
+				long.Parse(GlobalVars.Conexao.DateTimeToDateTimeUnix(DateTime.Today.AddDays(-10))), antigo.ToString()));
+			// The day closing and its reply, kept as Home keeps it.
+			Assert.True(DescargaDiaria.Gerar(null));
+			Assert.True(new LmmcDescarga(new Conexao()).Execute(GlobalVars.Usuario, IntPtr.Zero, (int)Conexao.TPRetorno.RETORNO_FECHAMENTODIA, GlobalVars.PathDados_DatImp + Parametro.ArqRetorno));
+			Assert.True(GlobalVars.Conexao.ExtractZFX(GlobalVars.PathDados_DatImp + Parametro.ArqRetorno, false, false));
+			Assert.True(Pedido.SetaPedidosTransmitidos());
+			Assert.True(Retorno.AtualizarTabelasRetorno());
+			System.IO.File.Delete(GlobalVars.GetPathAplicacao + "pathbackup.dat");
+
+			// J14: Retorno as Retorno.Exibir opens it; the search keeps today's dates and the filter.
+			Class_Fo_Retorno.Form = new Fo_Retorno();
+			Class_Fo_PedidoStatus.Form = new Fo_PedidoStatus();
+			try
+			{
+				Class_Fo_Retorno.IniciaForm(GlobalVars.Usuario.Equipe, false);
+				Assert.True(Class_Fo_Retorno.Form.chk_filtrodata.Checked);
+				Class_Fo_Retorno.BuscarRetornos(Retorno.TPBUSCA.RAZAO);
+				Assert.Equal("1", Class_Fo_Retorno.Form.lbl_nronotas.Text);
+				Assert.Equal(hoje.ToString(), Class_Fo_Retorno._DTCABRETORNO.FieldByName("CDPED").AsString);
+
+				// J15: Status dos Pedidos as Class_Fo_Retorno.ExibirStatusPedidos opens it.
+				Class_Fo_PedidoStatus.IniciaForm(GlobalVars.Usuario.Equipe, true, Class_Fo_Retorno._DTCABRETORNO.FieldByName("CDMW").AsString);
+				Assert.True(Class_Fo_PedidoStatus.Form.chk_filtrodata.Checked);
+				Class_Fo_PedidoStatus.BuscarPedidos(Equipe.TPBUSCA.RAZAO);
+				Assert.Equal("1", Class_Fo_PedidoStatus.Form.lbl_nronotas.Text);
+				Assert.Equal("MERCADO BOM PRECO LTDA", Class_Fo_PedidoStatus.Form.dtg_cab[0, 2].ToString());
+				Assert.Empty(_avisos);
+			}
+			finally
+			{
+				Class_Fo_PedidoStatus.Form.Dispose();
+				Class_Fo_Retorno.Form.Dispose();
+				Class_Fo_PedidoStatus.Form = null;
+				Class_Fo_Retorno.Form = null;
+			}
+		}
+
+		[Fact]
+		public void PromotionEndingTodayStillApplies()
+		{
+			CarregaRota();
+			long hoje = long.Parse(GlobalVars.Conexao.DateTimeToDateTimeUnix(DateTime.Today));
+			Assert.Equal(1, GlobalVars.Conexao.Execute("UPDATE TMVOPROM SET DTINIC = ?, DTFIM = ? WHERE CDPROD = '11'", hoje, hoje));
+			PedidoItem item = NovoPedido("1").GetItem(new Grade("0000", new Produto("11")));
+			Assert.Equal(6.99m, item.ValorTabela);
+		}
+	}
+}
