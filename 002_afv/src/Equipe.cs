@@ -947,7 +947,7 @@ namespace afv
                           "  IFNULL(EQP.DSNOME, '<SEM EQUIPE>') AS DSEQP, " +
                           "  CAB.CDPRIO AS CDPRIO, " +
                           "  IFNULL(PRIO.DESPRI, '<SEM PRIORIDADE>') AS DSPRI, " +
-                          GlobalVars.Conexao.DateTimeUnixToDateTime("CAB.DTPED") + " AS DTPED, " +
+                          GlobalVars.Conexao.DateTimeUnixToDateTime("CAB.DTCRIA") + " AS DTPED, " +
                           GlobalVars.Conexao.DateTimeUnixToDateTime("CAB.DTFAT") + " AS DTFAT, " +
                           "  CAB.VLPED AS VLPED, " +
                           "  CAB.DSOBSI AS DSOBSI, " +
@@ -995,7 +995,7 @@ namespace afv
                 vSql += " AND CAB.DTCRIA BETWEEN " + GlobalVars.Conexao.DateTimeToDateTimeUnix(datainicial) + " AND " + GlobalVars.Conexao.DateTimeToDateTimeUnix(datafinal.AddDays(1));
             }
 
-            vSql += " ORDER BY CAB.DTPED DESC ";
+            vSql += " ORDER BY CAB.DTCRIA DESC ";
 
             return GlobalVars.Conexao.SelectTable(vSql, "TMVSCAB", new Ldx_DbConnection.AfterFillData(AjustaDataType));
         }

@@ -141,15 +141,15 @@ namespace System.Landix
 			try
 			{
 				if (Path.DirectorySeparatorChar == '/') arquivo = arquivo.Replace('\\', '/');
-				// Mono starts programs only: a document goes to the desktop's opener, xdg-open.
-				if (Path.DirectorySeparatorChar == '/' && File.Exists(arquivo) && !arquivo.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))
-				{
-					parametros = "\"" + arquivo + "\"";
-					arquivo = "xdg-open";
-				}
 				ProcessStartInfo info = new ProcessStartInfo(arquivo, parametros ?? "");
 				info.UseShellExecute = true;
-				Process p = Process.Start(info);
+				Process p;
+				try { p = Process.Start(info); }
+				// Mono starts programs only: a document goes to the desktop's opener, xdg-open.
+				catch (System.ComponentModel.Win32Exception) when (Path.DirectorySeparatorChar == '/' && File.Exists(arquivo))
+				{
+					p = Process.Start("xdg-open", "\"" + arquivo + "\"");
+				}
 				if (p != null && espera) p.WaitForExit();
 				return true;
 			}
