@@ -62,6 +62,7 @@ namespace afv {
 				Class_Fo_Usuario.IniciaForm(usuario);
 
 				if (Class_Fo_Usuario.Form.ShowDialog() != DialogResult.OK) {
+					Class_Fo_Usuario.Form.Dispose();
 					GlobalVars.Conexao.Close();
 					Application.Exit();
 					return;
