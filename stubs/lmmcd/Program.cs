@@ -187,7 +187,8 @@ namespace lmmcd
 					decimal vlped = 0;
 					bool corte = false;
 					List<object[]> itens = new List<object[]>();
-					using (SQLiteCommand ci = new SQLiteCommand("SELECT CDPROD, QTDVND, VLVEND FROM TMVSITE WHERE CDPED = @p", up))
+					// The variants (CDGRAD) of a product make one return row: their quantities added, at their mean price.
+					using (SQLiteCommand ci = new SQLiteCommand("SELECT CDPROD, SUM(QTDVND), SUM(QTDVND * VLVEND) / SUM(QTDVND) FROM TMVSITE WHERE CDPED = @p GROUP BY CDPROD", up))
 					{
 						ci.Parameters.AddWithValue("@p", cab[0]);
 						using (SQLiteDataReader r = ci.ExecuteReader())
