@@ -1196,8 +1196,8 @@ namespace afv
                 return;
 
             String _pathbackup = GlobalVars.PathBackupBD;
-            // The path is read before any reconfiguration, but the backup call below re-reads
-            // GlobalVars.PathBackupBD, so a path configured in these dialogs is the one used.
+            // The path is read before any reconfiguration, but the check and the backup call below
+            // re-read GlobalVars.PathBackupBD, so a path configured in these dialogs is the one used.
             if (_pathbackup.Trim().Length <= 0)
             {
                 if (!Ldx_MBox.Confirma("Caminho do backup de dados não configurado.\nDeseja configurar backup?"))
@@ -1210,7 +1210,7 @@ namespace afv
                 }
             }
 
-            if (!Ldx_Diretorio.Existe(_pathbackup.Trim()))
+            if (!Ldx_Diretorio.Existe(GlobalVars.PathBackupBD.Trim()))
             {
                 if (!Ldx_MBox.Confirma("Caminho do backup de dados não encontrado.\nDeseja reconfigurar backup?"))
                     return;
