@@ -72,6 +72,7 @@ namespace afv
             {
                 if(wi != null)
                     wi.Dispose();
+                wi = null;
             }
         }
 
