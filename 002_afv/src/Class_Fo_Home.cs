@@ -549,7 +549,7 @@ namespace afv
             Class_Fo_GaugeTransmissao.Form.Dispose();
             // The app exits after a successful download so the new version takes over on the next
             // start.
-            if (_exec) { Application.Exit(); }
+            if (_exec) { Ldx_System.Reset(); Application.Exit(); }
         }
         #endregion
 
