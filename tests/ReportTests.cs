@@ -90,8 +90,11 @@ namespace afv.Tests
             Executa("INSERT INTO TMVSSUBPERPES VALUES ('G2', 'S1', 'MARCA A')");
             Executa("INSERT INTO TMVSPERG (CDPERG, CDGRPE, DSPERP, CDTIPR, NUORDE) VALUES ('Q1', 'G1', 'NOTA', 'I', 1)");
             Executa("INSERT INTO TMVSPERG (CDPERG, CDGRPE, DSPERP, CDTIPR, NUORDE) VALUES ('Q2', 'G2', 'PREFERIDO', 'S', 1)");
+            Executa("INSERT INTO TMVSPERG (CDPERG, CDGRPE, DSPERP, CDTIPR, NUORDE) VALUES ('Q3', 'G2', 'ULTIMA VISITA', 'D', 2)");
             Executa("INSERT INTO TMVSPESQ (CDCL, CDPESQ, CDGRPE, CDSGPE, CDPERG, VLNUM) VALUES ('10', 'P1', 'G1', 'S1', 'Q1', 8)");
             Executa("INSERT INTO TMVSPESQ (CDCL, CDPESQ, CDGRPE, CDSGPE, CDPERG, VLALF) VALUES ('10', 'P1', 'G2', 'S1', 'Q2', 'CAFE')");
+            // A date answer is kept as text, as Class_Fo_PesquisaItem saves it.
+            Executa("INSERT INTO TMVSPESQ (CDCL, CDPESQ, CDGRPE, CDSGPE, CDPERG, CDTIPR, VLALF) VALUES ('10', 'P1', 'G2', 'S1', 'Q3', 'D', '13/12/2026 10:00:00')");
 
             // As Class_Fo_Pesquisa.ResumoPesquisa opens it.
             Class_Fo_ResumoPesquisa.Form = new Fo_ResumoPesquisa();
@@ -107,7 +110,9 @@ namespace afv.Tests
                 "ppBandGrupo2|PRODUTOS",
                 "ppBandGrupo3|MARCA A",
                 "ppBandGrupo4|PREFERIDO",
-                "ppBandDetalhe1|CAFE" }, Impressas(Class_Fo_ResumoPesquisa.Form.ppReport1));
+                "ppBandDetalhe1|CAFE",
+                "ppBandGrupo4|ULTIMA VISITA",
+                "ppBandDetalhe1|13/12/2026 10:00:00" }, Impressas(Class_Fo_ResumoPesquisa.Form.ppReport1));
         }
 
         [Fact]
