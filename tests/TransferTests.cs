@@ -79,7 +79,7 @@ namespace afv.Tests
 			string backup = Path.Combine(_raiz, "backup");
 			Directory.CreateDirectory(backup);
 			System.IO.File.WriteAllText(GlobalVars.GetPathAplicacao + "pathbackup.dat", backup + "\n");
-			// One closed order of 20 soft drinks (the server has 12 in stock).
+			// One closed order of 20 + 5 soft drinks in two variants (the server has 12 in stock).
 			Pedido pedido = new Pedido(new Cliente("1"), GlobalVars.Usuario.Equipe);
 			pedido.Operacao = new Operacao("1");
 			pedido.Pagamento = new CondicaoPagamento("1");
@@ -87,6 +87,9 @@ namespace afv.Tests
 			Assert.True(pedido.Criar());
 			PedidoItem item = pedido.GetItem(new Grade("0000", new Produto("20")));
 			item.Quantidade = 20;
+			Assert.True(item.Gravar());
+			item = pedido.GetItem(new Grade("0001", new Produto("20")));
+			item.Quantidade = 5;
 			Assert.True(item.Gravar());
 			Assert.True(pedido.Fechar());
 			int cdped = pedido.Codigo;
@@ -97,7 +100,8 @@ namespace afv.Tests
 
 			Assert.True(Retorno.Sucesso);
 			Assert.Equal(1, Conta("TMVSCBPEDRETORNO R JOIN TMVSCAB C ON C.CDMW = R.CDMW WHERE R.CDPED = '" + cdped + "' AND C.CDPED = '" + cdped + "'"));
-			Assert.Equal(1, Conta("TMVSITPEDRETORNO WHERE CDPED = '" + cdped + "' AND CDPROD = '20' AND QTDVND = 20"));
+			// One return row for the product, its variants' quantities added.
+			Assert.Equal(1, Conta("TMVSITPEDRETORNO WHERE CDPED = '" + cdped + "' AND CDPROD = '20' AND QTDVND = 25 AND QTDATE = 12"));
 			// As Home does on success: the order is transmitted and its return kept.
 			Assert.True(Pedido.SetaPedidosTransmitidos());
 			Assert.True(Retorno.AtualizarTabelasRetorno());
