@@ -1,0 +1,226 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Landix;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.CSharp;
+using Xunit;
+
+namespace afv.Tests
+{
+	using File = System.IO.File;
+
+	/// <summary>
+	/// What Home does on entry and behind its buttons, on the route loaded from lmmcd.
+	/// </summary>
+	[Collection("GlobalVars")]
+	public class HomeTests : RotaCarregada
+	{
+		private readonly Operador _operador = new Operador();
+
+		public override void Dispose()
+		{
+			_operador.Dispose();
+			base.Dispose();
+		}
+
+		private static void EntraHome()
+		{
+			// As Class_Fo_Logon opens Home after the logon.
+			Class_Fo_Home.Form = new Fo_Home();
+			Class_Fo_Home.IniciaForm();
+			Class_Fo_Home.Form.Dispose();
+		}
+
+		// An order of client 1 with one item, left open (status 8) as a crash leaves it.
+		private static int PedidoAberto()
+		{
+			Pedido pedido = GlobalVars.Usuario.Equipe.GetPedido(GlobalVars.Usuario.Equipe.GetCliente("1"));
+			Assert.True(pedido.Criar());
+			PedidoItem item = pedido.GetItem(new Grade("0000", new Produto("10")));
+			item.Quantidade = 2;
+			Assert.True(item.Gravar());
+			return pedido.Codigo;
+		}
+
+		[Fact]
+		public void EnteringHomeWithAnOpenOrderRemovesItOrReopensItsScreen()
+		{
+			CarregaRota();
+			int removido = PedidoAberto();
+			_operador.Resposta = DialogResult.No;
+			EntraHome();
+			Assert.Contains(_operador.Avisos, a => a.StartsWith("Existem pedidos em aberto!"));
+			Assert.Equal(0, Conta("TMVSCAB WHERE CDPED = '" + removido + "'") + Conta("TMVSITE WHERE CDPED = '" + removido + "'"));
+
+			int reaberto = PedidoAberto();
+			string cliente = null, total = null;
+			_operador.Resposta = DialogResult.Yes;
+			_operador.Na<Fo_Pedido>(f => { cliente = f.lbl_cliente.Text; total = f.lbl_total.Text; f.DialogResult = DialogResult.Cancel; });
+			EntraHome();
+			Assert.Equal("MERCADO BOM PRECO LTDA", cliente);
+			Assert.Equal(new Ldx_Object(43.8m).DecimalFormatCurrency(2).AsString, total);
+			Assert.Equal(1, Conta("TMVSITE WHERE CDPED = '" + reaberto + "'"));
+		}
+
+		[Fact]
+		public void MuralShowsTheBoardsNoticesOnHomeAndFromTheRouteBook()
+		{
+			CarregaRota();
+			List<string> paginas = new List<string>();
+			Action<Fo_HTML> le = f => { paginas.Add(f.lbl_titulo.Text + "|" + f.wbs_infomacao.DocumentText); f.DialogResult = DialogResult.Cancel; };
+			_operador.Na<Fo_HTML>(le);
+			_operador.Na<Fo_HTML>(le);
+			// IDMUR is '1' in the load: Home opens the board by itself.
+			EntraHome();
+			Class_Fo_LivroRota.Form = new Fo_LivroRota();
+			Class_Fo_LivroRota.IniciaForm(GlobalVars.Usuario.Equipe);
+			Class_Fo_LivroRota.ExibirMuralDeInformacoes();
+			Class_Fo_LivroRota.Form.Dispose();
+
+			Assert.Equal(2, paginas.Count);
+			Assert.All(paginas, p => Assert.Matches("^Informações:\\|.*Campanha do mês.*Meta:.*20 pedidos por semana", p.Replace("\n", " ")));
+			Assert.Contains("MURAL DE INFORMAÇÕES", paginas[1]);
+		}
+
+		[Fact]
+		public void AtualizarRotaFetchesTheUpdateLoadAndTheMailboxThenOffersToApplyIt()
+		{
+			CarregaRota();
+			string caixa = Path.Combine(_raiz, "users/vendedor/POBOX");
+			Directory.CreateDirectory(caixa);
+			File.WriteAllText(Path.Combine(caixa, "aviso.lme"), "envelope");
+			bool carga = false;
+			_operador.Na<Fo_Carga>(f => { carga = Ldx_File.Existe(GlobalVars.PathDados_DatImp + GlobalVars.Usuario.FileCargaAtualiza); f.DialogResult = DialogResult.Cancel; });
+
+			Class_Fo_Home.CarregarRotaAtualiza();
+
+			Assert.True(carga, "a1001.zfx ao abrir Fo_Carga");
+			Assert.Empty(Directory.GetFiles(Path.Combine(_raiz, "DOWNLOAD"), "a1001.zfx"));
+			Assert.True(Ldx_File.Existe(GlobalVars.PathDatEnv + "aviso.lme"));
+			Assert.Empty(Directory.GetFiles(caixa));
+		}
+
+		[Fact]
+		public void ReenviarDescargaSendsTheChosenBackupAgain()
+		{
+			CarregaRota();
+			string backup = Path.Combine(_raiz, "backup");
+			Directory.CreateDirectory(backup);
+			File.WriteAllText(GlobalVars.GetPathAplicacao + "pathbackup.dat", backup + "\n");
+			Ldx_Diretorio.DeletaFiles(GlobalVars.PathDados_DatExp_Backup);
+			int cdped = PedidoAberto();
+			Assert.True(new Pedido(cdped).Fechar());
+			// A day closing sent and answered: its export stays in the backup folder.
+			Assert.True(DescargaDiaria.Gerar(null));
+			Assert.True(Class_Fo_Home.EnviaDescargaDiaria(null));
+			File.Delete(GlobalVars.GetPathAplicacao + "pathbackup.dat");
+
+			string linha = null;
+			_operador.Na<Fo_Reenviar>(f =>
+			{
+				linha = f.lvw_arquivo.Items[0].Text;
+				f.lvw_arquivo.Items[0].Selected = true;
+				Operador.Clica(f, "btn_reenviar");
+				f.DialogResult = DialogResult.Cancel;
+			});
+			Class_Fo_Home.ReenviarDescarga();
+
+			Assert.Matches(DateTime.Now.ToString("dd/MM/yyyy") + " \\d\\d:\\d\\d:\\d\\d", linha);
+			Assert.Contains("Backup reenviado com sucesso!", _operador.Avisos);
+			Assert.False(Ldx_File.Existe(GlobalVars.PathDados_DatExp + Parametro.ArqDescarga));
+			Assert.Equal(2, Directory.GetFiles(Path.Combine(_raiz, "UPLOAD"), "vendedor-descarga-*-retorno.zfx").Length);
+		}
+
+		[Fact]
+		public void TrocarRotaWipesTheDeviceAndEndsTheProgram()
+		{
+			CarregaRota();
+			string[] arquivos = { GlobalVars.PathDados_DatImp + "p1001.zfx", GlobalVars.PathDados_DatExp_Backup + "20240115093012.zfx", GlobalVars.PathMidia_Html + "index.htm", GlobalVars.PathMidia_Mensagem + "1.lme", GlobalVars.PathDados + GlobalVars.Dbname };
+			foreach (string a in arquivos)
+				File.AppendAllText(a.Replace('\\', '/'), "");
+			GlobalVars.Conexao.Close();
+
+			// It ends with the device's reset (the process exits), so it runs in a program of its
+			// own, started as Program.Main starts, whose confirmations are answered yes.
+			string pasta = Path.GetDirectoryName(typeof(GlobalVars).Assembly.Location);
+			CompilerParameters cp = new CompilerParameters(new string[] { Path.Combine(pasta, "afv.exe"), "System.dll", "System.Windows.Forms.dll" }, Path.Combine(_raiz, "trocarota.exe"));
+			cp.GenerateExecutable = true;
+			CompilerResults cr = new CSharpCodeProvider().CompileAssemblyFromSource(cp,
+				"using System.Windows.Forms; using afv; static class P { static void Main() {" +
+				" Timer t = new Timer(); t.Tick += delegate { foreach (Form f in new System.Collections.ArrayList(Application.OpenForms)) f.DialogResult = DialogResult.Yes; }; t.Start();" +
+				" InitSistema.InicializaVendas(); GlobalVars.ParamGlobal = new ParamentoGlobal(false); GlobalVars.Usuario = new Usuario(\"1001\");" +
+				" Class_Fo_Home.TrocarRota(); System.Environment.Exit(9); } }");
+			Assert.Empty(cr.Errors);
+			ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + cr.PathToAssembly + "\"");
+			psi.UseShellExecute = false;
+			psi.RedirectStandardError = true;
+			psi.EnvironmentVariables["MONO_PATH"] = pasta;
+			Process p = Process.Start(psi);
+			Assert.True(p.WaitForExit(60000));
+
+			Assert.True(0 == p.ExitCode, p.StandardError.ReadToEnd());
+			Assert.All(arquivos, a => Assert.False(File.Exists(a.Replace('\\', '/')), a));
+		}
+	}
+
+	/// <summary>
+	/// The user at the screens, through a Windows.Forms Timer: a message box is noted (its text) and
+	/// answered with Resposta; a screen shown as a dialog gets the next step given for its type, run
+	/// from the message loop so that the boxes it opens are answered too, or is closed (Cancel).
+	/// </summary>
+	internal sealed class Operador : IDisposable
+	{
+		private static readonly FieldInfo _texto = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+		public readonly List<string> Avisos = new List<string>();
+		public DialogResult Resposta = DialogResult.Yes;
+		private readonly Dictionary<Type, Queue<Action<Form>>> _passos = new Dictionary<Type, Queue<Action<Form>>>();
+		private readonly List<Form> _ocupadas = new List<Form>();
+		private readonly Timer _timer = new Timer();
+
+		public Operador()
+		{
+			_timer.Interval = 50;
+			_timer.Tick += delegate
+			{
+				List<Form> abertas = new List<Form>();
+				foreach (Form f in Application.OpenForms) abertas.Add(f);
+				foreach (Form f in abertas)
+				{
+					if (!f.Visible || !f.Modal || _ocupadas.Contains(f)) continue;
+					if (f.GetType().Name == "MessageBoxForm")
+					{
+						Avisos.Add((string)_texto.GetValue(f));
+						f.DialogResult = f.Text == "Confirmação" ? Resposta : DialogResult.OK;
+						continue;
+					}
+					Queue<Action<Form>> fila;
+					Action<Form> passo = _passos.TryGetValue(f.GetType(), out fila) && fila.Count > 0 ? fila.Dequeue() : t => t.DialogResult = DialogResult.Cancel;
+					_ocupadas.Add(f);
+					f.BeginInvoke((MethodInvoker)delegate { passo(f); _ocupadas.Remove(f); });
+				}
+			};
+			_timer.Start();
+		}
+
+		public void Na<T>(Action<T> passo) where T : Form
+		{
+			if (!_passos.ContainsKey(typeof(T))) _passos[typeof(T)] = new Queue<Action<Form>>();
+			_passos[typeof(T)].Enqueue(f => passo((T)f));
+		}
+
+		// A click on the screen's button of that name, as the user's.
+		public static void Clica(Form f, string botao)
+		{
+			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f.Controls.Find(botao, true)[0], new object[] { EventArgs.Empty });
+		}
+
+		public void Dispose()
+		{
+			_timer.Dispose();
+		}
+	}
+}
