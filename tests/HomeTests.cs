@@ -21,6 +21,15 @@ namespace afv.Tests
 	{
 		private readonly Operador _operador = new Operador();
 
+		public HomeTests()
+		{
+			// Screens an earlier test disposed are made again, as on the program's start.
+			Class_Fo_Pedido.Form = null;
+			Class_Fo_HTML.Form = null;
+			Class_Fo_Carga.Form = null;
+			Class_Fo_Reenviar.Form = null;
+		}
+
 		public override void Dispose()
 		{
 			_operador.Dispose();
@@ -35,15 +44,10 @@ namespace afv.Tests
 			Class_Fo_Home.Form.Dispose();
 		}
 
-		// An order of client 1 with one item, left open (status 8) as a crash leaves it.
+		// An order of client 1, left open (status 8) as a crash leaves it.
 		private static int PedidoAberto()
 		{
-			Pedido pedido = GlobalVars.Usuario.Equipe.GetPedido(GlobalVars.Usuario.Equipe.GetCliente("1"));
-			Assert.True(pedido.Criar());
-			PedidoItem item = pedido.GetItem(new Grade("0000", new Produto("10")));
-			item.Quantidade = 2;
-			Assert.True(item.Gravar());
-			return pedido.Codigo;
+			return PedidoTests.NovoPedido(new Grade("0000", new Produto("10"))).Codigo;
 		}
 
 		[Fact]
