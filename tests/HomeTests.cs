@@ -2,6 +2,7 @@ using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Landix;
 using System.Reflection;
@@ -133,7 +134,7 @@ namespace afv.Tests
 			});
 			Class_Fo_Home.ReenviarDescarga();
 
-			Assert.Matches(DateTime.Now.ToString("dd/MM/yyyy") + " \\d\\d:\\d\\d:\\d\\d", linha);
+			Assert.Matches(DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + " \\d\\d:\\d\\d:\\d\\d", linha);
 			Assert.Contains("Backup reenviado com sucesso!", _operador.Avisos);
 			Assert.False(Ldx_File.Existe(GlobalVars.PathDados_DatExp + Parametro.ArqDescarga));
 			Assert.Equal(2, Directory.GetFiles(Path.Combine(_raiz, "UPLOAD"), "vendedor-descarga-*-retorno.zfx").Length);
@@ -164,9 +165,10 @@ namespace afv.Tests
 			psi.RedirectStandardError = true;
 			psi.EnvironmentVariables["MONO_PATH"] = pasta;
 			Process p = Process.Start(psi);
-			Assert.True(p.WaitForExit(60000));
+			string erros = p.StandardError.ReadToEnd();
+			p.WaitForExit();
 
-			Assert.True(0 == p.ExitCode, p.StandardError.ReadToEnd());
+			Assert.True(0 == p.ExitCode, erros);
 			Assert.All(arquivos, a => Assert.False(File.Exists(a.Replace('\\', '/')), a));
 		}
 	}
@@ -175,6 +177,7 @@ namespace afv.Tests
 	/// The user at the screens, through a Windows.Forms Timer: a message box is noted (its text) and
 	/// answered with Resposta; a screen shown as a dialog gets the next step given for its type, run
 	/// from the message loop so that the boxes it opens are answered too, or is closed (Cancel).
+	/// An exception left to the message loop is noted as well (and the screen goes on).
 	/// </summary>
 	internal sealed class Operador : IDisposable
 	{
@@ -187,6 +190,7 @@ namespace afv.Tests
 
 		public Operador()
 		{
+			Application.ThreadException += Nota;
 			_timer.Interval = 50;
 			_timer.Tick += delegate
 			{
@@ -204,7 +208,7 @@ namespace afv.Tests
 					Queue<Action<Form>> fila;
 					Action<Form> passo = _passos.TryGetValue(f.GetType(), out fila) && fila.Count > 0 ? fila.Dequeue() : t => t.DialogResult = DialogResult.Cancel;
 					_ocupadas.Add(f);
-					f.BeginInvoke((MethodInvoker)delegate { passo(f); _ocupadas.Remove(f); });
+					f.BeginInvoke((MethodInvoker)delegate { try { passo(f); } finally { _ocupadas.Remove(f); } });
 				}
 			};
 			_timer.Start();
@@ -222,8 +226,14 @@ namespace afv.Tests
 			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f.Controls.Find(botao, true)[0], new object[] { EventArgs.Empty });
 		}
 
+		private void Nota(object sender, System.Threading.ThreadExceptionEventArgs e)
+		{
+			Avisos.Add(e.Exception.ToString());
+		}
+
 		public void Dispose()
 		{
+			Application.ThreadException -= Nota;
 			_timer.Dispose();
 		}
 	}

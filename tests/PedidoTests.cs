@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Landix;
 using System.Windows.Forms;
 using Xunit;
@@ -149,7 +150,7 @@ namespace afv.Tests
 			List<string> vistos = new List<string>();
 			_operador.Na<Fo_ProdutoDetalhe>(f =>
 			{
-				vistos.AddRange(new string[] { f.lbl_produto.Text, f.lbl_estoque.Text, f.lbl_venda.Text, f.dtg_grade[0, 2].ToString() });
+				vistos.AddRange(new string[] { f.lbl_produto.Text, f.lbl_estoque.Text, f.lbl_venda.Text, Convert.ToString(f.dtg_grade[0, 2], CultureInfo.InvariantCulture) });
 				f.DialogResult = DialogResult.Cancel;
 			});
 
@@ -168,7 +169,7 @@ namespace afv.Tests
 			List<string> vistos = new List<string>();
 			_operador.Na<Fo_VendaAnteriores>(f =>
 			{
-				vistos.AddRange(new string[] { f.lbl_produto.Text, f.dtg_vendaant[0, 2].ToString(), f.dtg_vendaant[0, 3].ToString() });
+				vistos.AddRange(new string[] { f.lbl_produto.Text, Convert.ToString(f.dtg_vendaant[0, 2], CultureInfo.InvariantCulture), Convert.ToString(f.dtg_vendaant[0, 3], CultureInfo.InvariantCulture) });
 				f.DialogResult = DialogResult.Cancel;
 			});
 
