@@ -20,6 +20,7 @@
  *   EXEC <flags> <command> <size>  followed by <size> bytes of input (size -1: none)
  *                                  -> OK <size>, then <size> bytes of output (size -1: none)
  */
+#include <errno.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -112,6 +113,7 @@ static int recvbyte(void)
 {
 	if (inpos >= inlen) {
 		ssize_t k = recv(sock, inbuf, sizeof inbuf, 0);
+		if (k < 0 && errno == EINTR) return recvbyte();
 		if (k <= 0) return -1;
 		inlen = (int)k; inpos = 0;
 	}
@@ -127,6 +129,7 @@ static int recvall(char *buf, long n)
 			inpos += k; buf += k; n -= k;
 		} else {
 			ssize_t k = recv(sock, buf, n, 0);
+			if (k < 0 && errno == EINTR) continue;
 			if (k <= 0) return 0;
 			buf += k; n -= k;
 		}
