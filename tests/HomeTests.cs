@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Landix;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.CSharp;
 using Xunit;
@@ -22,19 +21,9 @@ namespace afv.Tests
 	{
 		private readonly Operador _operador = new Operador();
 
-		public HomeTests()
-		{
-			// Screens an earlier test disposed are made again, as on the program's start.
-			Class_Fo_Pedido.Form = null;
-			Class_Fo_HTML.Form = null;
-			Class_Fo_Carga.Form = null;
-			Class_Fo_Reenviar.Form = null;
-		}
-
 		public override void Dispose()
 		{
-			_operador.Dispose();
-			base.Dispose();
+			using (_operador) base.Dispose();
 		}
 
 		private static void EntraHome()
@@ -170,71 +159,6 @@ namespace afv.Tests
 
 			Assert.True(0 == p.ExitCode, erros);
 			Assert.All(arquivos, a => Assert.False(File.Exists(a.Replace('\\', '/')), a));
-		}
-	}
-
-	/// <summary>
-	/// The user at the screens, through a Windows.Forms Timer: a message box is noted (its text) and
-	/// answered with Resposta; a screen shown as a dialog gets the next step given for its type, run
-	/// from the message loop so that the boxes it opens are answered too, or is closed (Cancel).
-	/// An exception left to the message loop is noted as well (and the screen goes on).
-	/// </summary>
-	internal sealed class Operador : IDisposable
-	{
-		private static readonly FieldInfo _texto = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-		public readonly List<string> Avisos = new List<string>();
-		public DialogResult Resposta = DialogResult.Yes;
-		private readonly Dictionary<Type, Queue<Action<Form>>> _passos = new Dictionary<Type, Queue<Action<Form>>>();
-		private readonly List<Form> _ocupadas = new List<Form>();
-		private readonly Timer _timer = new Timer();
-
-		public Operador()
-		{
-			Application.ThreadException += Nota;
-			_timer.Interval = 50;
-			_timer.Tick += delegate
-			{
-				List<Form> abertas = new List<Form>();
-				foreach (Form f in Application.OpenForms) abertas.Add(f);
-				foreach (Form f in abertas)
-				{
-					if (!f.Visible || !f.Modal || _ocupadas.Contains(f)) continue;
-					if (f.GetType().Name == "MessageBoxForm")
-					{
-						Avisos.Add((string)_texto.GetValue(f));
-						f.DialogResult = f.Text == "Confirmação" ? Resposta : DialogResult.OK;
-						continue;
-					}
-					Queue<Action<Form>> fila;
-					Action<Form> passo = _passos.TryGetValue(f.GetType(), out fila) && fila.Count > 0 ? fila.Dequeue() : t => t.DialogResult = DialogResult.Cancel;
-					_ocupadas.Add(f);
-					f.BeginInvoke((MethodInvoker)delegate { try { passo(f); } finally { _ocupadas.Remove(f); } });
-				}
-			};
-			_timer.Start();
-		}
-
-		public void Na<T>(Action<T> passo) where T : Form
-		{
-			if (!_passos.ContainsKey(typeof(T))) _passos[typeof(T)] = new Queue<Action<Form>>();
-			_passos[typeof(T)].Enqueue(f => passo((T)f));
-		}
-
-		// A click on the screen's button of that name, as the user's.
-		public static void Clica(Form f, string botao)
-		{
-			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f.Controls.Find(botao, true)[0], new object[] { EventArgs.Empty });
-		}
-
-		private void Nota(object sender, System.Threading.ThreadExceptionEventArgs e)
-		{
-			Avisos.Add(e.Exception.ToString());
-		}
-
-		public void Dispose()
-		{
-			Application.ThreadException -= Nota;
-			_timer.Dispose();
 		}
 	}
 }

@@ -15,22 +15,9 @@ namespace afv.Tests
 	{
 		private readonly Operador _operador = new Operador();
 
-		public PedidoTests()
-		{
-			// Screens an earlier test disposed are made again, as on the program's start.
-			Class_Fo_Pedido.Form = null;
-			Class_Fo_PedidoCabecalho.Form = null;
-			Class_Fo_ManterPedido.Form = null;
-			Class_Fo_PedidoItemGrade.Form = null;
-			Class_Fo_ProdutoDetalhe.Form = null;
-			Class_Fo_VendasAnteriores.Form = null;
-			Class_Fo_BuscaProduto.Form = null;
-		}
-
 		public override void Dispose()
 		{
-			_operador.Dispose();
-			base.Dispose();
+			using (_operador) base.Dispose();
 		}
 
 		// An order of client 1 with 2 of each item, as the order screen leaves it.
