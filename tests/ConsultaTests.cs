@@ -57,7 +57,7 @@ namespace afv.Tests
             Assert.Equal("1", tela.lbl_nronotas.Text);
             Assert.Equal(350.5m.ToString("C2"), tela.lbl_VlrNota.Text);
             Assert.Equal("1", tela.lbl_nroitempedant.Text);
-            Assert.Empty(Avisos);
+            Assert.Empty(_operador.Avisos);
         }
 
         [Fact]
@@ -72,17 +72,17 @@ namespace afv.Tests
             Control ajuda = BotaoDaBarra("_btn_help");
             Assert.True(Class_Fo_LivroRota.Form.pnl_cabecalho.Controls.Contains(ajuda));
             string linha = null;
-            AoAbrir = delegate (Form tela)
+            _operador.AoAbrir = delegate (Form tela)
             {
                 linha = Class_Fo_Help.Form.dtg_help[0, 0].ToString();
-                Clica(tela, "btn_visualizar");
+                Operador.Clica(tela, "btn_visualizar");
                 tela.Close();
             };
 
-            Clica(ajuda);
+            Operador.Clica(ajuda);
             Assert.Equal("Livro de rota", linha);
             Assert.True(Rodou(marca));
-            Assert.Empty(Avisos);
+            Assert.Empty(_operador.Avisos);
             System.IO.File.Delete(arquivo);
         }
 
@@ -92,22 +92,22 @@ namespace afv.Tests
             CarregaRota();
             AbreLivroRota("1");
             Control calculadora = BotaoDaBarra("_btn_calc");
-            Clica(calculadora);
-            Assert.Equal(new[] { "Calculadora do Windows não foi encontrada!" }, Avisos);
+            Operador.Clica(calculadora);
+            Assert.Equal(new[] { "Calculadora do Windows não foi encontrada!" }, _operador.Avisos);
 
             string pasta = Environment.CurrentDirectory, marca = Path.Combine(_raiz, "calc");
             Environment.CurrentDirectory = _raiz;
             try
             {
                 Programa("mscalc.exe", marca);
-                Clica(calculadora);
+                Operador.Clica(calculadora);
             }
             finally
             {
                 Environment.CurrentDirectory = pasta;
             }
             Assert.True(Rodou(marca));
-            Assert.Single(Avisos);
+            Assert.Single(_operador.Avisos);
         }
     }
 }

@@ -1,76 +1,23 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
 namespace afv.Tests
 {
     /// <summary>
-    /// The loaded sample route with its route book (Fo_LivroRota) open. The screens the program
-    /// opens modally are handed to AoAbrir, which does what the user would; message boxes are
-    /// noted in Avisos and closed, a confirmation answered Yes.
+    /// The loaded sample route with its route book (Fo_LivroRota) open, and the user (_operador)
+    /// at its screens.
     /// </summary>
     [Collection("GlobalVars")]
     public abstract class LivroRotaAberto : RotaCarregada
     {
-        private static readonly Type _caixa = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
-        protected readonly List<string> Avisos = new List<string>();
-        protected Action<Form> AoAbrir = delegate (Form tela) { tela.Close(); };
-        private readonly Dictionary<Form, DateTime> _abertas = new Dictionary<Form, DateTime>();
-        private readonly Timer _usuario = new Timer();
-        private Exception _falha;
-
-        protected LivroRotaAberto()
-        {
-            // A screen another test disposed is made again, as on its first opening.
-            foreach (Type t in typeof(Class_Fo_LivroRota).Assembly.GetTypes())
-            {
-                PropertyInfo p = t.GetProperty("Form", BindingFlags.Public | BindingFlags.Static);
-                Form f = p == null || !p.CanWrite ? null : p.GetValue(null) as Form;
-                if (f != null && f.IsDisposed) p.SetValue(null, null);
-            }
-            _usuario.Interval = 50;
-            _usuario.Tick += delegate
-            {
-                List<Form> formularios = new List<Form>();
-                foreach (Form f in Application.OpenForms) formularios.Add(f);
-                foreach (Form f in formularios)
-                    if (_caixa.IsInstanceOfType(f))
-                    {
-                        if (f.DialogResult != DialogResult.None) continue;
-                        Avisos.Add((string)_caixa.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                        f.DialogResult = DialogResult.Yes;
-                    }
-                    else if (f.Modal && f.Visible && _abertas.ContainsKey(f) && _abertas[f] < DateTime.Now.AddSeconds(-10))
-                    {
-                        _falha = _falha ?? new Exception(f.GetType().Name + " stayed open");
-                        f.Close();
-                    }
-                    else if (f.Modal && f.Visible && !_abertas.ContainsKey(f))
-                    {
-                        Form tela = f;
-                        _abertas[tela] = DateTime.Now;
-                        EventHandler fechou = null;
-                        fechou = delegate { _abertas.Remove(tela); tela.Closed -= fechou; };
-                        tela.Closed += fechou;
-                        tela.BeginInvoke((MethodInvoker)delegate
-                        {
-                            try { AoAbrir(tela); }
-                            catch (Exception e) { _falha = _falha ?? e; tela.Close(); }
-                        });
-                    }
-            };
-            _usuario.Start();
-        }
+        private protected readonly Operador _operador = new Operador();
 
         public override void Dispose()
         {
-            _usuario.Dispose();
             if (Class_Fo_LivroRota.Form != null) Class_Fo_LivroRota.Form.Dispose();
-            base.Dispose();
-            if (_falha != null) throw _falha;
+            using (_operador) base.Dispose();
         }
 
         /// <summary>Opens the route book of the loaded route and selects the client's row.</summary>
@@ -88,17 +35,6 @@ namespace afv.Tests
                 if (clientes[i]["CDCL"].ToString() == cdcl)
                     Class_Fo_LivroRota.Form.dtg_cliente.CurrentRowIndex = i;
             Assert.Equal(cdcl, clientes[Class_Fo_LivroRota.Form.dtg_cliente.CurrentRowIndex]["CDCL"].ToString());
-        }
-
-        /// <summary>A click of the user on the named button of the screen.</summary>
-        protected static void Clica(Control tela, string botao)
-        {
-            Clica(tela.Controls.Find(botao, true)[0]);
-        }
-
-        protected static void Clica(Control botao)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(botao, new object[] { EventArgs.Empty });
         }
 
         protected static void Executa(string sql)
@@ -129,14 +65,14 @@ namespace afv.Tests
             CarregaRota();
             AbreLivroRota("1");
             string motivo = "1";
-            AoAbrir = delegate (Form tela)
+            _operador.AoAbrir = delegate (Form tela)
             {
                 if (motivo == null)
-                    Clica(tela, "btn_excluir");
+                    Operador.Clica(tela, "btn_excluir");
                 else
                 {
                     ((Fo_MotivoNVenda)tela).cbx_motivo.SelectedValue = motivo;
-                    Clica(tela, "btn_confirma");
+                    Operador.Clica(tela, "btn_confirma");
                 }
             };
 
@@ -158,7 +94,7 @@ namespace afv.Tests
             NovoPedido("2");
             SelecionaCliente("2");
             Class_Fo_LivroRota.MotivoNaoVenda();
-            Assert.Equal(new[] { "Deseja remover motivo de não venda?", "Este cliente já possui pedido!" }, Avisos);
+            Assert.Equal(new[] { "Deseja remover motivo de não venda?", "Este cliente já possui pedido!" }, _operador.Avisos);
         }
 
         [Fact]
@@ -167,11 +103,11 @@ namespace afv.Tests
             CarregaRota();
             AbreLivroRota("1");
             NovoPedido("2");
-            AoAbrir = delegate (Form tela)
+            _operador.AoAbrir = delegate (Form tela)
             {
                 Assert.Equal("TODOS CLIENTES", ((Fo_MotivoNVenda)tela).lbl_cliente.Text);
                 ((Fo_MotivoNVenda)tela).cbx_motivo.SelectedValue = "3";
-                Clica(tela, "btn_confirma");
+                Operador.Clica(tela, "btn_confirma");
             };
 
             Class_Fo_LivroRota.MotivoNaoVendaTodos();

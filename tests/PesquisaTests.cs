@@ -19,22 +19,22 @@ namespace afv.Tests
             AbreLivroRota("1");
             int respostas = -1;
             string status = null;
-            AoAbrir = delegate (Form tela)
+            _operador.AoAbrir = delegate (Form tela)
             {
                 Fo_PesquisaItem item = tela as Fo_PesquisaItem;
                 if (item != null)
                 {
                     item.txt_resp.Text = "4";
-                    Clica(item, "btn_next");
+                    Operador.Clica(item, "btn_next");
                     item.txt_resp.Text = "6";
-                    Clica(item, "btn_next");
+                    Operador.Clica(item, "btn_next");
                     status = ((DataTable)item.dtg_pergunta.DataSource).Rows[1]["STATUS"].ToString();
                     item.Close();
                     return;
                 }
-                Clica(tela, "btn_iniciar");
+                Operador.Clica(tela, "btn_iniciar");
                 respostas = Conta("TMVSPESQ WHERE CDCL = '1' AND CDPESQ = '1' AND CDGRPE = '1' AND CDSGPE = '1' AND ((CDPERG = '1' AND VLNUM = 4) OR (CDPERG = '2' AND VLNUM = 6))");
-                Clica(tela, "btn_excluir");
+                Operador.Clica(tela, "btn_excluir");
                 tela.Close();
             };
 
@@ -42,7 +42,7 @@ namespace afv.Tests
             Assert.Equal(2, respostas);
             Assert.Equal("OK", status);
             Assert.Equal(0, Conta("TMVSPESQ"));
-            Assert.Contains("Pesquisa removida com sucesso!", Avisos);
+            Assert.Contains("Pesquisa removida com sucesso!", _operador.Avisos);
         }
 
         [Fact]
@@ -50,22 +50,22 @@ namespace afv.Tests
         {
             CarregaRota();
             AbreLivroRota("1");
-            AoAbrir = delegate (Form tela)
+            _operador.AoAbrir = delegate (Form tela)
             {
                 Fo_Justificativa justificativa = tela as Fo_Justificativa;
                 if (justificativa != null)
                 {
                     justificativa.cbx_justificativa.SelectedValue = "2";
-                    Clica(justificativa, "btn_ok");
+                    Operador.Clica(justificativa, "btn_ok");
                     return;
                 }
-                Clica(tela, "btn_motivo");
+                Operador.Clica(tela, "btn_motivo");
                 tela.Close();
             };
 
             Class_Fo_LivroRota.Pesquisa();
             Assert.Equal(1, Conta("TMVSNPESQ WHERE CDCL = '1' AND CDPESQ = '1' AND CDJUST = '2'"));
-            Assert.Contains("Registro inserido com sucesso!", Avisos);
+            Assert.Contains("Registro inserido com sucesso!", _operador.Avisos);
         }
 
         [Fact]
@@ -77,18 +77,18 @@ namespace afv.Tests
             Executa("UPDATE TMVSPQDES SET QTMAX = 1 WHERE CDPESQ = '1'");
             Executa("INSERT INTO TMVSPESQ (CDCL, CDPESQ, CDGRPE, CDSGPE, CDPERG, VLNUM) VALUES ('2', '1', '1', '1', '2', 3)");
             int itens = 0;
-            AoAbrir = delegate (Form tela)
+            _operador.AoAbrir = delegate (Form tela)
             {
                 if (tela is Fo_PesquisaItem)
                     itens++;
                 else
-                    Clica(tela, "btn_iniciar");
+                    Operador.Clica(tela, "btn_iniciar");
                 tela.Close();
             };
 
             Class_Fo_LivroRota.Pesquisa();
             Assert.Equal(0, itens);
-            Assert.Contains("Quantidade máxima de 1 cliente já esta completa!", Avisos);
+            Assert.Contains("Quantidade máxima de 1 cliente já esta completa!", _operador.Avisos);
 
             SelecionaCliente("2");
             Class_Fo_LivroRota.Pesquisa();

@@ -18,7 +18,7 @@ namespace afv.Tests
             Assert.True(Pedido.UpdateStatusPedido(TPSTATUSPED.FECHADO, TPSTATUSPED.TRANSMITIDO));
             Pedido fechado = NovoPedido("2");
             DataTable pedidos = null, itens = null;
-            AoAbrir = delegate (Form tela)
+            _operador.AoAbrir = delegate (Form tela)
             {
                 pedidos = ((DataTable)Class_Fo_PedidoTrans.Form.dtg_pedido.DataSource).Copy();
                 itens = ((DataTable)Class_Fo_PedidoTrans.Form.dtg_item.DataSource).Copy();
@@ -50,11 +50,11 @@ namespace afv.Tests
             Executa("INSERT INTO TMVOSALDOCOM VALUES ('1001', CAST(strftime('%s','now','localtime','start of day','-3 days') AS INTEGER), 750, -20)");
             AbreLivroRota("1");
             int vendas = -1;
-            AoAbrir = delegate (Form tela)
+            _operador.AoAbrir = delegate (Form tela)
             {
                 vendas = ((DataTable)Class_Fo_AcompVendas.Form.dtg_vendas.DataSource).Rows.Count;
                 Class_Fo_AcompVendas.Form.dtp_inicial.Value = DateTime.Now.AddDays(1);
-                Clica(tela, "btn_busca");
+                Operador.Clica(tela, "btn_busca");
                 tela.Close();
             };
 
@@ -62,7 +62,7 @@ namespace afv.Tests
             Assert.Equal(2, vendas);
             Assert.Equal(2000m.ToString("C2"), Class_Fo_AcompVendas.Form.lbl_totalfat.Text);
             Assert.Equal((-20m).ToString("C2"), Class_Fo_AcompVendas.Form.lbl_totaldebcred.Text);
-            Assert.Equal(new[] { "Data inicial não pode ser maior que final!" }, Avisos);
+            Assert.Equal(new[] { "Data inicial não pode ser maior que final!" }, _operador.Avisos);
         }
     }
 }
