@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Landix;
-using System.Windows.Forms;
 using Xunit;
 
 namespace afv.Tests
@@ -14,30 +12,11 @@ namespace afv.Tests
 	[Collection("GlobalVars")]
 	public class RetornoTests : RotaCarregada
 	{
-		private readonly List<string> _avisos = new List<string>();
-		private readonly Timer _fechaAvisos = new Timer();
-
-		public RetornoTests()
-		{
-			_fechaAvisos.Interval = 50;
-			_fechaAvisos.Tick += delegate
-			{
-				List<Form> abertas = new List<Form>();
-				foreach (Form f in Application.OpenForms) abertas.Add(f);
-				foreach (Form f in abertas)
-					if (f.GetType().Name.Contains("MessageBox"))
-					{
-						_avisos.Add(f.Text);
-						f.Close();
-					}
-			};
-			_fechaAvisos.Start();
-		}
+		private readonly Operador _operador = new Operador();
 
 		public override void Dispose()
 		{
-			_fechaAvisos.Dispose();
-			base.Dispose();
+			using (_operador) base.Dispose();
 		}
 
 		private Pedido NovoPedido(string cliente)
@@ -97,14 +76,12 @@ namespace afv.Tests
 				Class_Fo_PedidoStatus.BuscarPedidos(Equipe.TPBUSCA.RAZAO);
 				Assert.Equal("1", Class_Fo_PedidoStatus.Form.lbl_nronotas.Text);
 				Assert.Equal("MERCADO BOM PRECO LTDA", Class_Fo_PedidoStatus.Form.dtg_cab[0, 2].ToString());
-				Assert.Empty(_avisos);
+				Assert.Empty(_operador.Avisos);
 			}
 			finally
 			{
 				Class_Fo_PedidoStatus.Form.Dispose();
 				Class_Fo_Retorno.Form.Dispose();
-				Class_Fo_PedidoStatus.Form = null;
-				Class_Fo_Retorno.Form = null;
 			}
 		}
 

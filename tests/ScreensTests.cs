@@ -1,9 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Landix;
 using System.Reflection;
-using System.Windows.Forms;
 using Xunit;
 
 namespace afv.Tests
@@ -11,40 +9,17 @@ namespace afv.Tests
     [Collection("GlobalVars")]
     public class ScreensTests : BancoTemporario
     {
-        private readonly List<string> _avisos = new List<string>();
-        private readonly Timer _fechaAvisos = new Timer();
+        private readonly Operador _operador = new Operador();
 
         public ScreensTests() : base("afvscreens")
         {
             GlobalVars.Usuario = new Usuario();
-
-            // The screens answer a refused field with a message box; it is noted and closed.
-            _fechaAvisos.Interval = 50;
-            _fechaAvisos.Tick += delegate
-            {
-                foreach (Form f in ToList(Application.OpenForms))
-                    if (f.GetType().Name.Contains("MessageBox"))
-                    {
-                        _avisos.Add(f.Text);
-                        f.Close();
-                    }
-            };
-            _fechaAvisos.Start();
-        }
-
-        private static List<Form> ToList(FormCollection forms)
-        {
-            List<Form> l = new List<Form>();
-            foreach (Form f in forms) l.Add(f);
-            return l;
         }
 
         public override void Dispose()
         {
-            _fechaAvisos.Dispose();
-            base.Dispose();
+            using (_operador) base.Dispose();
         }
-
 
         [Fact]
         public void ConexaoGravarStoresTheFieldsAndRefusesAnEmptyServer()
@@ -78,7 +53,7 @@ namespace afv.Tests
             tela.txt_Servidor.Text = "  ";
             tela.txt_Porta.Text = "6000";
             Assert.False(Class_Fo_Conexao.Gravar());
-            Assert.Single(_avisos);
+            Assert.Single(_operador.Avisos);
             Assert.Equal("5000", new Conexao().Porta);
             tela.Dispose();
         }
@@ -105,7 +80,7 @@ namespace afv.Tests
             tela.dtp_entrega.Value = pedido.DataCriacao.AddDays(-1);
             tela.dtp_faturamento.Value = pedido.DataCriacao.AddDays(-1);
             Assert.False(Class_Fo_PedidoCabecalho.Gravar());
-            Assert.Single(_avisos);
+            Assert.Single(_operador.Avisos);
             Assert.False(GlobalVars.Conexao.Select("SELECT CDPED FROM TMVSCAB"));
 
             tela.dtp_entrega.Value = pedido.DataCriacao;
