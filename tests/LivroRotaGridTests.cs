@@ -40,15 +40,7 @@ namespace afv.Tests
 			Class_Fo_LivroRota.Form = new Fo_LivroRota();
 			Class_Fo_BuscaCliente.Form = new Fo_BuscaCliente();
 			// "Cliente Não Encontrado!" is closed, so that a failed search fails the test.
-			Timer avisos = new Timer();
-			avisos.Interval = 50;
-			avisos.Tick += delegate
-			{
-				foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
-					if (f.GetType().Name.Contains("MessageBox"))
-						f.Close();
-			};
-			avisos.Start();
+			Operador operador = new Operador();
 			try
 			{
 				// As Class_Fo_LivroRota.BuscaCliente opens the search on each click of Busca Cli.
@@ -74,10 +66,9 @@ namespace afv.Tests
 			}
 			finally
 			{
-				avisos.Dispose();
 				Class_Fo_BuscaCliente.Form.Dispose();
-				Class_Fo_BuscaCliente.Form = null;
 				Class_Fo_LivroRota.Form.Dispose();
+				operador.Dispose();
 			}
 		}
 	}
