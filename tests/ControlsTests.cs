@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Landix;
-using System.Windows.Forms;
 using Xunit;
 
 namespace afv.Tests
@@ -23,8 +22,11 @@ namespace afv.Tests
 
 				// The program last ran an hour from now: the clock was set back since.
 				System.IO.File.WriteAllText(Ldx_System.ArquivoDataHora, DateTime.Now.AddHours(1).ToString("yyyyMMddHHmmss"));
-				Assert.True(FechandoMensagens(() => Ldx_System.VerificaDataHoraAlterada(false, false)));
-				Assert.True(FechandoMensagens(() => Ldx_System.VerificaDataHoraAlterada(false, false)));
+				using (new Operador())
+				{
+					Assert.True(Ldx_System.VerificaDataHoraAlterada(false, false));
+					Assert.True(Ldx_System.VerificaDataHoraAlterada(false, false));
+				}
 
 				// A clock set from the server stores the reference again.
 				Assert.False(Ldx_System.VerificaDataHoraAlterada(false, true));
@@ -34,24 +36,6 @@ namespace afv.Tests
 			{
 				Ldx_System.ArquivoDataHora = anterior;
 				Directory.Delete(pasta, true);
-			}
-		}
-
-		/// <summary>
-		/// Runs the call, closing each message box it opens.
-		/// </summary>
-		private static T FechandoMensagens<T>(Func<T> chamada)
-		{
-			using (Timer t = new Timer())
-			{
-				t.Interval = 100;
-				t.Tick += delegate
-				{
-					foreach (Form f in Application.OpenForms)
-						if (f.GetType().Name.Contains("MessageBox")) { f.Close(); break; }
-				};
-				t.Start();
-				return chamada();
 			}
 		}
 	}
