@@ -66,27 +66,15 @@ namespace afv.Tests
         /// </summary>
         internal static bool Respondendo(List<string> botoes, Func<bool> chamada)
         {
-            using (Timer t = new Timer())
+            using (Operador operador = new Operador())
             {
-                t.Interval = 200;
-                t.Tick += delegate
+                operador.Na<Fo_Home>(f =>
                 {
-                    if (Application.OpenForms.Count == 0) return;
-                    Form f = Application.OpenForms[Application.OpenForms.Count - 1];
-                    if (f is Fo_Home)
-                    {
-                        Botoes(f, botoes);
-                        botoes.Sort();
-                        // Closed after this tick, since leaving Home asks first.
-                        f.BeginInvoke((MethodInvoker)f.Close);
-                        return;
-                    }
-                    // A question is answered with its first button, yes; any other box is closed.
-                    foreach (Control c in f.Controls)
-                        if (c is Button && f.Text == "Confirmação") { ((Button)c).PerformClick(); return; }
-                    if (f.GetType().Name.Contains("MessageBox")) f.Close();
-                };
-                t.Start();
+                    Botoes(f, botoes);
+                    botoes.Sort();
+                    // Leaving Home asks first; the question is answered yes.
+                    f.Close();
+                });
                 return chamada();
             }
         }
