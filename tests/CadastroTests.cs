@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Landix;
 using System.Windows.Forms;
 using Xunit;
@@ -13,41 +12,17 @@ namespace afv.Tests
 	[Collection("GlobalVars")]
 	public class CadastroTests : RotaCarregada
 	{
-		private readonly List<string> _avisos = new List<string>();
-		private readonly Timer _responde = new Timer();
+		private readonly Operador _operador = new Operador();
 
 		public CadastroTests()
 		{
-			// A question is answered with its first button, yes; any other box is noted and closed.
-			_responde.Interval = 50;
-			_responde.Tick += delegate
-			{
-				List<Form> abertas = new List<Form>();
-				foreach (Form f in Application.OpenForms) abertas.Add(f);
-				foreach (Form f in abertas)
-					if (f.GetType().Name.Contains("MessageBox"))
-					{
-						if (f.Text == "Confirmação")
-						{
-							foreach (Control c in f.Controls)
-								if (c is Button) { ((Button)c).PerformClick(); break; }
-						}
-						else
-						{
-							_avisos.Add(f.Text);
-							f.Close();
-						}
-					}
-			};
-			_responde.Start();
 			CarregaRota();
 			Ldx_Cadastro.Conexao = GlobalVars.Conexao;
 		}
 
 		public override void Dispose()
 		{
-			_responde.Dispose();
-			base.Dispose();
+			using (_operador) base.Dispose();
 		}
 
 		private static TabControl AbreCliente(Cliente cliente, Modulo.TPAcao acao)
@@ -122,7 +97,7 @@ namespace afv.Tests
 			Assert.Equal(1, Conta("TMVOCLI WHERE CDCL = '1' AND IDIAE = 'E'"));
 			Assert.Equal(1, Conta("TMVOVDCL WHERE CDCL = '1' AND IDIAE = 'E'"));
 			Assert.False(Listado("1"));
-			Assert.Equal(new string[] { "Informação", "Informação" }, _avisos);
+			Assert.Equal(new string[] { "Deseja realizar a Edição do cliente?", "Cliente Alterado com sucesso!", "Deseja realizar a exclusão do cliente?", "Registro removido com sucesso!" }, _operador.Avisos);
 		}
 
 		[Fact]
@@ -137,7 +112,7 @@ namespace afv.Tests
 			Campo(abas, "Razão Social").Text = "LOJA NOVA LTDA";
 			Campo(abas, "CPF/CNPJ").Text = "11.222.333/0001-82";
 			Assert.False(Class_Fo_Cliente.Gravar());
-			Assert.Equal(new string[] { "Atenção", "Atenção" }, _avisos);
+			Assert.Equal(new string[] { "Campo não preenchido:\nRazão Social", "CNPJ não é Válido!" }, _operador.Avisos);
 			Campo(abas, "CPF/CNPJ").Text = "11.222.333/0001-81";
 			Assert.True(GravaCliente());
 			Assert.Equal(1, Conta("TMVOCLI WHERE CDCL = '4' AND DSRAZ = 'LOJA NOVA LTDA' AND IDIAE = 'I'"));
