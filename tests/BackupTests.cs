@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -19,48 +17,33 @@ namespace afv.Tests
 			CarregaRota();
 			string pathbackup = GlobalVars.GetPathAplicacao + "pathbackup.dat";
 			System.IO.File.Delete(pathbackup);
-			List<string> caixas = new List<string>();
 			int escolhas = 0;
 			Class_Fo_LivroRota.Form = new Fo_LivroRota();
 			Class_Fo_LivroRota.IniciaForm(GlobalVars.Usuario.Equipe);
-			using (Timer t = new Timer())
+			Operador operador = new Operador();
+			// The user answers yes, and in Fo_Backup picks the device folder \Temp.
+			operador.AoAbrir = f =>
 			{
-				// The user answers yes, and in Fo_Backup picks the device folder \Temp.
-				t.Interval = 200;
-				t.Tick += delegate
-				{
-					Form f = Application.OpenForms[Application.OpenForms.Count - 1];
-					if (f is Fo_Backup && f.Visible)
-					{
-						// Asked again for the folder, the user gives up.
-						if (++escolhas > 1) { f.DialogResult = DialogResult.Cancel; return; }
-						Class_Fo_Backup.Form.cbx_caminhos.SelectedValue = "/Temp";
-						typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Class_Fo_Backup.Form.btn_confirmar, new object[] { EventArgs.Empty });
-					}
-					else if (f.GetType().Name.Contains("MessageBox"))
-					{
-						caixas.Add(f.Text);
-						foreach (Control c in f.Controls)
-							if (c is Button) { ((Button)c).PerformClick(); return; }
-					}
-				};
-				t.Start();
-				try
-				{
-					// As the route book's menu Realizar Backup Dados.
-					Class_Fo_LivroRota.RealizaBackup();
-				}
-				finally
-				{
-					Class_Fo_LivroRota.Form.Dispose();
-					Class_Fo_Backup.Form.Dispose();
-					Class_Fo_Backup.Form = null;
-				}
+				// Asked again for the folder, the user gives up.
+				if (++escolhas > 1) { f.DialogResult = DialogResult.Cancel; return; }
+				((Fo_Backup)f).cbx_caminhos.SelectedValue = "/Temp";
+				Operador.Clica(f, "btn_confirmar");
+			};
+			try
+			{
+				// As the route book's menu Realizar Backup Dados.
+				Class_Fo_LivroRota.RealizaBackup();
+			}
+			finally
+			{
+				Class_Fo_LivroRota.Form.Dispose();
+				Class_Fo_Backup.Form.Dispose();
+				operador.Dispose();
 			}
 			try
 			{
 				Assert.Equal(1, escolhas);
-				Assert.Equal(new[] { "Confirmação", "Confirmação", "Informação" }, caixas.ToArray());
+				Assert.Equal(new[] { "Deseja realizar backup do banco de dados?", "Caminho do backup de dados não configurado.\nDeseja configurar backup?", "Backup realizado com sucesso!" }, operador.Avisos);
 				Assert.Equal("/Temp", GlobalVars.PathBackupBD);
 				Assert.True(System.IO.File.Exists("/Temp/dbback/pckdb.bk1"));
 			}
