@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -9,57 +8,43 @@ namespace afv.Tests
 {
 	/// <summary>
 	/// Messages on the loaded route: composing one to the supervisor, reading one the server
-	/// delivered and its pop-up. The screens' dialogs are answered by a timer as the user would.
+	/// delivered and its pop-up. The screens' dialogs are answered by Operador as the user would,
+	/// what the user reads on them noted with its message boxes.
 	/// </summary>
 	[Collection("GlobalVars")]
 	public class MensagemTests : RotaCarregada
 	{
-		private readonly List<string> _vistos = new List<string>();
-		private readonly Timer _respostas = new Timer();
+		private readonly Operador _operador = new Operador();
 
 		public MensagemTests()
 		{
-			_respostas.Interval = 50;
-			_respostas.Tick += delegate
+			_operador.AoAbrir = f =>
 			{
-				List<Form> abertas = new List<Form>();
-				foreach (Form f in Application.OpenForms) if (f.Visible) abertas.Add(f);
-				foreach (Form f in abertas)
+				if (f is Fo_MensagemPara)
 				{
-					if (f.GetType().Name.Contains("MessageBox"))
-					{
-						// Confirms and closes a message box.
-						_vistos.Add("MessageBox");
-						f.DialogResult = DialogResult.Yes;
-					}
-					else if (f is Fo_MensagemPara)
-					{
-						foreach (TreeNode perfil in Class_Fo_MensagemPara.Form.tvw_usuarios.Nodes)
-							foreach (TreeNode usuario in perfil.Nodes)
-								usuario.Checked = usuario.Text == "MARIA SUPERVISORA";
-						Clica(f, "btn_ok_Click");
-					}
-					else if (f is Fo_ManterAudioVideo)
-						Clica(f, "btn_anexar_Click");
-					else if (f is Fo_MensagemVisualizar)
-					{
-						_vistos.Add(Apontado(Class_Fo_MensagemVisualizar.Form.lvw_anexo));
-						f.Close();
-					}
-					else if (f is Fo_Mensagem)
-					{
-						_vistos.Add(Class_Fo_Mensagem.Form.tvw_mensagem.Nodes[0].Nodes[0].Text);
-						f.Close();
-					}
+					foreach (TreeNode perfil in Class_Fo_MensagemPara.Form.tvw_usuarios.Nodes)
+						foreach (TreeNode usuario in perfil.Nodes)
+							usuario.Checked = usuario.Text == "MARIA SUPERVISORA";
+					Clica(f, "btn_ok_Click");
+				}
+				else if (f is Fo_ManterAudioVideo)
+					Clica(f, "btn_anexar_Click");
+				else if (f is Fo_MensagemVisualizar)
+				{
+					_operador.Avisos.Add(Apontado(Class_Fo_MensagemVisualizar.Form.lvw_anexo));
+					f.Close();
+				}
+				else if (f is Fo_Mensagem)
+				{
+					_operador.Avisos.Add(Class_Fo_Mensagem.Form.tvw_mensagem.Nodes[0].Nodes[0].Text);
+					f.Close();
 				}
 			};
-			_respostas.Start();
 		}
 
 		public override void Dispose()
 		{
-			_respostas.Dispose();
-			base.Dispose();
+			using (_operador) base.Dispose();
 		}
 
 		/// <summary>A click on a control of the screen: the screen's own handler runs.</summary>
@@ -125,7 +110,7 @@ namespace afv.Tests
 				Clica(tela, "mnu_incluir_Click");
 				Assert.Equal(DialogResult.OK, tela.DialogResult);
 				// Only the confirmation asked; no alert.
-				Assert.Equal(new string[] { "MessageBox" }, _vistos.ToArray());
+				Assert.Equal(new string[] { "Deseja realmente gravar Mensagem?" }, _operador.Avisos);
 			}
 			finally
 			{
@@ -160,7 +145,7 @@ namespace afv.Tests
 				Class_Fo_Mensagem.IniciaForm(GlobalVars.Usuario, null, null);
 				Assert.Equal("Entrada (1)", Class_Fo_Mensagem.Form.tvw_mensagem.Nodes[0].Nodes[0].Text);
 				Class_Fo_Mensagem.VisualizarMensagem();
-				Assert.Equal(new string[] { "cartaz.jpg" }, _vistos.ToArray());
+				Assert.Equal(new string[] { "cartaz.jpg" }, _operador.Avisos);
 				// Ver Anexo opens it from there.
 				Assert.True(System.IO.File.Exists(GlobalVars.PathMidia_Temp + "cartaz.jpg"));
 				Assert.Equal("Entrada (0)", Class_Fo_Mensagem.Form.tvw_mensagem.Nodes[0].Nodes[0].Text);
@@ -177,12 +162,11 @@ namespace afv.Tests
 		{
 			CarregaRota();
 			EnvelopeDoSupervisor(DateTime.Today);
-			Class_Fo_Mensagem.Form = null;
 			Class_Fo_LivroRota.Form = new Fo_LivroRota();
 			try
 			{
 				Class_Fo_LivroRota.IniciaForm(GlobalVars.Usuario.Equipe);
-				Assert.Equal(new string[] { "Entrada (1)" }, _vistos.ToArray());
+				Assert.Equal(new string[] { "Entrada (1)" }, _operador.Avisos);
 			}
 			finally
 			{
