@@ -41,19 +41,6 @@ namespace afv.Tests
         {
             Assert.True(GlobalVars.Conexao.Execute(sql) > 0, sql);
         }
-
-        /// <summary>A closed order of the client with one item (2 of product 10).</summary>
-        protected static Pedido NovoPedido(string cdcl)
-        {
-            Pedido pedido = new Pedido(new Cliente(cdcl), GlobalVars.Usuario.Equipe);
-            pedido.Operacao = new Operacao("1");
-            pedido.Pagamento = new CondicaoPagamento("1");
-            Assert.True(pedido.ReservaPedido() && pedido.Criar());
-            PedidoItem item = pedido.GetItem(new Grade("0000", new Produto("10")));
-            item.Quantidade = 2;
-            Assert.True(item.Gravar() && pedido.Fechar());
-            return pedido;
-        }
     }
 
     [Collection("GlobalVars")]
@@ -91,7 +78,7 @@ namespace afv.Tests
             Assert.Contains("NVEN[0]", Class_Fo_LivroRota.Form.lbl_statistica.Text);
 
             // A client with an order gets no reason.
-            NovoPedido("2");
+            PedidoFechado("2");
             SelecionaCliente("2");
             Class_Fo_LivroRota.MotivoNaoVenda();
             Assert.Equal(new[] { "Deseja remover motivo de não venda?", "Este cliente já possui pedido!" }, _operador.Avisos);
@@ -102,7 +89,7 @@ namespace afv.Tests
         {
             CarregaRota();
             AbreLivroRota("1");
-            NovoPedido("2");
+            PedidoFechado("2");
             _operador.AoAbrir = delegate (Form tela)
             {
                 Assert.Equal("TODOS CLIENTES", ((Fo_MotivoNVenda)tela).lbl_cliente.Text);

@@ -14,9 +14,9 @@ namespace afv.Tests
         {
             CarregaRota();
             AbreLivroRota("1");
-            Pedido transmitido = NovoPedido("1");
+            Pedido transmitido = PedidoFechado("1");
             Assert.True(Pedido.UpdateStatusPedido(TPSTATUSPED.FECHADO, TPSTATUSPED.TRANSMITIDO));
-            Pedido fechado = NovoPedido("2");
+            Pedido fechado = PedidoFechado("2");
             DataTable pedidos = null, itens = null;
             _operador.AoAbrir = delegate (Form tela)
             {

@@ -19,45 +19,19 @@ namespace afv.Tests
 			using (_operador) base.Dispose();
 		}
 
-		private Pedido NovoPedido(string cliente)
-		{
-			Pedido pedido = new Pedido(new Cliente(cliente), GlobalVars.Usuario.Equipe);
-			pedido.Operacao = new Operacao("1");
-			pedido.Pagamento = new CondicaoPagamento("1");
-			Assert.True(pedido.ReservaPedido());
-			Assert.True(pedido.Criar());
-			return pedido;
-		}
-
-		private int Fechado(string cliente)
-		{
-			Pedido pedido = NovoPedido(cliente);
-			PedidoItem item = pedido.GetItem(new Grade("0000", new Produto("10")));
-			item.Quantidade = 1;
-			Assert.True(item.Gravar());
-			Assert.True(pedido.Fechar());
-			return pedido.Codigo;
-		}
-
 		[Fact]
 		public void RetornoAndStatusFindTheDaysOrderWithTheDateFilter()
 		{
 			CarregaRota();
-			string backup = Path.Combine(_raiz, "backup");
-			Directory.CreateDirectory(backup);
-			System.IO.File.WriteAllText(GlobalVars.GetPathAplicacao + "pathbackup.dat", backup + "\n");
-			int hoje = Fechado("1");
+			int hoje = PedidoFechado("1").Codigo;
 			// The other order was made ten days ago.
-			int antigo = Fechado("2");
+			int antigo = PedidoFechado("2").Codigo;
 			Assert.Equal(1, GlobalVars.Conexao.Execute("UPDATE TMVSCAB SET DTCRIA = ? WHERE CDPED = ?",
 				long.Parse(GlobalVars.Conexao.DateTimeToDateTimeUnix(DateTime.Today.AddDays(-10))), antigo.ToString()));
 			// The day closing and its reply, kept as Home keeps it.
-			Assert.True(DescargaDiaria.Gerar(null));
-			Assert.True(new LmmcDescarga(new Conexao()).Execute(GlobalVars.Usuario, IntPtr.Zero, (int)Conexao.TPRetorno.RETORNO_FECHAMENTODIA, GlobalVars.PathDados_DatImp + Parametro.ArqRetorno));
-			Assert.True(GlobalVars.Conexao.ExtractZFX(GlobalVars.PathDados_DatImp + Parametro.ArqRetorno, false, false));
+			FechamentoDoDia();
 			Assert.True(Pedido.SetaPedidosTransmitidos());
 			Assert.True(Retorno.AtualizarTabelasRetorno());
-			System.IO.File.Delete(GlobalVars.GetPathAplicacao + "pathbackup.dat");
 
 			// J14: Retorno as Retorno.Exibir opens it; the search keeps today's dates and the filter.
 			Class_Fo_Retorno.Form = new Fo_Retorno();

@@ -83,6 +83,47 @@ namespace afv.Tests
 			GlobalVars.Usuario = new Usuario(GlobalVars.Usuario.Codigo);
 		}
 
+		/// <summary>A new order of the client, with the route's first operation and terms.</summary>
+		protected static Pedido NovoPedido(string cdcl)
+		{
+			Pedido pedido = new Pedido(new Cliente(cdcl), GlobalVars.Usuario.Equipe);
+			pedido.Operacao = new Operacao("1");
+			pedido.Pagamento = new CondicaoPagamento("1");
+			Assert.True(pedido.ReservaPedido() && pedido.Criar());
+			return pedido;
+		}
+
+		/// <summary>A closed order of the client with one item (2 of product 10).</summary>
+		protected static Pedido PedidoFechado(string cdcl)
+		{
+			Pedido pedido = NovoPedido(cdcl);
+			PedidoItem item = pedido.GetItem(new Grade("0000", new Produto("10")));
+			item.Quantidade = 2;
+			Assert.True(item.Gravar() && pedido.Fechar());
+			return pedido;
+		}
+
+		/// <summary>
+		/// The day closing sent to lmmcd and its reply extracted (the database is backed up in the
+		/// server's root).
+		/// </summary>
+		protected void FechamentoDoDia()
+		{
+			string backup = Path.Combine(_raiz, "backup");
+			Directory.CreateDirectory(backup);
+			System.IO.File.WriteAllText(GlobalVars.GetPathAplicacao + "pathbackup.dat", backup + "\n");
+			try
+			{
+				Assert.True(DescargaDiaria.Gerar(null), "Gerar");
+				Assert.True(new LmmcDescarga(new Conexao()).Execute(GlobalVars.Usuario, IntPtr.Zero, (int)Conexao.TPRetorno.RETORNO_FECHAMENTODIA, GlobalVars.PathDados_DatImp + Parametro.ArqRetorno), "descarga");
+				Assert.True(GlobalVars.Conexao.ExtractZFX(GlobalVars.PathDados_DatImp + Parametro.ArqRetorno, false, false), "retorno");
+			}
+			finally
+			{
+				System.IO.File.Delete(GlobalVars.GetPathAplicacao + "pathbackup.dat");
+			}
+		}
+
 		protected int Conta(string sql)
 		{
 			using (Ldx_DbDataReader dr = GlobalVars.Conexao.SelectReader("SELECT COUNT(*) AS N FROM " + sql))

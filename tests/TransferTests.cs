@@ -76,15 +76,8 @@ namespace afv.Tests
 		public void DayClosingOfAClosedOrderComesBackWithItsReturnRows()
 		{
 			CarregaRota();
-			string backup = Path.Combine(_raiz, "backup");
-			Directory.CreateDirectory(backup);
-			System.IO.File.WriteAllText(GlobalVars.GetPathAplicacao + "pathbackup.dat", backup + "\n");
 			// One closed order of 20 + 5 soft drinks in two variants (the server has 12 in stock).
-			Pedido pedido = new Pedido(new Cliente("1"), GlobalVars.Usuario.Equipe);
-			pedido.Operacao = new Operacao("1");
-			pedido.Pagamento = new CondicaoPagamento("1");
-			Assert.True(pedido.ReservaPedido());
-			Assert.True(pedido.Criar());
+			Pedido pedido = NovoPedido("1");
 			PedidoItem item = pedido.GetItem(new Grade("0000", new Produto("20")));
 			item.Quantidade = 20;
 			Assert.True(item.Gravar());
@@ -94,9 +87,7 @@ namespace afv.Tests
 			Assert.True(pedido.Fechar());
 			int cdped = pedido.Codigo;
 
-			Assert.True(DescargaDiaria.Gerar(null), "Gerar");
-			Assert.True(new LmmcDescarga(new Conexao()).Execute(GlobalVars.Usuario, IntPtr.Zero, (int)Conexao.TPRetorno.RETORNO_FECHAMENTODIA, GlobalVars.PathDados_DatImp + Parametro.ArqRetorno), "descarga");
-			Assert.True(GlobalVars.Conexao.ExtractZFX(GlobalVars.PathDados_DatImp + Parametro.ArqRetorno, false, false), "retorno");
+			FechamentoDoDia();
 
 			Assert.True(Retorno.Sucesso);
 			Assert.Equal(1, Conta("TMVSCBPEDRETORNO R JOIN TMVSCAB C ON C.CDMW = R.CDMW WHERE R.CDPED = '" + cdped + "' AND C.CDPED = '" + cdped + "'"));
@@ -107,7 +98,6 @@ namespace afv.Tests
 			Assert.True(Retorno.AtualizarTabelasRetorno());
 			Assert.Equal(1, Conta("TMVSCAB WHERE CDPED = '" + cdped + "' AND IDSTS = '2'"));
 			Assert.Equal(1, Conta("TMVSITPEDRETORNOFIX WHERE CDPED = '" + cdped + "'"));
-			System.IO.File.Delete(GlobalVars.GetPathAplicacao + "pathbackup.dat");
 		}
 	}
 }
