@@ -111,6 +111,12 @@ namespace afv.Tests
                 "ppBandDetalhe1|CAFE",
                 "ppBandGrupo4|ULTIMA VISITA",
                 "ppBandDetalhe1|13/12/2026 10:00:00" }, Impressas(Class_Fo_ResumoPesquisa.Form.ppReport1));
+            // Shown, the form docks the report under its bars; no band is printed below its foot.
+            ppReport report = Class_Fo_ResumoPesquisa.Form.ppReport1;
+            Class_Fo_ResumoPesquisa.Form.PerformLayout();
+            for (int i = 0; i < report.Pages.Count; i++)
+                foreach (ppReport.BandaImpressa banda in report.Pages[i].Bandas)
+                    Assert.True(banda.Top + banda.Altura <= report.ClientSize.Height, banda.Banda.Name);
         }
 
         [Fact]

@@ -45,6 +45,9 @@ namespace System.Landix
 		/// </summary>
 		public void ShowReport()
 		{
+			// Pages take the report's height under the bars docked beside it on the form.
+			if (Parent != null)
+				Parent.PerformLayout();
 			List<ppBand> bandas = new List<ppBand>();
 			// The designer adds docked bands bottom first, so the last control is the top band.
 			for (int i = Controls.Count - 1; i >= 0; i--)
