@@ -684,8 +684,7 @@ namespace afv
 			// Every branch groups per product, so SUM adds the quantities of all grid rows. CDGRAD
 			// is the constant '0000' here.
 			saida += " GROUP BY TMVOPROD.DSITEM, "+
-					   " TMVOPROD.CDPROD, "+
-					   " CDGRAD";
+					   " TMVOPROD.CDPROD";
 			saida += " ORDER BY TMVOPROD.DSITEM ";
 			return GlobalVars.Conexao.SelectTable(saida,"TMVOPROD",new Ldx_DbConnection.AfterFillData(AfterFillProduto));
 		}
