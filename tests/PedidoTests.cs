@@ -125,8 +125,10 @@ namespace afv.Tests
 			});
 
 			TelaDoPedido(pedido, f => { Operador.Clica(f, "btn_gravar"); vistos.Add(f.dtg_produtos[0, 0].ToString()); f.DialogResult = DialogResult.Cancel; });
+			// Reopened, the order lists the product once, with the quantities of both sizes.
+			TelaDoPedido(pedido, f => { vistos.Add(f.dtg_produtos[0, 0].ToString()); f.DialogResult = DialogResult.Cancel; });
 
-			Assert.Equal(new string[] { "TAMANHO M|2", "3", "3" }, vistos.ToArray());
+			Assert.Equal(new string[] { "TAMANHO M|2", "3", "3", "3" }, vistos.ToArray());
 			Assert.Equal(1, Conta("TMVSITE WHERE CDPED = '" + pedido.Codigo + "' AND CDPROD = '30' AND CDGRAD = '0002' AND QTDVND = 1 AND VLVEND = 19.9"));
 		}
 
