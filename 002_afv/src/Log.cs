@@ -108,7 +108,7 @@ public class Log
 		_acao = acao;
 		_descricao = "DATA:["+DateTime.Now.Date.ToString(Ldx_System.DateFormat)+"], "+
 					"HORA:["+DateTime.Now.ToString(Ldx_System.TimeFormat)+"], "+
-					"USUARIO:["+_usuario.Login+"] ";
+					"USUARIO:["+_usuario.Login+"] "+complemento;
 		_codigo = new Generator(GEN_LOG).NextVal().ToString();
 		_datahora = DateTime.Now;
 		return Incluir();
