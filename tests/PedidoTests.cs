@@ -78,6 +78,8 @@ namespace afv.Tests
 
 			Assert.Equal(new string[] { "MERCADO BOM PRECO LTDA", "3|1", "5|1", "|0" }, vistos.ToArray());
 			Assert.Equal(1, Conta("TMVSCAB WHERE CDCL = '1' AND IDSTS = '8' AND CDEQP = '1001'"));
+			// The order screen's log row names the client.
+			Assert.Equal(1, Conta("TMVSLOG WHERE CDMODL = '1002' AND DSMSLG LIKE '%USUARIO:[vendedor] CLIENTE:[1] '"));
 		}
 
 		[Fact]
