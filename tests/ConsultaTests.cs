@@ -42,18 +42,33 @@ namespace afv.Tests
         public void ConsultationShowsTheClientsBalanceOpenTitlesAndPreviousInvoices()
         {
             CarregaRota();
+            // A third title, so that Todos brings back more rows than the grid had before Vencidos.
+            Executa("INSERT INTO TMVOTIT SELECT '5003-1', CDCL, CDEQP, DTEMIS, DTVENC - 1000, 99.9, DSTPTI FROM TMVOTIT WHERE NUTIT = '5001-1'");
             AbreLivroRota("1");
+            // Opened on Geral; on Títulos, Vencidos keeps the overdue title and back on Todos the
+            // grid's second row is it again.
+            string[] vistos = null;
+            _operador.Na<Fo_ConsultaCliente>(f =>
+            {
+                string aba = f.tab_consulta.SelectedIndex.ToString();
+                f.tab_consulta.SelectedIndex = 1;
+                f.rdb_vencidos.Checked = true;
+                string vencido = f.lbl_nrotit.Text;
+                f.rdb_todos.Checked = true;
+                f.dtg_titulos.CurrentRowIndex = 1;
+                vistos = new[] { aba, vencido, f.lbl_nrotit.Text };
+                f.DialogResult = DialogResult.Cancel;
+            });
 
             Class_Fo_LivroRota.ConsultaCliente();
             Fo_ConsultaCliente tela = Class_Fo_ConsultaCliente.Form;
-            Assert.Equal(0, tela.tab_consulta.SelectedIndex);
+            Assert.Equal(new[] { "0", "5002-1", "5002-1" }, vistos);
             Assert.Equal("MERCADO BOM PRECO LTDA", tela.lbl_razao.Text);
-            // Credit 5000, the one title not yet due and no open order.
-            Assert.Equal(5000m.ToString("C2"), tela.lbl_saldo.Text);
+            // Credit 5000 less the overdue title, the three titles and no open order.
+            Assert.Equal(4880m.ToString("C2"), tela.lbl_saldo.Text);
             Assert.Equal(Color.Green, tela.lbl_saldo.ForeColor);
-            Assert.Equal("1", tela.lbl_nrotitulosemaberto.Text);
-            Assert.Equal("5001-1", tela.lbl_nrotit.Text);
-            Assert.Equal(350.5m.ToString("C2"), tela.lbl_vlnvenc.Text);
+            Assert.Equal("3", tela.lbl_nrotitulosemaberto.Text);
+            Assert.Equal(450.4m.ToString("C2"), tela.lbl_vlnvenc.Text);
             Assert.Equal("1", tela.lbl_nronotas.Text);
             Assert.Equal(350.5m.ToString("C2"), tela.lbl_VlrNota.Text);
             Assert.Equal("1", tela.lbl_nroitempedant.Text);

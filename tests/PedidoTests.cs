@@ -34,12 +34,12 @@ namespace afv.Tests
 			return pedido;
 		}
 
-		// The route book with client 1 selected (the second by name).
-		private static void LivroRota()
+		// The route book with the client of the row selected (by name: 1 is client 1, 2 client 2).
+		private static void LivroRota(int linha)
 		{
 			Class_Fo_LivroRota.Form = new Fo_LivroRota();
 			Class_Fo_LivroRota.IniciaForm(GlobalVars.Usuario.Equipe);
-			Class_Fo_LivroRota.Form.dtg_cliente.CurrentRowIndex = 1;
+			Class_Fo_LivroRota.Form.dtg_cliente.CurrentRowIndex = linha;
 		}
 
 		// The order screen on the order, as Class_Fo_ManterPedido opens it; passo is the user's.
@@ -55,7 +55,15 @@ namespace afv.Tests
 		public void PedidoFromTheRouteBookOpensANewOrderWhoseItemsAreFoundSavedChangedAndRemoved()
 		{
 			CarregaRota();
-			LivroRota();
+			// Client 1 has a title overdue for more than the profile's days, and the profile
+			// sells to no such client.
+			LivroRota(1);
+			_operador.Resposta = DialogResult.No;
+			Class_Fo_LivroRota.Pedido();
+			Assert.Contains("Venda não permitida!", Assert.Single(_operador.Avisos));
+			Assert.Equal(0, Conta("TMVSCAB"));
+			_operador.Resposta = DialogResult.Yes;
+			Class_Fo_LivroRota.Form.dtg_cliente.CurrentRowIndex = 2;
 			List<string> vistos = new List<string>();
 			_operador.Na<Fo_PedidoCabecalho>(f => Operador.Clica(f, "btn_confirmar"));
 			_operador.Na<Fo_BuscaProdutos>(f => { f.rdb_descricao.Checked = true; f.txt_busca.Text = "ARROZ"; Operador.Clica(f, "btn_ok"); });
@@ -65,7 +73,8 @@ namespace afv.Tests
 				Operador.Clica(f, "btn_busca");
 				f.nud_qtd.Value = 3;
 				Operador.Clica(f, "btn_gravar");
-				vistos.Add(f.dtg_produtos[0, 0] + "|" + Conta("TMVSITE WHERE CDPROD = '10' AND QTDVND = 3 AND VLVEND = 21.9"));
+				// 3 × 7.30, less the 2% of client 2's 28 DIAS.
+				vistos.Add(f.dtg_produtos[0, 0] + "|" + Conta("TMVSITE WHERE CDPROD = '10' AND QTDVND = 3 AND VLVEND = 21.46"));
 				f.nud_qtd.Value = 5;
 				Operador.Clica(f, "btn_gravar");
 				vistos.Add(f.dtg_produtos[0, 0] + "|" + Conta("TMVSITE WHERE CDPROD = '10' AND QTDVND = 5"));
@@ -76,10 +85,10 @@ namespace afv.Tests
 
 			Class_Fo_LivroRota.Pedido();
 
-			Assert.Equal(new string[] { "MERCADO BOM PRECO LTDA", "3|1", "5|1", "|0" }, vistos.ToArray());
-			Assert.Equal(1, Conta("TMVSCAB WHERE CDCL = '1' AND IDSTS = '8' AND CDEQP = '1001'"));
+			Assert.Equal(new string[] { "PADARIA PAO QUENTE ME", "3|1", "5|1", "|0" }, vistos.ToArray());
+			Assert.Equal(1, Conta("TMVSCAB WHERE CDCL = '2' AND IDSTS = '8' AND CDEQP = '1001'"));
 			// The order screen's log row names the client.
-			Assert.Equal(1, Conta("TMVSLOG WHERE CDMODL = '1002' AND DSMSLG LIKE '%USUARIO:[vendedor] CLIENTE:[1] '"));
+			Assert.Equal(1, Conta("TMVSLOG WHERE CDMODL = '1002' AND DSMSLG LIKE '%USUARIO:[vendedor] CLIENTE:[2] '"));
 		}
 
 		[Fact]
@@ -89,7 +98,7 @@ namespace afv.Tests
 			Pedido pedido = NovoPedido(new Grade("0000", new Produto("10")));
 			Assert.True(pedido.Fechar());
 			string cab = "TMVSCAB WHERE CDPED = '" + pedido.Codigo + "'";
-			LivroRota();
+			LivroRota(1);
 			List<string> vistos = new List<string>();
 			_operador.Na<Fo_ManterPedido>(f =>
 			{

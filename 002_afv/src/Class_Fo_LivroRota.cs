@@ -528,8 +528,8 @@ namespace afv
 
             _GRIDCL = new Ldx_DataGrid(Form.dtg_cliente, _DTCL);
             // This overload shows one wider column and no IDVAL status column. Index 1 ("Nome
-            // Fantasia") is matched to the DSRAZ field here, the reverse of SelecionaClientes.
-            _GRIDCL.AddCollumn((Form.cbx_ordem.SelectedIndex == 1) ? "Razão Social" : "Nome Fantasia", (Form.cbx_ordem.SelectedIndex == 1) ? "DSRAZ" : "DSFAN", 94);
+            // Fantasia") shows DSFAN, as in SelecionaClientes.
+            _GRIDCL.AddCollumn((Form.cbx_ordem.SelectedIndex == 1) ? "Nome Fantasia" : "Razão Social", (Form.cbx_ordem.SelectedIndex == 1) ? "DSFAN" : "DSRAZ", 94);
             _GRIDCL.FullRowSelect = true;
             _GRIDCL.InvertSelectColor = true;
             _GRIDCL.PaintGrid = true;

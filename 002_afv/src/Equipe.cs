@@ -245,10 +245,10 @@ namespace afv
             {
                 vSql += " AND TMVOCLI.DSFAN LIKE '%" + new Ldx_Object(_busca).DelSql().AsString + "%'";
             }
-            else if (_ftordem == FTORDEM.CODIGO)
+            else if (_ftordem == FTORDEM.CODIGO && _busca.Trim().Length > 0)
             {
-                // Non-numeric search text falls back to 0, so the filter becomes CDCL = 0 rather
-                // than no filter. CDCL is cast to INTEGER so that codes with leading zeros still
+                // A blank search lists the whole route; non-numeric search text falls back to 0, so
+                // the filter becomes CDCL = 0 rather than no filter. CDCL is cast to INTEGER so that codes with leading zeros still
                 // match.
                 int vCodigo = 0;
                 try

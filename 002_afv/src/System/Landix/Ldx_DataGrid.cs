@@ -38,6 +38,8 @@ namespace System.Landix
 			if (_datagrid.DataSource != null)
 				_datagrid.DataSource = null;
 			_datagrid.TableStyles.Clear();
+			// As on the handheld, a click on a column header doesn't sort the list.
+			_datagrid.AllowSorting = false;
 
 			_tablestyle								= new DataGridTableStyle();
 			_tablestyle.RowHeadersVisible			= _datagrid.RowHeadersVisible;
@@ -55,6 +57,7 @@ namespace System.Landix
 
 			_datagrid.CurrentCellChanged += new EventHandler(OnCurrentCellChanged);
 			_datagrid.MouseUp += new MouseEventHandler(OnMouseUp);
+			_dataset.DataSource.DefaultView.ListChanged += new System.ComponentModel.ListChangedEventHandler(OnListChanged);
 		}
 
 		#region Propriedades
@@ -309,6 +312,16 @@ namespace System.Landix
 		private void OnCurrentCellChanged(object sender, EventArgs e)
 		{
 			SelecionaLinha();
+		}
+
+		// Mono's DataGrid keeps its rows when a filter lets more of the view in: the list is bound again.
+		private void OnListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
+		{
+			if (e.ListChangedType == System.ComponentModel.ListChangedType.Reset && _datagrid.DataSource == _dataset.DataSource)
+			{
+				_datagrid.DataSource = null;
+				_datagrid.DataSource = _dataset.DataSource;
+			}
 		}
 
 		// A click on a check box cell ticks or unticks it.
@@ -625,6 +638,7 @@ namespace System.Landix
 			{
 				_datagrid.CurrentCellChanged -= new EventHandler(OnCurrentCellChanged);
 				_datagrid.MouseUp -= new MouseEventHandler(OnMouseUp);
+				_dataset.DataSource.DefaultView.ListChanged -= new System.ComponentModel.ListChangedEventHandler(OnListChanged);
 				// With no list bound Mono's DataGrid ignores the Remove and keeps this style as its
 				// current one; it gives up its table name so that the next list of the same name takes
 				// its own style.
