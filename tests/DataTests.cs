@@ -23,7 +23,7 @@ namespace afv.Tests
                 c.Execute("INSERT INTO TMVSUSU (CDUSU, DSNOME) VALUES ('1', 'JOAO')");
                 c.Execute("INSERT INTO TMVSUSU (CDUSU, DSNOME) VALUES ('2', 'ANA')");
                 c.Execute("INSERT INTO TMVSUSU (CDUSU, DSNOME) VALUES ('3', 'BETO')");
-                c.Execute("INSERT INTO TMVSMSG (CDMSG, CDUSU, DSASST, DSMSG, DTMSG, DTVIGE) VALUES ('10', '1', 'Visita', 'Texto', " + c.DateNowDataBase() + ", " + c.DateNowDataBase(5) + ")");
+                c.Execute("INSERT INTO TMVSMSG (CDMSG, CDUSU, DSASST, DSMSG, DTMSG, DTVIGE) VALUES ('10', '1', 'Visita', 'Texto', ?, ?)", c.DateNowDataBase(), c.DateNowDataBase(5));
                 c.Execute("INSERT INTO TMVSASSMSGUSU (CDMSG, CDUSU) VALUES ('10', '2')");
                 c.Execute("INSERT INTO TMVSASSMSGUSU (CDMSG, CDUSU) VALUES ('10', '3')");
 

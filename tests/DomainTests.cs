@@ -100,7 +100,7 @@ namespace afv.Tests
             Class_Fo_LivroRota.MotivoNaoVendaTodos();
             Assert.Equal(2, Conta("TMVSMNVCL WHERE CDMOT = '3' AND CDCL IN ('1', '3')"));
             Assert.Equal(2, Conta("TMVSMNVCL"));
-            Assert.Contains("NVEN[2]", Class_Fo_LivroRota.Form.lbl_statistica.Text);
+            Assert.StartsWith("CLI[3]   PED[1]   NVEN[2]", Class_Fo_LivroRota.Form.lbl_statistica.Text);
         }
     }
 }

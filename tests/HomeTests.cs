@@ -48,7 +48,7 @@ namespace afv.Tests
 			_operador.Resposta = DialogResult.No;
 			EntraHome();
 			Assert.Contains(_operador.Avisos, a => a.StartsWith("Existem pedidos em aberto!"));
-			Assert.Equal(0, Conta("TMVSCAB WHERE CDPED = '" + removido + "'") + Conta("TMVSITE WHERE CDPED = '" + removido + "'"));
+			Assert.Equal(0, Conta("TMVSCAB WHERE CDPED = ?", removido) + Conta("TMVSITE WHERE CDPED = ?", removido));
 
 			int reaberto = PedidoAberto();
 			string cliente = null, total = null;
@@ -57,7 +57,7 @@ namespace afv.Tests
 			EntraHome();
 			Assert.Equal("MERCADO BOM PRECO LTDA", cliente);
 			Assert.Equal(new Ldx_Object(43.8m).DecimalFormatCurrency(2).AsString, total);
-			Assert.Equal(1, Conta("TMVSITE WHERE CDPED = '" + reaberto + "'"));
+			Assert.Equal(1, Conta("TMVSITE WHERE CDPED = ?", reaberto));
 		}
 
 		[Fact]

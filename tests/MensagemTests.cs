@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -25,10 +24,10 @@ namespace afv.Tests
 					foreach (TreeNode perfil in Class_Fo_MensagemPara.Form.tvw_usuarios.Nodes)
 						foreach (TreeNode usuario in perfil.Nodes)
 							usuario.Checked = usuario.Text == "MARIA SUPERVISORA";
-					Clica(f, "btn_ok_Click");
+					Operador.Clica(f, "btn_ok");
 				}
 				else if (f is Fo_ManterAudioVideo)
-					Clica(f, "btn_anexar_Click");
+					Operador.Clica(f, "btn_anexar");
 				else if (f is Fo_MensagemVisualizar)
 				{
 					_operador.Avisos.Add(Apontado(Class_Fo_MensagemVisualizar.Form.lvw_anexo));
@@ -45,12 +44,6 @@ namespace afv.Tests
 		public override void Dispose()
 		{
 			using (_operador) base.Dispose();
-		}
-
-		/// <summary>A click on a control of the screen: the screen's own handler runs.</summary>
-		private static void Clica(Form tela, string handler)
-		{
-			tela.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { null, EventArgs.Empty });
 		}
 
 		/// <summary>The attachment under the user's finger on the list's first row.</summary>
@@ -101,13 +94,14 @@ namespace afv.Tests
 			try
 			{
 				Class_Fo_MensagemIncluir.IniciaForm(mensagem);
-				Clica(tela, "btn_para_Click");
+				Operador.Clica(tela, "btn_para");
 				Assert.Equal("MARIA SUPERVISORA", tela.txt_para.Text.Trim());
-				Clica(tela, "menuItem3_Click");
+				// Menu > Anexar Arquivo > Incluir.
+				tela.Menu.MenuItems[0].MenuItems[0].MenuItems[0].PerformClick();
 				Assert.Equal("foto1.jpg", Apontado(tela.lvw_anexo));
 				tela.txt_assunto.Text = "Pedido urgente";
 				tela.txt_mensagem.Text = "Segue a foto.";
-				Clica(tela, "mnu_incluir_Click");
+				tela.Menu.MenuItems[1].PerformClick();
 				Assert.Equal(DialogResult.OK, tela.DialogResult);
 				// Only the confirmation asked; no alert.
 				Assert.Equal(new string[] { "Deseja realmente gravar Mensagem?" }, _operador.Avisos);
@@ -129,9 +123,13 @@ namespace afv.Tests
 			Assert.True(new LmmcMensagem(new Conexao(), TPSYNCMSG.ENVIAR).Execute(GlobalVars.Usuario, IntPtr.Zero));
 			string[] pobox = Directory.GetFiles(Path.Combine(_raiz, "users/supervisor/POBOX"));
 			Assert.Single(pobox);
+			// Sent, the message leaves the device.
+			Assert.Equal(0, Conta("TMVSMSG"));
 			Envelope envelope = new Envelope(pobox[0], true);
 			Assert.Equal("Pedido urgente", envelope.Assunto);
 			Assert.Equal("foto1.jpg", envelope.Objs[1].FileName);
+			// The slots the supervisor's device imports the recipient and the sender from.
+			Assert.Equal("TO=1000 FROM=1001", string.Join(" ", envelope.Slots.ConvertAll(s => s.Chave + "=" + s.Value)));
 		}
 
 		[Fact]
@@ -150,6 +148,7 @@ namespace afv.Tests
 				Assert.True(System.IO.File.Exists(GlobalVars.PathMidia_Temp + "cartaz.jpg"));
 				Assert.Equal("Entrada (0)", Class_Fo_Mensagem.Form.tvw_mensagem.Nodes[0].Nodes[0].Text);
 				Assert.Equal(1, Conta("TMVSASSMSGUSU WHERE CDUSU = '1001' AND DTPLMS > 0"));
+				Assert.Equal(1, Conta("TMVSMSG WHERE CDUSU = '1000' AND DSASST = 'Nova campanha'"));
 			}
 			finally
 			{

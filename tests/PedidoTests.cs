@@ -88,26 +88,26 @@ namespace afv.Tests
 			CarregaRota();
 			Pedido pedido = NovoPedido(new Grade("0000", new Produto("10")));
 			Assert.True(pedido.Fechar());
-			string cab = "TMVSCAB WHERE CDPED = '" + pedido.Codigo + "'";
+			string cab = "TMVSCAB WHERE CDPED = ?";
 			LivroRota();
 			List<string> vistos = new List<string>();
 			_operador.Na<Fo_ManterPedido>(f =>
 			{
 				vistos.Add(f.lbl_nroitens.Text);
 				Operador.Clica(f, "btn_editar");
-				vistos.Add(f.lbl_nroitens.Text + "|" + Conta(cab + " AND IDSTS = '1'"));
+				vistos.Add(f.lbl_nroitens.Text + "|" + Conta(cab + " AND IDSTS = '1'", pedido.Codigo));
 				Operador.Clica(f, "btn_remover");
 				vistos.Add(f.lbl_nroitens.Text);
 				f.DialogResult = DialogResult.Cancel;
 			});
 			_operador.Na<Fo_PedidoCabecalho>(f => Operador.Clica(f, "btn_confirmar"));
 			// Editar opens the order (status 8) on its items; Fechar closes it again.
-			_operador.Na<Fo_Pedido>(f => { vistos.Add(f.dtg_produtos[0, 1] + "|" + Conta(cab + " AND IDSTS = '8'")); f.menuItem2.PerformClick(); });
+			_operador.Na<Fo_Pedido>(f => { vistos.Add(f.dtg_produtos[0, 1] + "|" + Conta(cab + " AND IDSTS = '8'", pedido.Codigo)); f.menuItem2.PerformClick(); });
 
 			Class_Fo_LivroRota.Pedido();
 
 			Assert.Equal(new string[] { "1", "ARROZ TIPO 1 5KG|1", "1|1", "0" }, vistos.ToArray());
-			Assert.Equal(0, Conta(cab) + Conta("TMVSITE WHERE CDPED = '" + pedido.Codigo + "'"));
+			Assert.Equal(0, Conta(cab, pedido.Codigo) + Conta("TMVSITE WHERE CDPED = ?", pedido.Codigo));
 		}
 
 		[Fact]
@@ -131,7 +131,7 @@ namespace afv.Tests
 			TelaDoPedido(pedido, f => { vistos.Add(f.dtg_produtos[0, 0].ToString()); f.DialogResult = DialogResult.Cancel; });
 
 			Assert.Equal(new string[] { "TAMANHO M|2", "3", "3", "3" }, vistos.ToArray());
-			Assert.Equal(1, Conta("TMVSITE WHERE CDPED = '" + pedido.Codigo + "' AND CDPROD = '30' AND CDGRAD = '0002' AND QTDVND = 1 AND VLVEND = 19.9"));
+			Assert.Equal(1, Conta("TMVSITE WHERE CDPED = ? AND CDPROD = '30' AND CDGRAD = '0002' AND QTDVND = 1 AND VLVEND = 19.9", pedido.Codigo));
 		}
 
 		[Fact]
@@ -147,10 +147,7 @@ namespace afv.Tests
 
 			TelaDoPedido(NovoPedido(new Grade("0000", new Produto("20"))), f => { Operador.Clica(f, "btn_info"); f.DialogResult = DialogResult.Cancel; });
 
-			Assert.Equal("20 - REFRIGERANTE COLA 2L", vistos[0]);
-			Assert.StartsWith("12", vistos[1]);
-			Assert.Contains("8", vistos[2]);
-			Assert.Equal("120", vistos[3]);
+			Assert.Equal(new string[] { "20 - REFRIGERANTE COLA 2L", new Ldx_Object(12m).DecimalFormat(3).AsString, new Ldx_Object(8.99m).DecimalFormatCurrency(2).AsString, "120" }, vistos.ToArray());
 		}
 
 		[Fact]
@@ -178,7 +175,7 @@ namespace afv.Tests
 			Assert.Equal(DialogResult.OK, TelaDoPedido(pedido, f => f.mnu_remover.PerformClick()));
 
 			Assert.Contains("Deseja remover pedido '" + pedido.Codigo + "' para o cliente 'MERCADO BOM PRECO LTDA'?", _operador.Avisos);
-			Assert.Equal(0, Conta("TMVSCAB WHERE CDPED = '" + pedido.Codigo + "'") + Conta("TMVSITE WHERE CDPED = '" + pedido.Codigo + "'"));
+			Assert.Equal(0, Conta("TMVSCAB WHERE CDPED = ?", pedido.Codigo) + Conta("TMVSITE WHERE CDPED = ?", pedido.Codigo));
 		}
 	}
 }

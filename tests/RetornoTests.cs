@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Landix;
+using System.Windows.Forms;
 using Xunit;
 
 namespace afv.Tests
@@ -49,7 +50,10 @@ namespace afv.Tests
 				Assert.True(Class_Fo_PedidoStatus.Form.chk_filtrodata.Checked);
 				Class_Fo_PedidoStatus.BuscarPedidos(Equipe.TPBUSCA.RAZAO);
 				Assert.Equal("1", Class_Fo_PedidoStatus.Form.lbl_nronotas.Text);
-				Assert.Equal("MERCADO BOM PRECO LTDA", Class_Fo_PedidoStatus.Form.dtg_cab[0, 2].ToString());
+				DataGrid dg = Class_Fo_PedidoStatus.Form.dtg_cab;
+				Assert.Equal("MERCADO BOM PRECO LTDA", dg[0, 2].ToString());
+				// Cliente takes 70% of the grid's width.
+				Assert.Equal(dg.ClientSize.Width * 70 / 100, dg.TableStyles[0].GridColumnStyles[2].Width);
 				Assert.Empty(_operador.Avisos);
 			}
 			finally

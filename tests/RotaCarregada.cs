@@ -124,9 +124,9 @@ namespace afv.Tests
 			}
 		}
 
-		protected int Conta(string sql)
+		protected int Conta(string sql, params object[] valores)
 		{
-			using (Ldx_DbDataReader dr = GlobalVars.Conexao.SelectReader("SELECT COUNT(*) AS N FROM " + sql))
+			using (Ldx_DbDataReader dr = GlobalVars.Conexao.SelectReader("SELECT COUNT(*) AS N FROM " + sql, valores))
 				return dr.FieldByName("N").AsInteger;
 		}
 	}

@@ -86,7 +86,7 @@ namespace afv.Tests
             tela.dtp_entrega.Value = pedido.DataCriacao;
             tela.dtp_faturamento.Value = pedido.DataCriacao;
             Assert.True(Class_Fo_PedidoCabecalho.Gravar());
-            Assert.True(GlobalVars.Conexao.Select("SELECT CDPED FROM TMVSCAB WHERE CDPED = '" + pedido.Codigo + "' AND CDTPVD = '5' AND CDCNPG = '7'"));
+            Assert.Equal(1, GlobalVars.Conexao.SelectTable("SELECT CDPED FROM TMVSCAB WHERE CDPED = ? AND CDTPVD = '5' AND CDCNPG = '7'", "TMVSCAB", pedido.Codigo).RecordCount);
             tela.Dispose();
         }
     }

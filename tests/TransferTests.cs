@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Landix;
 using Xunit;
 
@@ -28,51 +26,6 @@ namespace afv.Tests
 		}
 
 		[Fact]
-		public void RouteBookListsTheLoadedRoutesClients()
-		{
-			CarregaRota();
-			Class_Fo_LivroRota.Form = new Fo_LivroRota();
-			try
-			{
-				Class_Fo_LivroRota.IniciaForm(GlobalVars.Usuario.Equipe);
-				Assert.StartsWith("CLI[3]   PED[0]   NVEN[0]", Class_Fo_LivroRota.Form.lbl_statistica.Text);
-				Assert.Equal(0, Class_Fo_LivroRota.Form.dtg_cliente.CurrentRowIndex);
-			}
-			finally
-			{
-				Class_Fo_LivroRota.Form.Dispose();
-			}
-		}
-
-		[Fact]
-		public void MessageSentByOneUserIsImportedByTheOther()
-		{
-			CarregaRota();
-			Mensagem mensagem = new Mensagem();
-			mensagem.Codigo = new Generator(Mensagem.GEN_MENSAGEM).NextVal().ToString();
-			mensagem.Usuario = GlobalVars.Usuario;
-			mensagem.Assunto = "Visita de amanhã";
-			mensagem.Descricao = "Levar o catálogo novo.";
-			mensagem.Data = DateTime.Now;
-			mensagem.DataVigencia = DateTime.Now.AddDays(7);
-			mensagem.MensagemUsuarios.Add(new MensagemUsuario(mensagem, new Usuario("1000")));
-			Assert.True(mensagem.Incluir(true));
-
-			Assert.True(new LmmcMensagem(new Conexao(), TPSYNCMSG.ENVIAR).Execute(GlobalVars.Usuario, IntPtr.Zero));
-			Assert.Equal(0, Conta("TMVSMSG"));
-
-			// The supervisor synchronises on the same device.
-			Assert.True(new Conexao().AtualizarUser("supervisor", "1234"));
-			GlobalVars.Usuario = new Usuario("1000");
-			Assert.True(new LmmcMensagem(new Conexao(), TPSYNCMSG.RECEBER).Execute(GlobalVars.Usuario, IntPtr.Zero));
-			Assert.Empty(Directory.GetFiles(Path.Combine(_raiz, "users/supervisor/POBOX")));
-			Assert.True(new Envelope().HeaderToDataBase(GlobalVars.PathDatEnv));
-
-			Assert.Equal(1, Conta("TMVSMSG WHERE DSASST = 'Visita de amanhã' AND CDUSU = '1001'"));
-			Assert.Equal(1, Conta("TMVSASSMSGUSU WHERE CDUSU = '1000'"));
-		}
-
-		[Fact]
 		public void DayClosingOfAClosedOrderComesBackWithItsReturnRows()
 		{
 			CarregaRota();
@@ -90,14 +43,14 @@ namespace afv.Tests
 			FechamentoDoDia();
 
 			Assert.True(Retorno.Sucesso);
-			Assert.Equal(1, Conta("TMVSCBPEDRETORNO R JOIN TMVSCAB C ON C.CDMW = R.CDMW WHERE R.CDPED = '" + cdped + "' AND C.CDPED = '" + cdped + "'"));
+			Assert.Equal(1, Conta("TMVSCBPEDRETORNO R JOIN TMVSCAB C ON C.CDMW = R.CDMW WHERE R.CDPED = ? AND C.CDPED = ?", cdped, cdped));
 			// One return row for the product, its variants' quantities added.
-			Assert.Equal(1, Conta("TMVSITPEDRETORNO WHERE CDPED = '" + cdped + "' AND CDPROD = '20' AND QTDVND = 25 AND QTDATE = 12"));
+			Assert.Equal(1, Conta("TMVSITPEDRETORNO WHERE CDPED = ? AND CDPROD = '20' AND QTDVND = 25 AND QTDATE = 12", cdped));
 			// As Home does on success: the order is transmitted and its return kept.
 			Assert.True(Pedido.SetaPedidosTransmitidos());
 			Assert.True(Retorno.AtualizarTabelasRetorno());
-			Assert.Equal(1, Conta("TMVSCAB WHERE CDPED = '" + cdped + "' AND IDSTS = '2'"));
-			Assert.Equal(1, Conta("TMVSITPEDRETORNOFIX WHERE CDPED = '" + cdped + "'"));
+			Assert.Equal(1, Conta("TMVSCAB WHERE CDPED = ? AND IDSTS = '2'", cdped));
+			Assert.Equal(1, Conta("TMVSITPEDRETORNOFIX WHERE CDPED = ?", cdped));
 		}
 	}
 }
