@@ -60,7 +60,7 @@ namespace afv.Tests
 			LivroRota(1);
 			_operador.Resposta = DialogResult.No;
 			Class_Fo_LivroRota.Pedido();
-			Assert.Contains("Venda não permitida!", Assert.Single(_operador.Avisos));
+			Assert.Equal(new[] { "Cliente com título(s) vencido(s) a mais de 5 dia(s). Venda não permitida!\nDeseja visualizar título(s)?" }, _operador.Avisos);
 			Assert.Equal(0, Conta("TMVSCAB"));
 			_operador.Resposta = DialogResult.Yes;
 			Class_Fo_LivroRota.Form.dtg_cliente.CurrentRowIndex = 2;

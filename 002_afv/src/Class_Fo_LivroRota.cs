@@ -834,12 +834,12 @@ namespace afv
             }
 
             Int32 qtddias = 0;
-            // qtddias is filled in by the call and used only in the messages.
+            // The call gives the number of overdue titles; the messages name the profile's days.
             if (pedido.Cliente.PossuiTitulosVencidos(GlobalVars.Usuario.Perfil.Parametro.DiasInadimplencia, ref qtddias))
             {
                 if (!GlobalVars.Usuario.Perfil.Parametro.VendasInadimplencia)
                 {
-                    if(Ldx_MBox.Confirma("Cliente com título(s) vencido(s) a mais de " + qtddias.ToString() + " dia(s). Venda não permitida!\nDeseja visualizar título(s)?"))
+                    if(Ldx_MBox.Confirma("Cliente com título(s) vencido(s) a mais de " + GlobalVars.Usuario.Perfil.Parametro.DiasInadimplencia.ToString() + " dia(s). Venda não permitida!\nDeseja visualizar título(s)?"))
                     {
                        if (Class_Fo_ConsultaCliente.Form == null)
                        {
@@ -853,7 +853,7 @@ namespace afv
                     return false;
                 }
 
-                if (Ldx_MBox.Confirma("Cliente com título(s) vencido(s) a mais de " + qtddias.ToString() + " dia(s). Deseja ver títulos?"))
+                if (Ldx_MBox.Confirma("Cliente com título(s) vencido(s) a mais de " + GlobalVars.Usuario.Perfil.Parametro.DiasInadimplencia.ToString() + " dia(s). Deseja ver títulos?"))
                 {
                     if (Class_Fo_ConsultaCliente.Form == null)
                     {
