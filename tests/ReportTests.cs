@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Landix;
+using System.Windows.Forms;
 using Xunit;
 
 namespace afv.Tests
@@ -75,6 +76,26 @@ namespace afv.Tests
             Assert.EndsWith("|ACUCAR", itens[0]);
             Assert.EndsWith("|CAFE", itens[1]);
             Assert.Equal("ppBandRodape1|2|" + 13.75m.ToString("c2"), bandas[bandas.Count - 1]);
+
+            // Shown, no page lies under the form's bars and no band is printed below the report's foot.
+            List<string> ocultas = new List<string>();
+            using (Operador operador = new Operador())
+            {
+                operador.Na<Fo_PedidoResumo>(f =>
+                {
+                    ppReport report = f.pprresumo;
+                    foreach (Control c in f.Controls)
+                        if (c != report && c.Bounds.IntersectsWith(report.Bounds))
+                            ocultas.Add(c.Name);
+                    for (int i = 0; i < report.Pages.Count; i++)
+                        foreach (ppReport.BandaImpressa banda in report.Pages[i].Bandas)
+                            if (banda.Top + banda.Altura > report.ClientSize.Height)
+                                ocultas.Add(banda.Banda.Name);
+                    f.DialogResult = DialogResult.Cancel;
+                });
+                Ldx_Dialogs.ShowDialog(Class_Fo_PedidoResumo.Form, null);
+            }
+            Assert.Empty(ocultas);
         }
 
         [Fact]

@@ -622,8 +622,8 @@ namespace afv
             this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(240, 294);
             this.ControlBox = false;
-            this.Controls.Add(this.tlb_botao);
             this.Controls.Add(this.pprresumo);
+            this.Controls.Add(this.tlb_botao);
             this.Controls.Add(this.pnl_cabecalho);
             this.Location = new System.Drawing.Point(0, 0);
             this.Menu = this.mainMenu1;

@@ -45,9 +45,14 @@ namespace System.Landix
 		/// </summary>
 		public void ShowReport()
 		{
-			// Pages take the report's height under the bars docked beside it on the form.
+			// Pages take the report's height as shown, under the form's menu and the bars docked beside
+			// it, which take their sizes when their handles are made.
 			if (Parent != null)
+			{
+				foreach (Control c in Parent.Controls)
+					GC.KeepAlive(c.Handle);
 				Parent.PerformLayout();
+			}
 			List<ppBand> bandas = new List<ppBand>();
 			// The designer adds docked bands bottom first, so the last control is the top band.
 			for (int i = Controls.Count - 1; i >= 0; i--)
