@@ -9,7 +9,7 @@ namespace afv.Tests
 	/// Capture (J56): the sound recorder of Opções de Mídia, Somente Som.
 	/// </summary>
 	[Collection("GlobalVars")]
-	public class MidiaTests
+	public class MidiaTests : RotaCarregada
 	{
 		[Fact]
 		public void RecorderIgnoresPararBeforeIniciarThenSavesTheRecording()
