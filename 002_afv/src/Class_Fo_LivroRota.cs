@@ -833,9 +833,7 @@ namespace afv
                 AtualizaEstatisticaGeral();
             }
 
-            Int32 qtddias = 0;
-            // The call gives the number of overdue titles; the messages name the profile's days.
-            if (pedido.Cliente.PossuiTitulosVencidos(GlobalVars.Usuario.Perfil.Parametro.DiasInadimplencia, ref qtddias))
+            if (pedido.Cliente.PossuiTitulosVencidos(GlobalVars.Usuario.Perfil.Parametro.DiasInadimplencia))
             {
                 if (!GlobalVars.Usuario.Perfil.Parametro.VendasInadimplencia)
                 {

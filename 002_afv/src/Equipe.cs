@@ -248,8 +248,8 @@ namespace afv
             else if (_ftordem == FTORDEM.CODIGO && _busca.Trim().Length > 0)
             {
                 // A blank search lists the whole route; non-numeric search text falls back to 0, so
-                // the filter becomes CDCL = 0 rather than no filter. CDCL is cast to INTEGER so that codes with leading zeros still
-                // match.
+                // the filter becomes CDCL = 0 rather than no filter. CDCL is cast to INTEGER so that
+                // codes with leading zeros still match.
                 int vCodigo = 0;
                 try
                 {
