@@ -237,7 +237,7 @@ namespace afv
 			this.pnl_titulo.Size = new System.Drawing.Size(232, 116);
 			this.lbl_nrotit = Campo(this.pnl_titulo, "Nro.Tit.:", 2, 2, 60, 54);
 			this.lbl_vltitulo = Campo(this.pnl_titulo, "Valor:", 118, 2, 44, 70);
-			this.lbl_dtemissao = Campo(this.pnl_titulo, "Emissão:", 2, 18, 60, 54);
+			this.lbl_dtemissao = Campo(this.pnl_titulo, "Emissão:", 2, 18, 52, 62);
 			this.lbl_dtvencimento = Campo(this.pnl_titulo, "Vencto:", 118, 18, 44, 70);
 			this.lbl_emcheque = Campo(this.pnl_titulo, "Doc.:", 2, 34, 60, 168);
 			this.lbl_nrotitulosemaberto = Campo(this.pnl_titulo, "Títulos em Aberto:", 2, 56, 120, 108);
