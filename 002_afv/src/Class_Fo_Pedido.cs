@@ -491,11 +491,17 @@ namespace afv
 			if(_lockchange)
 				return;
 			_lockchange					= true;
-			decimal venda				= _form.txt_venda.Text.Trim().Length <= 0 ? 0 : Convert.ToDecimal(_form.txt_venda.Text.Trim());
-			_item.ValorVenda			= venda;
-			_form.txt_desc.Text			= new Ldx_Object(_item.Desconto).DecimalFormat(2).AsString;
-			_form.lbl_sub.Text			= new Ldx_Object(_item.SubTotal).DecimalFormatCurrency(2).AsString;
-			_lockchange					= false;
+			try
+			{
+				decimal venda				= _form.txt_venda.Text.Trim().Length <= 0 ? 0 : Convert.ToDecimal(_form.txt_venda.Text.Trim());
+				_item.ValorVenda			= venda;
+				_form.txt_desc.Text			= new Ldx_Object(_item.Desconto).DecimalFormat(2).AsString;
+				_form.lbl_sub.Text			= new Ldx_Object(_item.SubTotal).DecimalFormatCurrency(2).AsString;
+			}
+			finally
+			{
+				_lockchange					= false;
+			}
 		}
 
 		/// <summary>
@@ -508,11 +514,17 @@ namespace afv
 			if(_lockchange)
 				return;
 			_lockchange						= true;
-			decimal desc					= _form.txt_desc.Text.Trim().Length <= 0 ? 0 : Convert.ToDecimal(_form.txt_desc.Text.Trim());
-			_item.Desconto					= desc;
-			_form.txt_venda.Text			= new Ldx_Object(_item.ValorVenda).DecimalFormat(2).AsString;
-			_form.lbl_sub.Text				= new Ldx_Object(_item.SubTotal).DecimalFormatCurrency(2).AsString;
-			_lockchange						= false;
+			try
+			{
+				decimal desc					= _form.txt_desc.Text.Trim().Length <= 0 ? 0 : Convert.ToDecimal(_form.txt_desc.Text.Trim());
+				_item.Desconto					= desc;
+				_form.txt_venda.Text			= new Ldx_Object(_item.ValorVenda).DecimalFormat(2).AsString;
+				_form.lbl_sub.Text				= new Ldx_Object(_item.SubTotal).DecimalFormatCurrency(2).AsString;
+			}
+			finally
+			{
+				_lockchange						= false;
+			}
 		}
 
 		internal static void HistoricoVendas()
