@@ -275,12 +275,18 @@ namespace afv
                 return;
             }
             _lockchange = true;
-            // An empty field counts as zero, so clearing the box while typing does not throw.
-            decimal venda = Form.txt_venda.Text.Trim().Length <= 0 ? 0.0000M : Convert.ToDecimal(Form.txt_venda.Text.Trim());
-            _item.ValorVenda = venda;
-            Form.txt_desc.Text = new Ldx_Object(_item.Desconto).DecimalFormat(2).AsString;
-            Form.lbl_sub.Text = new Ldx_Object(_item.SubTotal).DecimalFormatCurrency(2).AsString;
-            _lockchange = false;
+            try
+            {
+                // An empty field counts as zero, so clearing the box while typing does not throw.
+                decimal venda = Form.txt_venda.Text.Trim().Length <= 0 ? 0.0000M : Convert.ToDecimal(Form.txt_venda.Text.Trim());
+                _item.ValorVenda = venda;
+                Form.txt_desc.Text = new Ldx_Object(_item.Desconto).DecimalFormat(2).AsString;
+                Form.lbl_sub.Text = new Ldx_Object(_item.SubTotal).DecimalFormatCurrency(2).AsString;
+            }
+            finally
+            {
+                _lockchange = false;
+            }
         }
 
         internal static void KeyUPDesc()
@@ -290,13 +296,19 @@ namespace afv
                 return;
             }
             _lockchange = true;
-            decimal venda = Form.txt_desc.Text.Trim().Length <= 0 ? 0.0000M : Convert.ToDecimal(Form.txt_desc.Text.Trim());
-            _item.Desconto = venda;
-            // A price change updates the discount and a discount change updates the price; the
-            // lock keeps the two handlers from triggering each other.
-            Form.txt_venda.Text = new Ldx_Object(_item.ValorVenda).DecimalFormat(2).AsString;
-            Form.lbl_sub.Text = new Ldx_Object(_item.SubTotal).DecimalFormatCurrency(2).AsString;
-            _lockchange = false;
+            try
+            {
+                decimal venda = Form.txt_desc.Text.Trim().Length <= 0 ? 0.0000M : Convert.ToDecimal(Form.txt_desc.Text.Trim());
+                _item.Desconto = venda;
+                // A price change updates the discount and a discount change updates the price; the
+                // lock keeps the two handlers from triggering each other.
+                Form.txt_venda.Text = new Ldx_Object(_item.ValorVenda).DecimalFormat(2).AsString;
+                Form.lbl_sub.Text = new Ldx_Object(_item.SubTotal).DecimalFormatCurrency(2).AsString;
+            }
+            finally
+            {
+                _lockchange = false;
+            }
         }
         #endregion
 
