@@ -13,6 +13,7 @@ namespace afv
     class Class_Fo_Retorno  
     {
         private static Fo_Retorno tela;
+        private static SelecionarItemRetorno selecaoAtual;
 
         public static void setTela(Fo_Retorno t)
         {
@@ -101,9 +102,12 @@ namespace afv
                             data, docfiscal, out dt_cab) == Enumeracoes.ResultadoPersistencia.OK)
                         {
                             // The selection object is built before dt_cab is disposed. Each pass
-                            // adds another GotFocus handler and never removes the earlier ones.
+                            // replaces the GotFocus handler added by the previous one.
                             SelecionarItemRetorno selection = new SelecionarItemRetorno(tela.dtg_cabretorno, dt_cab);
                             dt_cab.Dispose();
+                            if (selecaoAtual != null)
+                                tela.dtg_cabretorno.GotFocus -= selecaoAtual.HandlerDataGridClick;
+                            selecaoAtual = selection;
                             tela.dtg_cabretorno.GotFocus += selection.HandlerDataGridClick;                            
                         }
                         
