@@ -515,7 +515,7 @@ namespace afv
                          "  LEFT JOIN TMVOGRADE " +
                          "  ON (TMVOITNFS.CDPROD = TMVOGRADE.CDPROD " +
                          "  AND TMVOITNFS.CDGRAD = TMVOGRADE.CDGRAD) " +
-                         "  WHERE TMVOITNFS.CDNF = " + codigo ;
+                         "  WHERE TMVOITNFS.CDNF = '" + Aspas(codigo) + "'";
             return GlobalVars.Conexao.SelectTable(sql, "TMVOITNFS");
         }
 
