@@ -41,5 +41,25 @@ namespace afv.Tests
 				System.IO.File.Delete(som);
 			}
 		}
+
+		[Fact]
+		public void RecorderCountsPastItsLastMinuteWithTheBarAtItsEnd()
+		{
+			Class_Fo_RecorderWave.Form = new Fo_RecorderWave();
+			Class_Fo_RecorderWave.IniciaForm(Path.Combine(Path.GetTempPath(), "som.wav"));
+			try
+			{
+				// What the recording thread does once a second, here for six minutes.
+				for (int segundo = 0; segundo < 360; segundo++)
+					Class_Fo_RecorderWave.Form.incsegundos();
+				Assert.Equal("360 seg.", Class_Fo_RecorderWave.Form.lbl_segini.Text);
+				Assert.Equal(Class_Fo_RecorderWave.Form.tck_seg.Maximum, Class_Fo_RecorderWave.Form.tck_seg.Value);
+			}
+			finally
+			{
+				Class_Fo_RecorderWave.Form.Dispose();
+				Class_Fo_RecorderWave.Form = null;
+			}
+		}
 	}
 }

@@ -44,8 +44,8 @@ namespace afv
             this.lbl_segini.Text = this._value.ToString() + " seg.";
 
             // The track bar moves one step per full minute, so at 120 seconds it has advanced 2
-            // steps.
-            if (this._value % 60 == 0)
+            // steps; it stays at its maximum once there.
+            if (this._value % 60 == 0 && this.tck_seg.Value < this.tck_seg.Maximum)
             {
                 this.tck_seg.Value += 1;
             }
