@@ -235,7 +235,7 @@ namespace afv
 			_codigo = codigo;
 			_acao = acao;
 			_items = new Ldx_CadastroBaseCollection(this);
-			// Looks the form up by its own code and exact action value.
+			// Looks the form up by its own code and action flags.
 			_isempty = !Load(_codigo);
 		}
 
@@ -277,7 +277,8 @@ namespace afv
 							"        DSTBCD " +
 							" FROM TMVSCADASTROS " +
 							" WHERE CDCAD = '" + Escape(_codigo) + "' AND " +
-							"        CDACAO = '" + Convert.ToInt32(_acao).ToString() + "'";
+							"        (CAST(CDACAO AS INTEGER) & " + Convert.ToInt32(_acao) + ") " +
+							"  = " + Convert.ToInt32(_acao);
 
 			Ldx_DbDataReader result = Ldx_Cadastro.Conexao.SelectReader(strSQL);
 			if (!result.IsEmpty)
@@ -459,7 +460,7 @@ namespace afv
 		{
 			if (!this.disposed)
 			{
-				if ( disposing )
+				if ( disposing && _items != null )
 				{
 					// Items is null when the parameterless constructor was used.
 					foreach ( Ldx_CadastroBase item in _items )
