@@ -122,11 +122,13 @@ namespace afv
                     foreach (Ldx_CadastroField _field in _items) {
                         _field.Dispose();
                     }
-                    // The page is taken out of the TabControl before being disposed. This throws
-                    // if MontaEstruturaVisualAba never ran, because _tabpage is still null.
-                    int _selected = _cadastro.TabControl.TabPages.IndexOf(_tabpage);
-                    if (_selected >= 0) _cadastro.TabControl.TabPages.RemoveAt(_selected);
-                    _tabpage.Dispose();
+                    // The page is taken out of the TabControl before being disposed. Nothing is
+                    // done if MontaEstruturaVisualAba never ran, because _tabpage is still null.
+                    if (_tabpage != null) {
+                        int _selected = _cadastro.TabControl.TabPages.IndexOf(_tabpage);
+                        if (_selected >= 0) _cadastro.TabControl.TabPages.RemoveAt(_selected);
+                        _tabpage.Dispose();
+                    }
                 }
             }
             this.disposed = true;
