@@ -241,7 +241,7 @@ namespace afv
 					_datasetlist.Append();
 					// Only the option key is copied. The tick and the other columns start from the
 					// defaults set above.
-					_datasetlist.FieldByName(_field.Resposta.KeyValue).AsObject	= ds.FieldByName(_field.Resposta.KeyValue).AsObject;
+					_datasetlist.FieldByName(_field.Field).AsObject	= ds.FieldByName(_field.Resposta.KeyValue).AsObject;
 					_datasetlist.Post();
 				}
 				while (ds.Next());
