@@ -127,7 +127,7 @@ namespace afv
             {
                 e.Handled = true; // Sempre marca evento como TRATADO
                 TextBox tb = (TextBox)sender;
-                if (Ldx_KeyPress.IsDoubleSinal(ref tb, ref e, _field.CasasDecimais))
+                if (e.KeyChar != '-' && Ldx_KeyPress.IsDoubleSinal(ref tb, ref e, _field.CasasDecimais))
                 {
                     e.Handled = false; // evento é marcado como NÃO TRATADO
                 }
