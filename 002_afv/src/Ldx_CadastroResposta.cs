@@ -111,8 +111,8 @@ namespace afv
                 _dataset.First();
                 do
                 {
-                    // A null value in the list column would throw here.
-                    string str = _dataset.FieldByName(this.KeyList).AsObject.ToString();
+                    // A null value in the list column is taken as empty text.
+                    string str = Convert.ToString(_dataset.FieldByName(this.KeyList).AsObject);
                     
                     // Keeps the longest display text, first one on ties, to size the control.
                     if (str.Length > this.MaxLenString.Length)
