@@ -196,20 +196,21 @@ namespace afv
 		#endregion 
 		#region Enviar
 		/// <summary>
-		/// Returns the result of the last envelope only, so an earlier failure can be hidden by a
-		/// later success.
+		/// Returns false when any envelope fails to send; a message with an unsent envelope is not
+		/// deleted.
 		/// </summary>
 		public virtual bool SendEnvelopesPOBOX()
 		{	
 			bool bOK = true;
 			System.Collections.Generic.List<string> mens = new System.Collections.Generic.List<string>();
+			System.Collections.Generic.List<string> falhas = new System.Collections.Generic.List<string>();
 			System.Collections.Generic.List<string>Envelopes = Mensagem.EnvelopesHaEnviar();
 			if (Envelopes.Count > 0)
 			{
 				foreach (string envelope in Envelopes)
 				{
-					bOK = ralraro.MMC.sendfile(envelope,4,"87654321.zfx");
-					if (bOK == true)
+					bool bEnvio = ralraro.MMC.sendfile(envelope,4,"87654321.zfx");
+					if (bEnvio == true)
 					{
 						string envelopename;
 						Ldx_File.Deleta(envelope);
@@ -218,10 +219,16 @@ namespace afv
 						// number; several envelopes for one message delete it only once.
 						if (!mens.Contains(envelopename.Substring(0, 9))) {mens.Add(envelopename.Substring(0,9));}
 					}
+					else
+					{
+						bOK = false;
+						falhas.Add(System.IO.Path.GetFileName(envelope).Substring(0, 9));
+					}
 
 				}
 				foreach (string _mens in mens)
 				{
+					if (falhas.Contains(_mens)) {continue;}
 					// Going through ToInt32 drops leading zeros, for example "000001234" becomes
 					// "1234".
 					Mensagem _mensagem = new Mensagem(System.Convert.ToInt32(_mens).ToString());
