@@ -37,8 +37,9 @@ namespace afv
             if (ralraro.MMC.fileexists(3, CargaAtualiza))
             {
                 bOK = ralraro.MMC.getfile(3, CargaAtualiza, @"\landix\datimp\" + CargaAtualiza);
-                // The server copy is deleted even if the download failed.
-                ralraro.MMC.filedelete(3, CargaAtualiza);
+                // The server copy is deleted only after a successful download.
+                if (bOK)
+                    ralraro.MMC.filedelete(3, CargaAtualiza);
             }
 
             if (bOK)
