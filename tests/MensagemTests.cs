@@ -61,7 +61,7 @@ namespace afv.Tests
 			string cartaz = Path.Combine(_raiz, "cartaz.jpg");
 			System.IO.File.WriteAllBytes(cartaz, new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
 			string corpo = Path.Combine(_raiz, "$2$corpo.txt");
-			System.IO.File.WriteAllText(corpo, "Veja o cartaz.\n");
+			System.IO.File.WriteAllText(corpo, "Veja o cartaz.\nNo balcão.\n");
 			Envelope envelope = new Envelope(Path.Combine(pobox, "20260101000000000-1.lme"), false);
 			envelope.TYPE = TPENVELOP.MENSAGEM;
 			envelope.Assunto = "Nova campanha";
@@ -148,7 +148,7 @@ namespace afv.Tests
 				Assert.True(System.IO.File.Exists(GlobalVars.PathMidia_Temp + "cartaz.jpg"));
 				Assert.Equal("Entrada (0)", Class_Fo_Mensagem.Form.tvw_mensagem.Nodes[0].Nodes[0].Text);
 				Assert.Equal(1, Conta("TMVSASSMSGUSU WHERE CDUSU = '1001' AND DTPLMS > 0"));
-				Assert.Equal(1, Conta("TMVSMSG WHERE CDUSU = '1000' AND DSASST = 'Nova campanha'"));
+				Assert.Equal(1, Conta("TMVSMSG WHERE CDUSU = '1000' AND DSASST = 'Nova campanha' AND DSMSG = ?", "Veja o cartaz.\r\nNo balcão."));
 			}
 			finally
 			{

@@ -639,7 +639,7 @@ namespace afv
                     envelope.TYPE = TPENVELOP.MENSAGEM;
                     envelope.Assunto = _assunto;
                     envelope.Criacao = DateTime.Now;
-                    envelope.Vencimento = DateTime.Now;
+                    envelope.Vencimento = _datavigencia;
                     envelope.From = GlobalVars.Usuario.Login.ToLower();
                     // With a central mailbox configured, every envelope is addressed to the
                     // middleware login; the real recipient still travels in the TO slot.
@@ -697,15 +697,20 @@ namespace afv
             _msg.Data = _envelope.Criacao;
             _msg.DataVigencia = _envelope.Vencimento;
             // The body is optional: if it cannot be extracted or is missing, Descricao stays
-            // empty. Lines are joined with no separator, so line breaks in the body are lost on
-            // import.
+            // empty. Lines are joined with a line break between them.
             if (_envelope.ExtractObjeto(GlobalVars.PathMidia_Temp, "$2$corpo.txt"))
             {
                 if (Ldx_File.Existe(GlobalVars.PathMidia_Temp + "$2$corpo.txt"))
                 {
                     IntPtr handle = ralraro.TextFile.reset(GlobalVars.PathMidia_Temp + "$2$corpo.txt", 2048);
+                    bool primeiralinha = true;
                     while (!ralraro.TextFile.eof(handle))
                     {
+                        if (!primeiralinha)
+                        {
+                            _msg.Descricao += "\r\n";
+                        }
+                        primeiralinha = false;
                         _msg.Descricao += ralraro.TextFile.readln(handle);
                     }
                     ralraro.TextFile.close(handle);
@@ -824,15 +829,15 @@ namespace afv
         {
             bool retorno = true;
             List<string> sedmsg = new List<string>();
+            List<string> naoenviadas = new List<string>();
             List<string> envelopes = EnvelopesHaEnviar();
             if (envelopes.Count > 0)
             {
                 foreach (string fp in envelopes)
                 {
-                    // retorno takes the last send's result, not all of them, so an earlier failure
-                    // can be masked. Envelopes that were sent are deleted one by one.
-                    retorno = ralraro.MMC.sendfile(fp, 4, "87654321.zfx");
-                    if (retorno)
+                    // One failed send makes the result false. Envelopes that were sent are deleted
+                    // one by one.
+                    if (ralraro.MMC.sendfile(fp, 4, "87654321.zfx"))
                     {
                         Ldx_File.Deleta(fp);
                         String fname = Path.GetFileName(fp);
@@ -843,9 +848,18 @@ namespace afv
                             sedmsg.Add(fname.Substring(0, 9));
                         }
                     }
+                    else
+                    {
+                        retorno = false;
+                        naoenviadas.Add(Path.GetFileName(fp).Substring(0, 9));
+                    }
                 }
                 foreach (string scod in sedmsg)
                 {
+                    if (naoenviadas.Contains(scod))
+                    {
+                        continue;
+                    }
                     // Convert.ToInt32 strips the zero padding back to the stored code, e.g.
                     // "000000042" becomes "42". This assumes stored codes are plain integers with
                     // no leading zeros.
