@@ -227,6 +227,9 @@ namespace afv {
 			engineTable.AddField(new Ldx_Field("IDMUR", Ldx_Enum.DataTypes.STRING, 1, 0, false, "0", false, false));
 			engineTable.AddField(new Ldx_Field("IDVLCA", Ldx_Enum.DataTypes.STRING, 1, 0, false, "0", false, false));
 			engineTable.AddField(new Ldx_Field("NUBCK", Ldx_Enum.DataTypes.INTEGER, 10, 0, false, "3", false, false));
+			engineTable.AddField(new Ldx_Field("CDUSU", Ldx_Enum.DataTypes.STRING, 20, 0, false, "", false, false));
+			engineTable.AddField(new Ldx_Field("CDTPVD", Ldx_Enum.DataTypes.STRING, 20, 0, false, "", false, false));
+			engineTable.AddField(new Ldx_Field("IDMSG", Ldx_Enum.DataTypes.STRING, 1, 0, false, "0", false, false));
 
 			// Acerto/Compatibilidade das Tabelas
 
