@@ -841,8 +841,8 @@ namespace afv
 			// are exported by code alone.
 			Ldx_PckEd PCKED = new Ldx_PckEd(GlobalVars.Conexao);
 			if(!PCKED.ExpAnexarTabela("TMVSCAB"," WHERE CDPED = '"+Codigo +"'"+
-													"    AND IDSTS <> '"+((int)TPSTATUSPED.DESCARREGADO).ToString()+" '"+
-													"   AND IDSTS <> '"+((int)TPSTATUSPED.EXCLUIDO).ToString()+" '"+
+													"    AND IDSTS <> '"+((int)TPSTATUSPED.DESCARREGADO).ToString()+"'"+
+													"   AND IDSTS <> '"+((int)TPSTATUSPED.EXCLUIDO).ToString()+"'"+
                                                     "   AND IDSTS <> '"+((int)TPSTATUSPED.NAOCONSOLIDADO).ToString()+"'"))
 			{
 				xwin.DBSQL.ExpFechar();
