@@ -49,14 +49,14 @@ namespace afv {
         public decimal ValorVenda  {
             get {
                 // The sale price is always rebuilt from the list price and the current discount,
-                // so a value stored by the setter is replaced on the next read. Example: list
-                // 9.5000 at 10% discount gives 8.5500.
+                // which the setter derives from the price it is given. Example: list 9.5000 at 10%
+                // discount gives 8.5500.
                 _valorvenda = new Ldx_Object(ValorTabela * (1.0000M - (_desconto / 100.0000M))).Round(4).AsDecimal;
                 return _valorvenda;
             }
             set  {
                 _valorvenda = value;
-                _desconto   = 0.0000M;
+                _desconto   = (1.0000M - (value / (ValorTabela == 0M ? 1.0000M : ValorTabela))) * 100.0000M;
             }
         }
 
@@ -85,6 +85,7 @@ namespace afv {
             }
             set  {
                 _desconto = value;
+                _valorvenda = ValorTabela * (1.0000M - (value / 100.0000M));
             }
         }
 
