@@ -303,6 +303,8 @@ namespace afv
                             " AND " +
                             "       PSQCL.CDPESQ = '" + SqlTexto(_pesquisa.Codigo) + "'" +
                             " AND " +
+                            "       PESPERG.CDGRPE = PSQCL.CDGRPE" +
+                            " AND " +
                             "       PESPERG.CDSGPE = PSQCL.CDSGPE) " +
                             "  WHERE  PESPERG.CDGRPE = '" + SqlTexto(_grupo.Codigo) + "'" +
                             "    AND PSQCL.CDCL IS NULL " ;
