@@ -546,6 +546,7 @@ namespace afv
                        + "        ,TMVORECDSG.DSDEST AS PARA"
                        + "        ,'1' AS LIDA"
                        + "  FROM TMVORECDSG "
+                       + (cliente != null ? "  WHERE TMVORECDSG.CDCL = '" + TextoSql(cliente.Codigo) + "' " : "")
                        + "  ORDER BY TMVORECDSG.DTHREN DESC ";
             }
             else
@@ -559,6 +560,7 @@ namespace afv
                        + "        ,TMVORECADOS.DSNOME AS DE"
                        + "        ,TMVORECADOS.IDLIDA AS LIDA"
                        + "  FROM TMVORECADOS "
+                       + (cliente != null ? "  WHERE TMVORECADOS.CDCL = '" + TextoSql(cliente.Codigo) + "' " : "")
                        + "  ORDER BY TMVORECADOS.IDLIDA "
                        + "          ,TMVORECADOS.DTENV DESC ";
             }
