@@ -36,6 +36,12 @@ public partial class Wave
 				{
 				bufLength += (uint)(align - (bufLength % align));
 				}
+			// release a buffer that is too small for this read
+			if(lpData != IntPtr.Zero && dwBufferLength < bufLength)
+				{
+				Memory.LocalFree(lpData);
+				lpData = IntPtr.Zero;
+				}
 			// length of buffer
 			dwBufferLength = bufLength;
 			// allocate array for data
