@@ -5,7 +5,7 @@ using Xunit;
 namespace afv.Tests
 {
 	/// <summary>
-	/// Atualizar Sistema (J17): the upgrade pack the server offers, downloaded and unpacked.
+	/// Atualizar Sistema: the upgrade pack the server offers, downloaded and unpacked.
 	/// </summary>
 	[Collection("GlobalVars")]
 	public class AtualizacaoTests : RotaCarregada

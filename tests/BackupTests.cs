@@ -6,7 +6,7 @@ using Xunit;
 namespace afv.Tests
 {
 	/// <summary>
-	/// The database backup on the loaded route: its folder (J19) and the backup itself (J50).
+	/// The database backup on the loaded route: its folder and the backup itself.
 	/// </summary>
 	[Collection("GlobalVars")]
 	public class BackupTests : RotaCarregada

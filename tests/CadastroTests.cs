@@ -6,7 +6,7 @@ using Xunit;
 namespace afv.Tests
 {
 	/// <summary>
-	/// Client and contact registration (J34–J41) on the dynamic forms of the loaded route, opened as
+	/// Client and contact registration on the dynamic forms of the loaded route, opened as
 	/// Class_Fo_LivroRota.ClienteDinamico and Class_Fo_ManterContatos open them.
 	/// </summary>
 	[Collection("GlobalVars")]
@@ -78,20 +78,19 @@ namespace afv.Tests
 		[Fact]
 		public void LoadedClientIsShownEditedAndFlaggedDeleted()
 		{
-			// J34: the record fills the form, with nothing to save.
+			// The record fills the form, with nothing to save.
 			TabControl abas = AbreCliente(new Cliente("1"), Modulo.TPAcao.VISUALIZAR);
 			Assert.Equal("MERCADO BOM PRECO LTDA", Campo(abas, "Razão Social").Text);
 			Assert.False(Class_Fo_Cliente.Form.mnu_gravar.Enabled);
 			Class_Fo_Cliente.DestroyCloseForm();
 			Class_Fo_Cliente.Form.Dispose();
 
-			// J36
 			abas = AbreCliente(new Cliente("1"), Modulo.TPAcao.EDITAR);
 			Campo(abas, "Telefone").Text = "1144445555";
 			Assert.True(GravaCliente());
 			Assert.Equal(1, Conta("TMVOCLI WHERE CDCL = '1' AND DSTLPR = '1144445555' AND DSRAZ = 'MERCADO BOM PRECO LTDA' AND IDIAE = 'A'"));
 
-			// J37: a loaded client is flagged and leaves the list.
+			// A loaded client is flagged and leaves the list.
 			AbreCliente(new Cliente("1"), Modulo.TPAcao.EXCLUIR);
 			Assert.True(GravaCliente());
 			Assert.Equal(1, Conta("TMVOCLI WHERE CDCL = '1' AND IDIAE = 'E'"));
@@ -103,7 +102,7 @@ namespace afv.Tests
 		[Fact]
 		public void NewClientIsCheckedSavedListedEditedAndDeleted()
 		{
-			// J35: the code comes after the loaded clients'.
+			// The code comes after the loaded clients'.
 			Cliente novo = new Cliente();
 			novo.GeraNovoCodigo();
 			Assert.Equal("4", novo.Codigo);
@@ -119,13 +118,13 @@ namespace afv.Tests
 			Assert.Equal(1, Conta("TMVOVDCL WHERE CDEQP = '1001' AND CDCL = '4' AND IDIAE = 'I'"));
 			Assert.True(Listado("4"));
 
-			// J36: a client made on the handheld reopens as new and stays new.
+			// A client made on the handheld reopens as new and stays new.
 			abas = AbreCliente(new Cliente("4"), Modulo.TPAcao.INCLUIR);
 			Campo(abas, "Telefone").Text = "1133337777";
 			Assert.True(GravaCliente());
 			Assert.Equal(1, Conta("TMVOCLI WHERE CDCL = '4' AND DSTLPR = '1133337777' AND IDIAE = 'I'"));
 
-			// J37: and is removed.
+			// It is then removed.
 			AbreCliente(new Cliente("4"), Modulo.TPAcao.EXCLUIR);
 			Assert.True(GravaCliente());
 			Assert.Equal(0, Conta("TMVOCLI WHERE CDCL = '4'"));
@@ -135,14 +134,13 @@ namespace afv.Tests
 		[Fact]
 		public void ContactsAreListedAddedEditedAndDeleted()
 		{
-			// J38
 			Assert.Equal(1, new Cliente("1").ListaContatos().RecordCount);
 			TabControl abas = AbreContato("CARLOS COMPRADOR", Modulo.TPAcao.VISUALIZAR);
 			Assert.Equal("11999990001", Campo(abas, "Telefone").Text);
 			Class_Fo_Contato.DestroyCloseForm();
 			Class_Fo_Contato.Form.Dispose();
 
-			// J39: a name the client already has is refused.
+			// A name the client already has is refused.
 			abas = AbreContato("", Modulo.TPAcao.INCLUIR);
 			Campo(abas, "Nome").Text = "MARIA";
 			Campo(abas, "Telefone").Text = "11988887777";
@@ -153,7 +151,7 @@ namespace afv.Tests
 			Assert.False(GravaContato());
 			Assert.Equal(2, new Cliente("1").ListaContatos().RecordCount);
 
-			// J40: a new contact stays new, a loaded one is flagged.
+			// A new contact stays new, a loaded one is flagged.
 			abas = AbreContato("MARIA", Modulo.TPAcao.EDITAR);
 			Campo(abas, "Telefone").Text = "11900001111";
 			Assert.True(GravaContato());
@@ -163,7 +161,7 @@ namespace afv.Tests
 			Assert.True(GravaContato());
 			Assert.Equal(1, Conta("TMVOCTT WHERE DSCTT = 'CARLOS COMPRADOR' AND NRTCTT = '11977776666' AND IDIAE = 'A'"));
 
-			// J41: a new contact is removed, a loaded one flagged and hidden.
+			// A new contact is removed, a loaded one flagged and hidden.
 			AbreContato("MARIA", Modulo.TPAcao.EXCLUIR);
 			Assert.True(GravaContato());
 			Assert.Equal(0, Conta("TMVOCTT WHERE DSCTT = 'MARIA'"));

@@ -6,7 +6,7 @@ using Xunit;
 namespace afv.Tests
 {
 	/// <summary>
-	/// Capture (J56): the sound recorder of Opções de Mídia, Somente Som.
+	/// Capture: the sound recorder of Opções de Mídia, Somente Som.
 	/// </summary>
 	[Collection("GlobalVars")]
 	public class MidiaTests : RotaCarregada

@@ -7,7 +7,7 @@ using Xunit;
 namespace afv.Tests
 {
 	/// <summary>
-	/// The server's reply (Retorno, J14), the order status report (J15) and the day a date range
+	/// The server's reply (Retorno), the order status report and the day a date range
 	/// is tested on.
 	/// </summary>
 	[Collection("GlobalVars")]
@@ -34,7 +34,7 @@ namespace afv.Tests
 			Assert.True(Pedido.SetaPedidosTransmitidos());
 			Assert.True(Retorno.AtualizarTabelasRetorno());
 
-			// J14: Retorno as Retorno.Exibir opens it; the search keeps today's dates and the filter.
+			// Retorno as Retorno.Exibir opens it; the search keeps today's dates and the filter.
 			Class_Fo_Retorno.Form = new Fo_Retorno();
 			Class_Fo_PedidoStatus.Form = new Fo_PedidoStatus();
 			try
@@ -45,7 +45,7 @@ namespace afv.Tests
 				Assert.Equal("1", Class_Fo_Retorno.Form.lbl_nronotas.Text);
 				Assert.Equal(hoje.ToString(), Class_Fo_Retorno._DTCABRETORNO.FieldByName("CDPED").AsString);
 
-				// J15: Status dos Pedidos as Class_Fo_Retorno.ExibirStatusPedidos opens it.
+				// Status dos Pedidos as Class_Fo_Retorno.ExibirStatusPedidos opens it.
 				Class_Fo_PedidoStatus.IniciaForm(GlobalVars.Usuario.Equipe, true, Class_Fo_Retorno._DTCABRETORNO.FieldByName("CDMW").AsString);
 				Assert.True(Class_Fo_PedidoStatus.Form.chk_filtrodata.Checked);
 				Class_Fo_PedidoStatus.BuscarPedidos(Equipe.TPBUSCA.RAZAO);
