@@ -209,8 +209,7 @@ namespace afv
 			{
 				foreach (string envelope in Envelopes)
 				{
-					bool bEnvio = ralraro.MMC.sendfile(envelope,4,"87654321.zfx");
-					if (bEnvio == true)
+					if (ralraro.MMC.sendfile(envelope,4,"87654321.zfx"))
 					{
 						string envelopename;
 						Ldx_File.Deleta(envelope);
