@@ -37,5 +37,13 @@ namespace afv.Tests
                 File.Delete(db);
             }
         }
+
+        [Fact]
+        public void TextEncryptedWithAKeyDecryptsBackWithIt()
+        {
+            string cifrado = ralraro.Utils.RC4StrCrypt("chave", "Pedido 1001: ação");
+            Assert.NotEqual("Pedido 1001: ação", cifrado);
+            Assert.Equal("Pedido 1001: ação", ralraro.Utils.RC4StrCrypt("chave", cifrado));
+        }
     }
 }

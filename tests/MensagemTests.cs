@@ -89,6 +89,8 @@ namespace afv.Tests
 			Mensagem mensagem = new Mensagem();
 			mensagem.Codigo = new Generator("INC_TMVSMSG").NextVal().ToString();
 			mensagem.Usuario = GlobalVars.Usuario;
+			// About the route book: the module goes with the message.
+			mensagem.MensagemModulos.Add(new MensagemModulo(mensagem, new Modulo(Modulo.TPModulos.LIVRO_ROTA)));
 			Class_Fo_MensagemIncluir.Form = new Fo_MensagemIncluir();
 			Fo_MensagemIncluir tela = Class_Fo_MensagemIncluir.Form;
 			try
@@ -128,8 +130,8 @@ namespace afv.Tests
 			Envelope envelope = new Envelope(pobox[0], true);
 			Assert.Equal("Pedido urgente", envelope.Assunto);
 			Assert.Equal("foto1.jpg", envelope.Objs[1].FileName);
-			// The slots the supervisor's device imports the recipient and the sender from.
-			Assert.Equal("TO=1000 FROM=1001", string.Join(" ", envelope.Slots.ConvertAll(s => s.Chave + "=" + s.Value)));
+			// The slots the supervisor's device imports the recipient, the sender and the module from.
+			Assert.Equal("TO=1000 FROM=1001 MODL=1001", string.Join(" ", envelope.Slots.ConvertAll(s => s.Chave + "=" + s.Value)));
 		}
 
 		[Fact]

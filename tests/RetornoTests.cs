@@ -33,6 +33,8 @@ namespace afv.Tests
 			FechamentoDoDia();
 			Assert.True(Pedido.SetaPedidosTransmitidos());
 			Assert.True(Retorno.AtualizarTabelasRetorno());
+			// The kept returns, with their payment and import columns.
+			Assert.Equal(2, Retorno.SelecionaPedidos().RecordCount);
 
 			// Retorno as Retorno.Exibir opens it; the search keeps today's dates and the filter.
 			Class_Fo_Retorno.Form = new Fo_Retorno();

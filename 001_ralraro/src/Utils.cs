@@ -82,15 +82,16 @@ namespace ralraro
             }
         }
         /// <summary>
-        /// Both key and text pass through Encoding.Default, so the result depends on the device's
-        /// current code page.
+        /// The key passes through Encoding.Default, so it depends on the device's current code
+        /// page. The text passes through Latin-1, one character per byte, so any encrypted byte
+        /// comes back whole and the result decrypts with the same key.
         /// </summary>
         public static string RC4StrCrypt(string Key,string Buffer)
         {
-            byte[] b = System.Text.Encoding.Default.GetBytes(Buffer);
+            byte[] b = System.Text.Encoding.GetEncoding(28591).GetBytes(Buffer);
             byte[] k = System.Text.Encoding.Default.GetBytes(Key);
             RC4Byte(ref b, k);
-            return System.Text.Encoding.Default.GetString(b,0,b.Length);
+            return System.Text.Encoding.GetEncoding(28591).GetString(b,0,b.Length);
 
 
         }

@@ -87,10 +87,9 @@ namespace afv
                 //prepara a gravacao alocando um espaco de gravacao de até 5 min
                 if (wi.Preload((MAXMIN * 60 * 1000), 262144) != 0)
                 {
-                    // The disposed instance is left in wi after this early return, so a later
-                    // StopWave still sees it as non-null.
                     if(wi != null)
                         wi.Dispose();
+                    wi = null;
                     Ldx_MBox.Erro("Erro ao alocar buffer para gravação");
                     return;
                 }
@@ -100,6 +99,7 @@ namespace afv
                 {
                     if(wi != null)
                         wi.Dispose();
+                    wi = null;
 
                     Ldx_MBox.Erro("Erro ao iniciar gravação");
                     return;

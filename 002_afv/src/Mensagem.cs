@@ -660,6 +660,11 @@ namespace afv
                         envelope.Slots.Add(new EnvelopeSlot("CLIT", mcli.Cliente.Codigo));
                     }
 
+                    foreach (MensagemModulo mmod in _mensagemmodulo)
+                    {
+                        envelope.Slots.Add(new EnvelopeSlot("MODL", ((int)mmod.Modulo.TPModulo).ToString()));
+                    }
+
                     // The body file is rewritten for each recipient at the same temp path, so each
                     // envelope packs its own copy before the next loop overwrites it.
                     String arqcorpo = GlobalVars.PathMidia_Temp + "$2$corpo.txt";

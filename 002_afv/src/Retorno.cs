@@ -502,6 +502,10 @@ namespace afv
             table.AddField(new Ldx_Field("DTPED", Ldx_Enum.DataTypes.Date, 10, 0, false, "0", false, false));
             table.AddField(new Ldx_Field("DTPROC", Ldx_Enum.DataTypes.Date, 10, 0, false, "0", false, false));
             table.AddField(new Ldx_Field("DSMSG", Ldx_Enum.DataTypes.Text, 300, 0, false, "", false, false));      
+            table.AddField(new Ldx_Field("CDCNPG", Ldx_Enum.DataTypes.Text, 25, 0, false, "0", false, false));
+            table.AddField(new Ldx_Field("CDFRM", Ldx_Enum.DataTypes.Text, 25, 0, false, "0", false, false));
+            table.AddField(new Ldx_Field("IDIMP", Ldx_Enum.DataTypes.Integer, 10, 0, false, "0", false, false));
+            table.AddField(new Ldx_Field("IDRET", Ldx_Enum.DataTypes.Integer, 10, 0, false, "0", false, false));
 
             if (!table.OpenUpgradeTable())
             {
